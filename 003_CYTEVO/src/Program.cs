@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+
+namespace CYTEVO
+{
+	public class Program
+	{
+		public static void Main (string[] args)
+		{
+			if(args.Length > 0)
+			{
+				string cmd = args [0];
+				// Reading args[1] before any length check throws when only one argument is given.
+				string provider = args [1];
+
+				switch(cmd)
+				{
+				case "-i":
+				{
+					// Install needs the mode, the provider and the path arguments; two or fewer
+					// prints 0.
+					if(args.Length <= 2)
+					{
+						break;
+					}
+
+					Configuration config;
+
+					Configuration.Load(out config);
+
+					if(config == null)
+					{
+						config = new Configuration();
+					}
+
+					switch(provider)
+					{
+					case "0x2006":
+						{
+							Bucket itemGrp = config.Buckets["Genesis 2"]["v2.5"];
+
+							// Consumes args[2] through args[6] in order: exe path, install path,
+							// database install path, database path, game path.
+							int _ = 2;
+
+							itemGrp["ExePath"].Value = args[_++];
+							itemGrp["InstallPath"].Value = args[_++];
+							itemGrp["Database"]["InstallPath"].Value = args[_++];
+							itemGrp["Database"]["Path"].Value = args[_++];
+
+							config.Buckets["GamePath"].Value = args[_++];
+
+							config.Save();
+							string envPath = Environment.GetEnvironmentVariable("Path");
+							var paths = new List<string>(envPath.Split(';'));
+							var installPath = itemGrp["InstallPath"].Value;
+							var flag = false;
+							var finalPath = "";
+							// The install path is appended only if no Path entry matches it
+							// exactly, so running install twice adds it once.
+							if (!paths.Contains(installPath)) {
+								flag = true;
+								paths.Add(installPath);
+								for (var i = 0; i < paths.Count; i++) {
+									finalPath += paths[i] + (i < paths.Count - 1 ? ";" : "");
+								}
+							}
+							// The single-argument SetEnvironmentVariable changes only this
+							// process's variable.
+							if (flag) Environment.SetEnvironmentVariable ("Path", finalPath);
+							Console.Write("1");
+							return;
+						}
+					}
+
+					break;
+				}
+				case "-u":
+				{
+					Configuration config;
+
+					Configuration.Load(out config);
+
+					switch(provider)
+					{
+					case "0x2006":
+						{
+							// If no settings file was loaded, config is null here and this throws.
+							var itemGrp = config.Buckets["Genesis 2"]["v2.5"];
+							var envPath = Environment.GetEnvironmentVariable("Path");
+							var paths = new List<string>(envPath.Split(';'));
+							var installPath = itemGrp["InstallPath"].Value;
+							var found = false;
+							var finalPath = "";
+							if (paths.Contains(installPath)) {
+								found = true;
+								paths.Remove(installPath);
+								for (int i = 0; i < paths.Count; i++) {
+									finalPath += paths[i] + (i < paths.Count - 1 ? ";" : "");
+								}
+							}
+							if (found) Environment.SetEnvironmentVariable ("Path", finalPath);
+							// Removes the whole Genesis 2 group, including other versions.
+							config.Buckets.Clear("Genesis 2");
+							}
+						// Any provider reaches the save and prints 1; only unknown modes print 0.
+						break;
+					}
+
+					config.Save();
+
+					Console.Write("1");
+					return;
+				}
+				}
+
+				Console.Write("0");
+			}
+		}
+	}
+}
