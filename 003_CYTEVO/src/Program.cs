@@ -10,8 +10,7 @@ namespace CYTEVO
 			if(args.Length > 0)
 			{
 				string cmd = args [0];
-				// Reading args[1] before any length check throws when only one argument is given.
-				string provider = args [1];
+				string provider = args.Length > 1 ? args [1] : null;
 
 				switch(cmd)
 				{
