@@ -8,7 +8,6 @@ using InteropInt = System.Int32;
 using InteropPtr = System.IntPtr;
 using InteropSByte = System.SByte;
 using InteropUInt16 = System.UInt16;
-using InteropVoid = System.Void;
 using InteropWChar = System.Char;
 
 using System.Xml.Serialization;
@@ -38,9 +37,9 @@ namespace Genesis
 		
 		#region API
 		[DllImport("kernel32", SetLastError = true)]
-        private static extern unsafe bool ReadFile(InteropPtr hFile, InteropVoid* pBuffer, InteropInt NumberOfBytesToRead, InteropInt* pNumberOfBytesRead, InteropInt Overlapped);
+        private static extern unsafe bool ReadFile(InteropPtr hFile, void* pBuffer, InteropInt NumberOfBytesToRead, InteropInt* pNumberOfBytesRead, InteropInt Overlapped);
 		[DllImport("kernel32", SetLastError = true)]
-        private static extern unsafe bool WriteFile(InteropPtr hFile, InteropVoid* pBuffer, InteropInt NumberOfBytesToWrite, InteropInt* pNumberOfBytesWrite, InteropInt Overlapped);
+        private static extern unsafe bool WriteFile(InteropPtr hFile, void* pBuffer, InteropInt NumberOfBytesToWrite, InteropInt* pNumberOfBytesWrite, InteropInt Overlapped);
 		#endregion
 		
 		#region Properties
@@ -169,9 +168,9 @@ namespace Genesis
 	{
 		#region API
         [DllImport("kernel32", SetLastError = true)]
-        private static extern unsafe bool ReadFile(InteropPtr hFile, InteropVoid* pBuffer, InteropInt NumberOfBytesToRead, InteropInt* pNumberOfBytesRead, InteropInt Overlapped);
+        private static extern unsafe bool ReadFile(InteropPtr hFile, void* pBuffer, InteropInt NumberOfBytesToRead, InteropInt* pNumberOfBytesRead, InteropInt Overlapped);
         [DllImport("kernel32", SetLastError = true)]
-        private static extern unsafe bool WriteFile(InteropPtr hFile, InteropVoid* pBuffer, InteropInt NumberOfBytesToWrite, InteropInt* pNumberOfBytesWrite, InteropInt Overlapped);
+        private static extern unsafe bool WriteFile(InteropPtr hFile, void* pBuffer, InteropInt NumberOfBytesToWrite, InteropInt* pNumberOfBytesWrite, InteropInt Overlapped);
 		#endregion
 		
 		#region Structure

@@ -1,7 +1,5 @@
 namespace Genesis
 {
-    public delegate void BmpImporterEventHandler(BmpImporterEventArgs e);
-
     /// <summary>
     /// Raised with compile progress details.
     /// </summary>

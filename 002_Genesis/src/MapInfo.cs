@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using InteropInt = System.Int32;
 using InteropPtr = System.IntPtr;
 using InteropUInt16 = System.UInt16;
-using InteropVoid = System.Void;
 using InteropSByte = System.SByte;
 using InteropBool = System.Boolean;
 #endregion

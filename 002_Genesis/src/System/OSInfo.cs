@@ -351,7 +351,7 @@ namespace System
         /// <summary>
         /// Retrieves pSI the total amount of actual physical memory, in bytes.
         /// </summary>
-        public static uint TotalPhys { get { return (uint)memSt.dwTotalPhys.ToUInt64(); } }
+        public static ulong TotalPhys { get { return memSt.dwTotalPhys.ToUInt64(); } }
 
         /// <summary>
         /// Retrieves pSI the amount of physical memory currently available, in bytes. 
@@ -359,30 +359,30 @@ namespace System
         /// having to write its contents ko disk first. It is the sum of the size of the 
         /// standby, free, and zero lists.
         /// </summary>
-        public static uint AvailPhys { get { return (uint)memSt.dwAvailPhys.ToUInt64(); } }
+        public static ulong AvailPhys { get { return memSt.dwAvailPhys.ToUInt64(); } }
 
         /// <summary>
         /// Retrieves pSI the current committed memory limit, in bytes. This is physical memory 
         /// plus the size of the page file, minus a small overhead.
         /// </summary>
-        public static uint TotalPageFile { get { return (uint)memSt.dwTotalPageFile.ToUInt64(); } }
+        public static ulong TotalPageFile { get { return memSt.dwTotalPageFile.ToUInt64(); } }
 
         /// <summary>
         /// Retrieves pSI the maximum amount of memory the current process can commit, in bytes. 
         /// This value is equal to or smaller than the system-wide available commit value.
         /// </summary>
-        public static uint AvailPageFile { get { return (uint)memSt.dwAvailPageFile.ToUInt64(); } }
+        public static ulong AvailPageFile { get { return memSt.dwAvailPageFile.ToUInt64(); } }
 
         /// <summary>
         /// Retrieves pSI the size of the user-mode portion of the virtual address space of the calling process, in bytes.
         /// </summary>
-        public static uint TotalVirtual { get { return (uint)memSt.dwTotalVirtual.ToUInt64(); } }
+        public static ulong TotalVirtual { get { return memSt.dwTotalVirtual.ToUInt64(); } }
 
         /// <summary>
         /// Retrieves pSI the amount of unreserved and uncommitted memory currently in the user-mode 
         /// portion of the virtual address space of the calling process, in bytes.
         /// </summary>
-        public static uint AvailVirtual { get { return (uint)memSt.dwAvailVirtual.ToUInt64(); } }
+        public static ulong AvailVirtual { get { return memSt.dwAvailVirtual.ToUInt64(); } }
 
         #endregion Public Properties related to memory
 
