@@ -228,7 +228,8 @@ namespace Genesis
 
         public sbyte ToSByte()
         {
-            return Convert.ToSByte(this.value, CultureInfo.InvariantCulture);
+            // Convert.ToSByte(string, provider), unlike ToByte and ToInt32, does not take null as 0.
+            return this.value == null ? (sbyte)0 : Convert.ToSByte(this.value, CultureInfo.InvariantCulture);
         }
 
         public int ToInt()

@@ -60,8 +60,8 @@ namespace Genesis
                 // set unchanged.
                 Patterns patterns = (Patterns)parent;
                 List<Pattern> values = new List<Pattern>();
-                // Data.DataMode is the global mode, not this set's own; outside Inherit mode the
-                // parent is ignored and the own list is copied unchanged.
+                // Data.DataMode is this set's own mode; outside Inherit mode the parent is
+                // ignored and the own list is copied unchanged.
                 if (Data.DataMode == DataModeType.Inherit)
                 {
                     for (int i = 0; i < patterns.patterns.Length; i++)

@@ -82,6 +82,17 @@ namespace Genesis
             return key;
         }
 
+        public static HashKey Read(BinaryReader reader)
+        {
+            return SetHash(reader.ReadBytes(reader.ReadInt32()));
+        }
+
+        public void Write(BinaryWriter writer)
+        {
+            writer.Write(this.hash.Length);
+            writer.Write(this.hash);
+        }
+
         public bool Equals(HashKey other)
         {
             if (other == null || other.hash.Length != this.hash.Length)

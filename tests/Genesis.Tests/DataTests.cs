@@ -1,0 +1,342 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Xunit;
+
+namespace Genesis.Tests
+{
+	/// <summary>
+	/// Library part 2: the databases and their data sets, terrain compile, BMP import.
+	/// </summary>
+	public class DataTests : IDisposable
+	{
+		#region Fields
+		private readonly string home;
+		#endregion
+
+		public DataTests()
+		{
+			this.home = TestHome.Create();
+
+			// The paths as CYTEVO -i registers them.
+			Configuration global = new Configuration();
+			Bucket paths = global.Buckets["Genesis 2"]["v2.5"];
+			paths["InstallPath"].Value = Path.Combine(this.home, "Genesis");
+			paths["Database"]["InstallPath"].Value = Path.Combine(this.home, "core");
+			paths["Database"]["Path"].Value = Path.Combine(this.home, "user");
+			global.Save();
+
+			Manager.InitializeManager();
+			Manager.LoadCompilers(null);
+			Workspace workspace = new Workspace() { Project = "Test" };
+			workspace.Options["Compiler"].SetValue(Manager.Compilers.Keys.Single().ToString("B"));
+			Manager.Settings.Workspaces.Add(workspace);
+			Manager.Settings.CurrentWorkspace = workspace;
+			Manager.InitializeCore();
+		}
+
+		public void Dispose()
+		{
+			TestHome.Delete(this.home);
+		}
+
+		[Fact]
+		public void AFreshInstallFindsTheCoreDefaultsThroughTheUserDatabase()
+		{
+			G2Database db = Manager.G2DB;
+			Assert.Equal(256, Altitudes.Load(db).AltitudeList.Length);
+			Assert.Equal("AAA AAA AAA", XmlGenesis.Load<Patterns>(db, db.DefaultSinglePattern).PatternList.Single().ToString());
+			Assert.Equal(12, XmlGenesis.Load<Patterns>(db, db.DefaultGenericPattern).PatternList.Length);
+			Assert.Equal(2 * 13, XmlGenesis.Load<AltitudeTable>(db, db.DefaultAltitude).AltitudeList.Length);
+			Assert.Equal(new[] { "Generic", "Single" }, db["Terrains"]["Patterns"].Entries.Select(e => e.Name).OrderBy(n => n));
+			Assert.Null(db.Find("Terrains", "Patterns")[Guid.NewGuid()]);
+			Assert.False(Directory.Exists(Path.Combine(this.home, "user")));
+		}
+
+		[Fact]
+		public void EachDataSetIsSavedToTheUserDatabaseAndLoadedBack()
+		{
+			StaticSetGroups groups = new StaticSetGroups();
+			groups.Groups.Add(new StaticSetGroup(4, "Trees"));
+			groups.Save(Manager.G2DB);
+			Manager.InitializeCore();
+			Assert.Equal("Trees", Manager.StaticGroups[4].Name);
+			G2Database db = Manager.G2DB;
+
+			Registry registry = Registry.Load(db);
+			registry.Entries = new[] { new RegisterEntry() { Sequence = "A=05,B=12" } };
+			registry.Data.DataMode = DataModeType.Override;
+			registry.Save(db);
+			registry = Registry.Load(db);
+			Assert.Equal(DataModeType.Override, registry.DataMode);
+			Assert.Equal(12, Registry.GetEntriesByTerrain(registry, 5).Single().TransitionPatterns[1].ID);
+
+			Altitudes altitudes = Altitudes.Load(db);
+			altitudes.AltitudeList[200] = new Altitude(200, RGB.Set(1, 2, 3), 40);
+			altitudes.Save(db);
+			Assert.Equal(RGB.Set(1, 2, 3), Altitudes.Load(db).AltitudeList[200].Color);
+			Assert.Equal(200, Manager.AltitudeTable[40].ID);
+
+			Terrains terrains = Terrains.Load(db);
+			terrains.TerrainList[9].Name = "Grass";
+			terrains.TerrainList[9].FileData = new[] { new TerrainFileData() { TransitionTo = 3, Base = "b", Theme = null } };
+			terrains.Save(db);
+			terrains = Terrains.Load(db);
+			Assert.Same(terrains.TerrainList[9], terrains.TerrainDic[9]);
+			Assert.Equal(new TerrainFileData() { TransitionTo = 3, Base = "b" }, terrains.TerrainDic[9].FileData.Single());
+			Assert.True(terrains.TerrainList[8].IsEmpty);
+
+			Patterns patterns = new Patterns() { Name = "Mine", DataMode = DataModeType.Ignore };
+			patterns.PatternList = new[] { new Pattern("ABCDEFGHIAAAAAAAAAAAA", 2, 3) };
+			patterns.Save(db);
+			Assert.Equal(32, patterns.Guid.Length);
+			Assert.Equal("Mine", db["Terrains"]["Patterns"][patterns.Guid.ToGuid()].Name);
+			patterns = XmlGenesis.Load<Patterns>(db, patterns.Guid.ToGuid());
+			Assert.Equal(DataModeType.Ignore, patterns.Data.DataMode);
+			Assert.True(patterns.PatternList.Single().IsComplex);
+			Assert.Equal(3, (byte)patterns.PatternList.Single().StaticTileDirection);
+
+			AltitudeTable table = new AltitudeTable() { Name = "Hills" };
+			table.AltitudeList = new[] { new AltitudeMap(4) { Z = 5, MaxZ = 9 } };
+			table.Save(db);
+			Assert.Equal(table.AltitudeList, XmlGenesis.Load<AltitudeTable>(db, table.Guid.ToGuid()).AltitudeList);
+
+			TransitionMap map = new TransitionMap() { Name = "Shore", ID = 1, TransitionTo = 2 };
+			map.MapTiles = new[] { new TransitionData() { Cell = new MapDataCell(0x10, 2, 256), Direction = 1 } };
+			map.Save(db);
+			Assert.Equal(map.MapTiles, XmlGenesis.Load<TransitionMap>(db, map.Guid.ToGuid()).MapTiles);
+
+			StaticSet set = new StaticSet("Oak", 2) { Enabled = true, Chance = .25f };
+			set.Pieces.Add(new StaticPiece() { TileID = 0xCCA, Hue = 3, XOffset = -1, YOffset = 2, Z = 5 });
+			set.MoveGroup(Manager.StaticGroups[4]);
+			set.Save(db);
+			Assert.Equal("4", db.Find("Statics", "Sets").Entries.Single().Extra);
+			StaticSet loaded = XmlGenesis.Load<StaticSet>(db, set.Guid.ToGuid());
+			Assert.Equal(set.Pieces, loaded.Pieces);
+			Assert.Same(Manager.StaticGroups[4], loaded.Group);
+
+			StaticTheme theme = new StaticTheme() { Name = "Forest", TerrainGrid = 9 };
+			theme.StaticMap.Add(new StaticSetMap() { Ref = set.Guid, ChanceFixed = 30, Density = 2 });
+			theme.Save(db);
+			db.Find("Statics", "Themes")[theme.Guid.ToGuid()].Name = "Woods";
+			theme.Name = "Woods";
+			theme.Save(db);
+			theme = XmlGenesis.Load<StaticTheme>(db, theme.Guid.ToGuid());
+			Assert.Equal("Woods", db.Find("Statics", "Themes").Entries.Single().Name);
+			Assert.Equal(.3f, theme.StaticMap.Single().Chance);
+			Assert.Equal("Oak (30%, 2)", theme.StaticMap.Single().ToString());
+
+			XmlGenesis.Delete(db, theme);
+			Assert.Empty(db.Find("Statics", "Themes").Entries);
+			Assert.Null(XmlGenesis.Load<StaticTheme>(db, theme.Guid.ToGuid()));
+		}
+
+		[Fact]
+		public void AUserDocumentInInheritModeMergesItsCoreDocument()
+		{
+			Registry core = Registry.Load(Manager.G2CoreDB);
+			core.Entries = new[] { "A=00,B=01", "A=01,B=02", "A=02,B=00" }.Select(s => new RegisterEntry() { Sequence = s }).ToArray();
+			core.Save(Manager.G2CoreDB);
+
+			Registry user = new Registry();
+			user.DataMode = DataModeType.Inherit;
+			user.Entries = new[]
+			{
+				new RegisterEntry() { Sequence = "A=00,B=01", DataMode = DataModeType.Override },
+				new RegisterEntry() { Sequence = "A=01,B=02", DataMode = DataModeType.Ignore },
+				new RegisterEntry() { Sequence = "A=05", DataMode = DataModeType.Override },
+				new RegisterEntry() { Sequence = "A=09", DataMode = DataModeType.Inherit },
+			};
+			user.Save(Manager.G2DB);
+
+			RegisterEntry[] merged = Registry.Load(Manager.G2DB).Entries;
+			Assert.Equal(new[] { "A=00,B=01", "A=01,B=02", "A=02,B=00", "A=05" }, merged.Select(e => e.Sequence));
+			Assert.Equal(new[] { DataModeType.Override, DataModeType.Ignore, DataModeType.Inherit, DataModeType.Override }, merged.Select(e => e.DataMode).ToArray());
+
+			// Outside Inherit mode the user's document stands alone.
+			user.DataMode = DataModeType.Override;
+			user.Save(Manager.G2DB);
+			Assert.Equal(4, Registry.Load(Manager.G2DB).Entries.Length);
+
+			// A table document keeps the core's Guid, so the same key merges the core's patterns.
+			Patterns patterns = XmlGenesis.Load<Patterns>(Manager.G2DB, Manager.G2DB.DefaultSinglePattern);
+			patterns.Data.DataMode = DataModeType.Inherit;
+			patterns.PatternList = new[] { new Pattern("AAAAAAAAA", 5, 5) { DataMode = DataModeType.Override } };
+			patterns.Save(Manager.G2DB);
+			Assert.Equal(Manager.G2DB.DefaultSinglePattern.ToRaw(), patterns.Guid);
+			Assert.Single(Manager.G2DB["Terrains"]["Patterns"].Entries, e => e.Guid == patterns.Guid);
+			Pattern single = XmlGenesis.Load<Patterns>(Manager.G2DB, Manager.G2DB.DefaultSinglePattern).PatternList.Single();
+			Assert.Equal(new object[] { DataModeType.Override, (byte)5 }, new object[] { single.DataMode, (byte)single.MapTileDirection });
+			Assert.Equal(0, (byte)XmlGenesis.Load<Patterns>(Manager.G2CoreDB, Manager.G2DB.DefaultSinglePattern).PatternList.Single().MapTileDirection);
+		}
+
+		[Fact]
+		public void ACompiledTerrainIsWrittenAndReadBackWithTheSameTransitions()
+		{
+			G2Database db = Manager.G2DB;
+			Registry registry = Registry.Load(db);
+			registry.Entries = new[] { new RegisterEntry() { Sequence = "A=01,B=02" } };
+			registry.Save(db);
+
+			TransitionMap map = new TransitionMap() { Name = "Shore", ID = 1, TransitionTo = 2 };
+			map.MapTiles = new[] { new TransitionData() { Cell = new MapDataCell(0x10), Direction = 1 }, new TransitionData() { Cell = new MapDataCell(0x11), Direction = 2 } };
+			map.StaticTiles = new[] { new TransitionData() { Cell = new MapDataCell(0x20), Direction = 1 } };
+			map.Save(db);
+
+			AltitudeTable table = XmlGenesis.Load<AltitudeTable>(db, db.DefaultAltitude);
+			table.AltitudeList.First(a => a.Direction == 1 && a.Type == AltitudeType.Static).Z = 7;
+			table.Save(db);
+
+			StaticSet set = new StaticSet("Rocks", 1) { Enabled = true };
+			set.Pieces.Add(new StaticPiece() { TileID = 0x1363, Z = 1 });
+			set.Save(db);
+			StaticTheme theme = new StaticTheme() { Name = "Rocky" };
+			theme.StaticMap.Add(new StaticSetMap() { Ref = set.Guid, ChanceFixed = 10, Density = 3 });
+			theme.Save(db);
+
+			Terrains terrains = Terrains.Load(db);
+			TerrainMap sand = terrains.TerrainDic[1];
+			sand.Name = "Sand";
+			sand.FileData = new[] { new TerrainFileData() { TransitionTo = 2, Base = map.Guid, Pattern = db.DefaultGenericPattern.ToRaw(), Altitude = db.DefaultAltitude.ToRaw(), Theme = theme.Guid } };
+
+			Terrain terrain = sand.Compile(new ThreadProgressBar());
+			Assert.Null(terrains.TerrainDic[3].Compile(new ThreadProgressBar()));
+			Assert.Equal(12, terrain.Transitions.Length);
+			Transition north = terrain.Transitions.Single(t => t.Pattern.MapTileDirection == 1);
+			Assert.Equal(map.MapTiles.Take(1), north.MapTiles);
+			Assert.Equal(new MapDataCell(0x20, 7, 256), north.StaticTiles.Single().Cell);
+			Assert.Equal(HashKey.SetHash(new byte[] { 2, 2, 2, 1, 1, 1, 1, 1, 1 }), north.Hash);
+
+			// As the compile window writes them: transitions.bin and one index record per terrain.
+			using (BinaryWriter data = new BinaryWriter(File.Create(Manager.GetDirectoryPath(ManagerGroup.Core, "transitions.bin"))))
+			using (BinaryWriter index = new BinaryWriter(File.Create(Manager.GetDirectoryPath(ManagerGroup.Core, "transitions.idx"))))
+			{
+				terrain.Write(data);
+				index.Write(0);
+				index.Write((int)data.BaseStream.Length);
+			}
+
+			TransitionIndex transitions = new TransitionIndex();
+			int length, none;
+			Terrain read = new Terrain(new BinaryReader(transitions.Seek(0, out length)));
+			transitions.Close();
+			Assert.Null(transitions.Seek(1, out none));
+			Assert.Equal(new object[] { (byte)1, "Sand", 12 }, new object[] { read.ID, read.Name, read.Transitions.Length });
+			for (int i = 0; i < 12; i++)
+			{
+				Transition a = terrain.Transitions[i], b = read.Transitions[i];
+				Assert.Equal(new object[] { a.Pattern.Sequence, a.Pattern.StaticTileDirection, a.TransitionTo, a.Hash, "Rocky" }, new object[] { b.Pattern.Sequence, b.Pattern.StaticTileDirection, b.TransitionTo, b.Hash, b.Theme.Name });
+				Assert.Equal(a.MapTiles.Concat(a.StaticTiles), b.MapTiles.Concat(b.StaticTiles));
+			}
+
+			// Written again, the terrain read back gives the same bytes, its themes' pieces included.
+			MemoryStream again = new MemoryStream();
+			read.Write(new BinaryWriter(again));
+			Assert.Equal(File.ReadAllBytes(Manager.GetDirectoryPath(ManagerGroup.Core, "transitions.bin")), again.ToArray());
+			Assert.Equal(length, again.Length);
+
+			Transition.Destroy();
+			Assert.False(File.Exists(Manager.GetDirectoryPath(ManagerGroup.Core, "transitions.idx")));
+		}
+
+		[Fact]
+		public void ABmpImportWritesTheMapImagesAndAddsTheMapToTheWorkspace()
+		{
+			Terrains terrains = Terrains.Load(Manager.G2DB);
+			terrains.TerrainList[3].Color = RGB.Set(200, 100, 0);
+			terrains.Save(Manager.G2DB);
+
+			// The default template is written beside the templates; filled in, it becomes one.
+			Assert.Empty(Central.LoadBmpImporter().Importers);
+			string folder = Manager.GetDirectoryPath(ManagerGroup.BmpImporter);
+			BmpImport template = Manager.XmlDeserialize<BmpImport>(Path.Combine(folder, "Default.xml.template"));
+			template.Entries.Single(e => e.TargetType == 0 && e.ID == 3).PackedValue = "FF0000";
+			template.Entries.Single(e => e.TargetType == 1 && e.ID == 200).PackedValue = "00FF00";
+			Manager.XmlSerialize(Path.Combine(folder, "Default.xml"), template);
+			BmpImporter importer = Central.LoadBmpImporter();
+			importer.Logger = new Logger();
+
+			string[] files = { WriteBmp("terrain.bmp", Color.Red), WriteBmp("altitude.bmp", Color.Lime) };
+			MapInfo map = new MapInfo(9, "Imported", new Size(16, 16), MapType.None);
+			Client client = new Client();
+			Central.Client = client;
+			Assert.Equal(ImportErrorState.OK, importer.Import(files, 0, new ThreadProgressBar(), new ThreadProgressBar(), Manager.Settings.CurrentWorkspace, map));
+
+			string path = Path.Combine(Manager.GetDirectoryPath(ManagerGroup.Bitmaps, "Test"), "Imported");
+			Assert.Equal(new byte[] { 3, 0 }, ReadIndexes(Path.Combine(path, "Terrain.bmp"), Color.FromArgb(200, 100, 0), 3));
+			Assert.Equal(new byte[] { 200, 0 }, ReadIndexes(Path.Combine(path, "Altitude.bmp"), Altitudes.Load(Manager.G2DB).AltitudeList[200].Color.ToColor(), 200));
+			Assert.Same(map, client.Added.Single());
+			Manager.InitializeManager();
+			Assert.Equal(map, Manager.Settings.FindProject("Test").Maps.Single());
+		}
+
+		#region Helpers
+		/// <summary>
+		/// An 8x4 8-bit image whose left half is palette entry 1 (the colour) and right half entry 0.
+		/// </summary>
+		private string WriteBmp(string name, Color color)
+		{
+			string path = Path.Combine(this.home, name);
+			using (Bitmap bitmap = new Bitmap(8, 4, PixelFormat.Format8bppIndexed))
+			{
+				ColorPalette palette = bitmap.Palette;
+				palette.Entries[0] = Color.Black;
+				palette.Entries[1] = color;
+				bitmap.Palette = palette;
+				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 8, 4), ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
+				for (int y = 0; y < 4; y++)
+					Marshal.Copy(new byte[] { 1, 1, 1, 1, 0, 0, 0, 0 }, 0, data.Scan0 + y * data.Stride, 8);
+				bitmap.UnlockBits(data);
+				bitmap.Save(path, ImageFormat.Bmp);
+			}
+			return path;
+		}
+
+		/// <summary>
+		/// The palette indexes of the first and last pixel of an 8-bit image, after checking its
+		/// palette entry for that ID.
+		/// </summary>
+		private static byte[] ReadIndexes(string path, Color color, int id)
+		{
+			using (Bitmap bitmap = new Bitmap(path))
+			{
+				Assert.Equal(PixelFormat.Format8bppIndexed, bitmap.PixelFormat);
+				Assert.Equal(color.ToArgb(), bitmap.Palette.Entries[id].ToArgb());
+				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 8, 4), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
+				byte[] indexes = { Marshal.ReadByte(data.Scan0), Marshal.ReadByte(data.Scan0, 3 * data.Stride + 7) };
+				bitmap.UnlockBits(data);
+				return indexes;
+			}
+		}
+
+		private sealed class Client : IClient
+		{
+			public readonly List<MapInfo> Added = new List<MapInfo>();
+
+			public void AddMap(MapInfo info)
+			{
+				this.Added.Add(info);
+			}
+		}
+
+		private sealed class Logger : ILogger
+		{
+			public void Write(string format, params object[] args)
+			{
+			}
+
+			public void WriteLine()
+			{
+			}
+
+			public void WriteLine(string format, params object[] args)
+			{
+			}
+		}
+		#endregion
+	}
+}
