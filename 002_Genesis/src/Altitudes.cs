@@ -298,7 +298,8 @@ namespace Genesis
 
         #region IInheritable implementation
 
-        [XmlAttribute("Mode")]
+        // An element, read after the values whose setters would make an Inherit entry Override.
+        [XmlElement("Mode")]
         public DataModeType DataMode
         {
             get

@@ -42,21 +42,21 @@ namespace Genesis
         public string Sequence
         {
             get { return this.sequence; }
-            set { this.sequence = value; this.Changed(); }
+            set { this.sequence = value; }
         }
 
         [XmlIgnore]
         public TileDirection MapTileDirection
         {
             get { return this.mapDirection; }
-            set { this.mapDirection = value; this.Changed(); }
+            set { this.mapDirection = value; }
         }
 
         [XmlIgnore]
         public TileDirection StaticTileDirection
         {
             get { return this.staticDirection; }
-            set { this.staticDirection = value; this.Changed(); }
+            set { this.staticDirection = value; }
         }
 
         [XmlAttribute("MapDirection")]

@@ -251,7 +251,7 @@ namespace Genesis
         public string Ref
         {
             get { return this.reference; }
-            set { this.reference = value; this.Changed(); }
+            set { this.reference = value; }
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace Genesis
         public float Chance
         {
             get { return this.chance; }
-            set { this.chance = value; this.Changed(); }
+            set { this.chance = value; }
         }
 
         /// <summary>
@@ -278,14 +278,14 @@ namespace Genesis
         public int Density
         {
             get { return this.density; }
-            set { this.density = value; this.Changed(); }
+            set { this.density = value; }
         }
 
         [XmlAttribute]
         public int GroupID
         {
             get { return this.groupId; }
-            set { this.groupId = value; this.Changed(); }
+            set { this.groupId = value; }
         }
 
 

@@ -146,7 +146,8 @@ namespace Genesis
             }
         }
 
-        [XmlAttribute("Mode")]
+        // An element, read after the values whose setters would make an Inherit entry Override.
+        [XmlElement("Mode")]
         public DataModeType DataMode
         {
             get

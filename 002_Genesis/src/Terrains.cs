@@ -163,35 +163,35 @@ namespace Genesis
         public byte TransitionTo
         {
             get { return this.transitionTo; }
-            set { this.transitionTo = value; this.Changed(); }
+            set { this.transitionTo = value; }
         }
 
         [XmlAttribute]
         public string Base
         {
             get { return this.baseMap; }
-            set { this.baseMap = value; this.Changed(); }
+            set { this.baseMap = value; }
         }
 
         [XmlAttribute]
         public string Pattern
         {
             get { return this.pattern; }
-            set { this.pattern = value; this.Changed(); }
+            set { this.pattern = value; }
         }
 
         [XmlAttribute]
         public string Altitude
         {
             get { return this.altitude; }
-            set { this.altitude = value; this.Changed(); }
+            set { this.altitude = value; }
         }
 
         [XmlAttribute]
         public string Theme
         {
             get { return this.theme; }
-            set { this.theme = value; this.Changed(); }
+            set { this.theme = value; }
         }
 
 

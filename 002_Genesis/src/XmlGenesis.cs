@@ -41,7 +41,7 @@ namespace Genesis
     }
 
     /// <summary>
-    /// An entry of a data set with its own mode; any edit of an Inherit entry makes it Override.
+    /// An entry of a data set with its own mode.
     /// </summary>
     [Serializable]
     public abstract class InheritableEntry : IInheritable
@@ -53,14 +53,6 @@ namespace Genesis
         {
             get { return this.dMode; }
             set { this.dMode = value; }
-        }
-
-        protected void Changed()
-        {
-            if (this.dMode == DataModeType.Inherit)
-            {
-                this.dMode = DataModeType.Override;
-            }
         }
 
         public abstract void Inherit(object parent);

@@ -76,17 +76,19 @@ namespace Genesis.Tests
 			Assert.Equal(12, Registry.GetEntriesByTerrain(registry, 5).Single().TransitionPatterns[1].ID);
 
 			Altitudes altitudes = Altitudes.Load(db);
-			altitudes.AltitudeList[200] = new Altitude(200, RGB.Set(1, 2, 3), 40);
+			altitudes.AltitudeList[200] = new Altitude(200, RGB.Set(1, 2, 3), 40) { DataMode = DataModeType.Inherit };
 			altitudes.Save(db);
-			Assert.Equal(RGB.Set(1, 2, 3), Altitudes.Load(db).AltitudeList[200].Color);
+			Assert.Equal(new object[] { RGB.Set(1, 2, 3), DataModeType.Inherit }, new object[] { Altitudes.Load(db).AltitudeList[200].Color, Altitudes.Load(db).AltitudeList[200].DataMode });
 			Assert.Equal(200, Manager.AltitudeTable[40].ID);
 
 			Terrains terrains = Terrains.Load(db);
 			terrains.TerrainList[9].Name = "Grass";
 			terrains.TerrainList[9].FileData = new[] { new TerrainFileData() { TransitionTo = 3, Base = "b", Theme = null } };
+			terrains.SetInherit();
 			terrains.Save(db);
-			terrains = Terrains.Load(db);
-			Assert.Equal(new TerrainFileData() { TransitionTo = 3, Base = "b" }, terrains.TerrainDic[9].FileData.Single());
+			TerrainMap grass = Terrains.Load(db).TerrainDic[9];
+			Assert.Equal(new TerrainFileData() { TransitionTo = 3, Base = "b" }, grass.FileData.Single());
+			Assert.Equal(new[] { DataModeType.Inherit, DataModeType.Inherit }, new[] { grass.DataMode, grass.FileData[0].DataMode });
 
 			Patterns patterns = new Patterns() { Name = "Mine", DataMode = DataModeType.Ignore };
 			patterns.PatternList = new[] { new Pattern("ABCDEFGHIAAAAAAAAAAAA", 2, 3) };
