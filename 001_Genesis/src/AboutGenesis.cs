@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.XPath;
 using Microsoft.Win32;
-using Genesis.Core;
-using Genesis.Framework;
 using Genesis.Data;
 using Genesis.Properties;
 using DataResources = Genesis.Data.Properties.Resources;

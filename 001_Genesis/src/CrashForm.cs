@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using System.Net.Mail;
-using Genesis.Core;
 
 namespace Genesis
 {
@@ -240,7 +239,7 @@ namespace Genesis
             Config.UseDefaultStyle(this);
 
             // userName is read-only, so this project name reaches the e-mail unchanged.
-            this.userName.Text = Settings.CurrentWorkspace.Project;
+            this.userName.Text = Core.Settings.CurrentWorkspace.Project;
             this.kryptonPalette1.Import(Genesis.Properties.Resources.genesis2default);
         }
 

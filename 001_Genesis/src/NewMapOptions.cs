@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Genesis.Data;
-using Genesis.Framework.Network;
-using Genesis.Framework.Network.Messaging;
 
 namespace Genesis
 {

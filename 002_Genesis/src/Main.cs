@@ -240,6 +240,26 @@ namespace Genesis
         /// <summary>
         /// Retry Option was hit on Progress Form
         /// </summary>
-        RetryWork
+        RetryWork,
+
+        /// <summary>
+        /// Progress waiting for its work to start
+        /// </summary>
+        Waiting,
+
+        /// <summary>
+        /// Progress running its work
+        /// </summary>
+        Running,
+
+        /// <summary>
+        /// Progress canceled
+        /// </summary>
+        Canceled,
+
+        /// <summary>
+        /// Progress ended in an error
+        /// </summary>
+        Error
     }
 }

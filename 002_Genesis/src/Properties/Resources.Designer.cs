@@ -1,4 +1,4 @@
-namespace Genesis.Properties {
+namespace Genesis.Data.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -9,7 +9,7 @@ namespace Genesis.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    public class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -26,7 +26,7 @@ namespace Genesis.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Genesis.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Genesis.Data.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -45,6 +45,270 @@ namespace Genesis.Properties {
             set {
                 resourceCulture = value;
             }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH2 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH2", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH3 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH3", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH4 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH4", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH5 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH5", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH6 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH6", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH7 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH7", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH8 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH8", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SPLASH9 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SPLASH9", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG2 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG2", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG3 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG3", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG4 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG4", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG5 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG5", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG6 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG6", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG7 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG7", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG8 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG8", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTG9 {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTG9", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ABOUTSIDE {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ABOUTSIDE", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap PERIOD {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("PERIOD", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap VERSION {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("VERSION", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap PRE_ALPHA {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("PRE_ALPHA", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ALPHA {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ALPHA", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap PRE_BETA {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("PRE_BETA", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap BETA {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("BETA", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap RC {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("RC", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap FINAL {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("FINAL", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ZERO {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ZERO", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap ONE {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("ONE", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap TWO {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("TWO", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap THREE {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("THREE", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap FOUR {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("FOUR", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap FIVE {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("FIVE", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SIX {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SIX", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap SEVEN {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("SEVEN", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap EIGHT {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("EIGHT", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap NINE {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("NINE", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_A {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_A", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_B {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_B", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_C {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_C", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_D {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_D", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_E {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_E", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_F {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_F", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_G {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_G", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_H {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_H", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_I {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_I", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_J {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_J", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_K {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_K", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_L {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_L", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_M {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_M", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_N {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_N", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_O {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_O", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_P {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_P", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_Q {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_Q", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_R {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_R", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_S {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_S", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_T {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_T", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_U {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_U", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_V {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_V", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_W {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_W", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_X {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_X", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_Y {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_Y", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap L_Z {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("L_Z", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap closeicon {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("closeicon", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap expander_expanded {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("expander_expanded", resourceCulture))); }
+        }
+        
+        public static global::System.Drawing.Bitmap expander_collapse {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("expander_collapse", resourceCulture))); }
         }
     }
 }
