@@ -122,6 +122,22 @@ namespace Genesis
             this.Close();
         }
 
+        private void mapManagement_Click(object sender, EventArgs e)
+        {
+            using (MapManagement management = new MapManagement())
+            {
+                management.ShowDialog(this);
+            }
+        }
+
+        private void importBitmap_Click(object sender, EventArgs e)
+        {
+            using (ImportBitmap import = new ImportBitmap())
+            {
+                import.ShowDialog(this);
+            }
+        }
+
         private void about_Click(object sender, EventArgs e)
         {
             using (AboutGenesis about = new AboutGenesis())

@@ -227,6 +227,7 @@ namespace Genesis
 		private void SaveMaps(List<MapInfo> maps)
 		{
 			string path = Manager.GetDirectoryPath(ManagerGroup.Bitmaps, Core.Settings.CurrentWorkspace.Project);
+			Manager.EnsureDirectory(path);
 			FileInfo ini = new FileInfo(Path.Combine(path, "~map.info"));
 			// FileInfo.Create truncates the file, so maps must be the full list; callers read it
 			// with GetMaps first and merge.

@@ -21,13 +21,19 @@ namespace Genesis.Tests
 		public DataTests()
 		{
 			this.home = TestHome.Create();
+			Install(this.home);
+		}
 
-			// The paths as CYTEVO -i registers them.
+		/// <summary>
+		/// The paths as CYTEVO -i registers them, and a current workspace "Test".
+		/// </summary>
+		internal static void Install(string home)
+		{
 			Configuration global = new Configuration();
 			Bucket paths = global.Buckets["Genesis 2"]["v2.5"];
-			paths["InstallPath"].Value = Path.Combine(this.home, "Genesis");
-			paths["Database"]["InstallPath"].Value = Path.Combine(this.home, "core");
-			paths["Database"]["Path"].Value = Path.Combine(this.home, "user");
+			paths["InstallPath"].Value = Path.Combine(home, "Genesis");
+			paths["Database"]["InstallPath"].Value = Path.Combine(home, "core");
+			paths["Database"]["Path"].Value = Path.Combine(home, "user");
 			global.Save();
 
 			Manager.InitializeManager();
@@ -295,7 +301,7 @@ namespace Genesis.Tests
 		/// The palette indexes of the first and last pixel of an 8-bit image, after checking its
 		/// palette entry for that ID.
 		/// </summary>
-		private static byte[] ReadIndexes(string path, Color color, int id)
+		internal static byte[] ReadIndexes(string path, Color color, int id)
 		{
 			using (Bitmap bitmap = new Bitmap(path))
 			{
