@@ -545,9 +545,7 @@ namespace Genesis.Drawing
                 {
                     if (blankCache == null)
                     {
-                        // A 16 bpp format stores half the bytes per pixel of 32 bpp and has no
-                        // alpha.
-                        image = new Bitmap(this.cols * this.displaySize.Width, this.displaySize.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                        image = new Bitmap(this.cols * this.displaySize.Width, this.displaySize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                         Graphics g = Graphics.FromImage(image);
                         g.Clear(Color.Gray);
                         g.Dispose();
@@ -559,7 +557,7 @@ namespace Genesis.Drawing
                 // Each row is built once and reused until the cache is cleared.
                 if (artCache[row] != null) return artCache[row];
 
-                image = new Bitmap(this.cols * this.displaySize.Width, this.displaySize.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                image = new Bitmap(this.cols * this.displaySize.Width, this.displaySize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 Graphics g1 = Graphics.FromImage(image);
 
                 g1.Clear(blankCacheBackColor);

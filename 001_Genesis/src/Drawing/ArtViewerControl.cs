@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Genesis.Ultima;
-using Genesis.Collections;
 
 namespace Genesis.Drawing
 {
