@@ -12,6 +12,9 @@ namespace Genesis
         private ToolStripMenuItem exportSql;
         private ToolStripMenuItem exportSwatches;
         private ToolStripMenuItem exit;
+        private ToolStripMenuItem editorsMenu;
+        private ToolStripMenuItem transitionEditor;
+        private ToolStripMenuItem compileTransitions;
         private ToolStripMenuItem helpMenu;
         private ToolStripMenuItem about;
         private ToolStripMenuItem donate;
@@ -29,6 +32,9 @@ namespace Genesis
             this.exportSql = new ToolStripMenuItem();
             this.exportSwatches = new ToolStripMenuItem();
             this.exit = new ToolStripMenuItem();
+            this.editorsMenu = new ToolStripMenuItem();
+            this.transitionEditor = new ToolStripMenuItem();
+            this.compileTransitions = new ToolStripMenuItem();
             this.helpMenu = new ToolStripMenuItem();
             this.about = new ToolStripMenuItem();
             this.donate = new ToolStripMenuItem();
@@ -42,7 +48,7 @@ namespace Genesis
             // 
             // menu
             // 
-            this.menu.Items.AddRange(new ToolStripItem[] { this.fileMenu, this.helpMenu });
+            this.menu.Items.AddRange(new ToolStripItem[] { this.fileMenu, this.editorsMenu, this.helpMenu });
             this.menu.Name = "menu";
             this.menu.TabIndex = 0;
             // 
@@ -73,6 +79,18 @@ namespace Genesis
             this.exit.Name = "exit";
             this.exit.Text = "E&xit";
             this.exit.Click += new System.EventHandler(this.exit_Click);
+            // 
+            // editorsMenu
+            // 
+            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.transitionEditor, this.compileTransitions });
+            this.editorsMenu.Name = "editorsMenu";
+            this.editorsMenu.Text = "&Editors";
+            this.transitionEditor.Name = "transitionEditor";
+            this.transitionEditor.Text = "&Transition Editor...";
+            this.transitionEditor.Click += new System.EventHandler(this.transitionEditor_Click);
+            this.compileTransitions.Name = "compileTransitions";
+            this.compileTransitions.Text = "&Compile Transitions...";
+            this.compileTransitions.Click += new System.EventHandler(this.compileTransitions_Click);
             // 
             // helpMenu
             // 

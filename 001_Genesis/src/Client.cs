@@ -122,6 +122,22 @@ namespace Genesis
             this.Close();
         }
 
+        private void transitionEditor_Click(object sender, EventArgs e)
+        {
+            using (TransitionEditor editor = new TransitionEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
+        private void compileTransitions_Click(object sender, EventArgs e)
+        {
+            using (CompileTransition compile = new CompileTransition())
+            {
+                compile.ShowDialog(this);
+            }
+        }
+
         private void about_Click(object sender, EventArgs e)
         {
             using (AboutGenesis about = new AboutGenesis())

@@ -251,7 +251,7 @@ namespace Genesis
             // Set the Transition Mode Data Source
             entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
             // Set after DataSource so the item is in the list.
-            entryModeDataList.SelectedItem = DataModeType.Transition;
+            entryModeDataList.SelectedItem = DataModeType.Parent;
         }
 
         private void staticList_SelectedIndexChanged(object sender, EventArgs e)
@@ -363,13 +363,13 @@ namespace Genesis
                         if (String.IsNullOrEmpty(filedata.Pattern))
                         {
                             if (re.TransitionPatterns.Count == 1)
-                                filedata.Pattern = Manager.G2DB.DefaultSinglePattern.ToString();
+                                filedata.Pattern = Manager.G2DB.DefaultSinglePattern.ToRaw();
                             else
-                                filedata.Pattern = Manager.G2DB.DefaultGenericPattern.ToString();
+                                filedata.Pattern = Manager.G2DB.DefaultGenericPattern.ToRaw();
                         }
 
                         if (String.IsNullOrEmpty(filedata.Altitude))
-                            filedata.Altitude = Manager.G2DB.DefaultAltitude.ToString();
+                            filedata.Altitude = Manager.G2DB.DefaultAltitude.ToRaw();
 
                         //
                         // File data pattern serialization
@@ -513,7 +513,7 @@ namespace Genesis
                 {
                     TransitionPattern entry = re.TransitionPatterns[i];
 
-                    for (Int32 cnt = 0; cnt < Pattern.PatternData.Length; cnt++)
+                    for (Int32 cnt = 0; cnt < 7 * 3; cnt++)
                     {
                         // Any failure reading the sequence or the terrain sets that grid slot to
                         // -1.
@@ -941,7 +941,6 @@ namespace Genesis
             this.staticList.TabIndex = 1;
             this.staticList.Tag = "1";
             this.staticList.SelectedIndexChanged += new System.EventHandler(this.staticList_SelectedIndexChanged);
-            this.staticList.DragDrop += new System.Windows.Forms.DragEventHandler(this.ObjectDragDrop);
             this.staticList.DragEnter += new System.Windows.Forms.DragEventHandler(this.staticList_DragEnter);
             this.staticList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.RemoveTile);
             // 

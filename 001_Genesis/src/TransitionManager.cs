@@ -13,6 +13,8 @@ namespace Genesis
     public class TransitionManager : BaseForm
     {
         private TerrainMap currentTerrain;
+        // The raw Guids of the documents the boxes name, stored into the file data.
+        private string baseGuid, altitudeGuid, patternGuid, themeGuid;
         private System.ComponentModel.IContainer components;
 
         public TransitionManager(TerrainMap terrain)
@@ -64,6 +66,7 @@ namespace Genesis
                         if (dialog.SelectedItem != null)
                         {
                             baseFile.Text = dialog.SelectedItem.Name;
+                            baseGuid = dialog.SelectedItem.Guid;
                             // Only the base transition also fills Transition To, taken from the
                             // chosen map.
                             transitionTo.Text = dialog.SelectedItem.TransitionTo.ToString();
@@ -80,6 +83,7 @@ namespace Genesis
                         if (dialog.SelectedItem != null)
                         {
                             altitudeFile.Text = dialog.SelectedItem.Name;
+                            altitudeGuid = dialog.SelectedItem.Guid;
                             addToList.Enabled = true;
                         }
                     }
@@ -93,6 +97,7 @@ namespace Genesis
                         if (dialog.SelectedItem != null)
                         {
                             patternFile.Text = dialog.SelectedItem.Name;
+                            patternGuid = dialog.SelectedItem.Guid;
                             addToList.Enabled = true;
                         }
                     }
@@ -106,6 +111,7 @@ namespace Genesis
                         if (dialog.SelectedItem != null)
                         {
                             staticFile.Text = dialog.SelectedItem.Name;
+                            themeGuid = dialog.SelectedItem.Guid;
                             addToList.Enabled = true;
                         }
                     }
@@ -125,6 +131,10 @@ namespace Genesis
                 // category to show its name.
                 var terrainData = (TerrainFileData) baseTranstions.SelectedItem;
                 entryModeDataList.SelectedItem = terrainData.DataMode;
+                baseGuid = terrainData.Base;
+                altitudeGuid = terrainData.Altitude;
+                patternGuid = terrainData.Pattern;
+                themeGuid = terrainData.Theme;
 
                 var sb =
                     Manager.G2DB.Find("Terrains", "Transitions")[terrainData.Base.ToGuid()];
@@ -138,9 +148,9 @@ namespace Genesis
                 patternFile.Text = si.Name;
 
                 transitionTo.Text = terrainData.TransitionTo.ToString();
-                var ss =
+                var ss = string.IsNullOrEmpty(terrainData.Theme) ? null :
                     Manager.G2DB.Find("Statics", "Themes")[terrainData.Theme.ToGuid()];
-                staticFile.Text = ss.Name;
+                staticFile.Text = ss == null ? "" : ss.Name;
             }
             else
             {
@@ -166,21 +176,22 @@ namespace Genesis
             if (string.IsNullOrEmpty(baseFile.Text))
                 return;
             var terrainData = new TerrainFileData();
-            terrainData.Base = baseFile.Text;
-            terrainData.Altitude = altitudeFile.Text;
-            terrainData.Pattern = patternFile.Text;
+            terrainData.Base = baseGuid;
+            terrainData.Altitude = altitudeGuid;
+            terrainData.Pattern = patternGuid;
             // Base must be assigned before this call. TransitionTo comes from the loaded map, not
             // from the read-only Transition To box.
             var transitionMap = terrainData.LoadTransition();
             terrainData.TransitionTo = transitionMap.TransitionTo;
-            terrainData.Theme = staticFile.Text;
+            terrainData.Theme = themeGuid;
             terrainData.DataMode = (DataModeType) entryModeDataList.SelectedItem;
-            // An unpicked pattern falls back to Single.xml and an unpicked altitude to Global.xml.
+            // An unpicked pattern falls back to the single default and an unpicked altitude to the
+            // default table.
             // An unpicked theme is stored as an empty string.
             if (string.IsNullOrEmpty(terrainData.Pattern))
-                terrainData.Pattern = "Single.xml";
+                terrainData.Pattern = Manager.G2DB.DefaultSinglePattern.ToRaw();
             if (string.IsNullOrEmpty(terrainData.Altitude))
-                terrainData.Altitude = "Global.xml";
+                terrainData.Altitude = Manager.G2DB.DefaultAltitude.ToRaw();
             if (string.IsNullOrEmpty(staticFile.Text))
                 terrainData.Theme = "";
             // Whether a duplicate is skipped depends on how TerrainFileData defines equality.
@@ -229,9 +240,9 @@ namespace Genesis
                 baseTranstions.Items.Add(currentTerrain.FileData[i]);
             }
             // Binding the enum list replaces the designer's string items, so SelectedItem holds
-            // DataModeType values that Add and Update cast back. The mode starts at A.
+            // DataModeType values that Add and Update cast back. The mode starts at Parent.
             entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
-            entryModeDataList.SelectedItem = DataModeType.A;
+            entryModeDataList.SelectedItem = DataModeType.Parent;
         }
 
         /// <summary>
@@ -266,17 +277,17 @@ namespace Genesis
                 // A new object replaces the selected entry rather than changing it, so the
                 // terrain's own entry stays as it was until Save.
                 var terrainData = new TerrainFileData();
-                terrainData.Base = baseFile.Text;
-                terrainData.Altitude = altitudeFile.Text;
-                terrainData.Pattern = patternFile.Text;
+                terrainData.Base = baseGuid;
+                terrainData.Altitude = altitudeGuid;
+                terrainData.Pattern = patternGuid;
                 var transitionMap = terrainData.LoadTransition();
                 terrainData.TransitionTo = transitionMap.TransitionTo;
-                terrainData.Theme = staticFile.Text;
+                terrainData.Theme = themeGuid;
                 terrainData.DataMode = (DataModeType) entryModeDataList.SelectedItem;
                 if (string.IsNullOrEmpty(terrainData.Pattern))
-                    terrainData.Pattern = "Single.xml";
+                    terrainData.Pattern = Manager.G2DB.DefaultSinglePattern.ToRaw();
                 if (string.IsNullOrEmpty(terrainData.Altitude))
-                    terrainData.Altitude = "Global.xml";
+                    terrainData.Altitude = Manager.G2DB.DefaultAltitude.ToRaw();
                 if (string.IsNullOrEmpty(terrainData.Theme))
                     terrainData.Theme = "";
                 // Removing and then inserting at the same index keeps the entry's position. Unlike

@@ -266,6 +266,15 @@ namespace Genesis
             return this.transitionTo ^ (this.baseMap == null ? 0 : this.baseMap.GetHashCode());
         }
 
+        /// <summary>
+        /// The name of the base transition, as lists show the entry.
+        /// </summary>
+        public override string ToString()
+        {
+            GuidEntry entry = Manager.G2DB.Find("Terrains", "Transitions")[this.baseMap.ToGuid()];
+            return entry == null ? this.baseMap : entry.Name;
+        }
+
         #endregion
     }
 }
