@@ -21,13 +21,19 @@ namespace Genesis.Tests
 		public DataTests()
 		{
 			this.home = TestHome.Create();
+			DataTests.Install(this.home);
+		}
 
-			// The paths as CYTEVO -i registers them.
+		/// <summary>
+		/// The paths as CYTEVO -i registers them, a workspace on the one compiler, the databases open.
+		/// </summary>
+		internal static void Install(string home)
+		{
 			Configuration global = new Configuration();
 			Bucket paths = global.Buckets["Genesis 2"]["v2.5"];
-			paths["InstallPath"].Value = Path.Combine(this.home, "Genesis");
-			paths["Database"]["InstallPath"].Value = Path.Combine(this.home, "core");
-			paths["Database"]["Path"].Value = Path.Combine(this.home, "user");
+			paths["InstallPath"].Value = Path.Combine(home, "Genesis");
+			paths["Database"]["InstallPath"].Value = Path.Combine(home, "core");
+			paths["Database"]["Path"].Value = Path.Combine(home, "user");
 			global.Save();
 
 			Manager.InitializeManager();
