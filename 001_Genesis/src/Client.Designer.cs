@@ -15,6 +15,8 @@ namespace Genesis
         private ToolStripMenuItem editorsMenu;
         private ToolStripMenuItem transitionEditor;
         private ToolStripMenuItem compileTransitions;
+        private ToolStripMenuItem terrainAltitudeEditor;
+        private ToolStripMenuItem altitudeEditor;
         private ToolStripMenuItem helpMenu;
         private ToolStripMenuItem about;
         private ToolStripMenuItem donate;
@@ -35,6 +37,8 @@ namespace Genesis
             this.editorsMenu = new ToolStripMenuItem();
             this.transitionEditor = new ToolStripMenuItem();
             this.compileTransitions = new ToolStripMenuItem();
+            this.terrainAltitudeEditor = new ToolStripMenuItem();
+            this.altitudeEditor = new ToolStripMenuItem();
             this.helpMenu = new ToolStripMenuItem();
             this.about = new ToolStripMenuItem();
             this.donate = new ToolStripMenuItem();
@@ -82,7 +86,7 @@ namespace Genesis
             // 
             // editorsMenu
             // 
-            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.transitionEditor, this.compileTransitions });
+            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.transitionEditor, this.compileTransitions, this.terrainAltitudeEditor, this.altitudeEditor });
             this.editorsMenu.Name = "editorsMenu";
             this.editorsMenu.Text = "&Editors";
             this.transitionEditor.Name = "transitionEditor";
@@ -91,6 +95,12 @@ namespace Genesis
             this.compileTransitions.Name = "compileTransitions";
             this.compileTransitions.Text = "&Compile Transitions...";
             this.compileTransitions.Click += new System.EventHandler(this.compileTransitions_Click);
+            this.terrainAltitudeEditor.Name = "terrainAltitudeEditor";
+            this.terrainAltitudeEditor.Text = "Te&rrain && Altitude Editor...";
+            this.terrainAltitudeEditor.Click += new System.EventHandler(this.terrainAltitudeEditor_Click);
+            this.altitudeEditor.Name = "altitudeEditor";
+            this.altitudeEditor.Text = "Altitude Ta&ble Editor...";
+            this.altitudeEditor.Click += new System.EventHandler(this.altitudeEditor_Click);
             // 
             // helpMenu
             // 

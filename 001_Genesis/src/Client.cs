@@ -138,6 +138,22 @@ namespace Genesis
             }
         }
 
+        private void terrainAltitudeEditor_Click(object sender, EventArgs e)
+        {
+            using (TAEditor editor = new TAEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
+        private void altitudeEditor_Click(object sender, EventArgs e)
+        {
+            using (AltitudeEditor editor = new AltitudeEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
         private void about_Click(object sender, EventArgs e)
         {
             using (AboutGenesis about = new AboutGenesis())

@@ -167,7 +167,7 @@ namespace Genesis {
             this.Fade(opac);
         }
         private void Splash_Paint(object sender, PaintEventArgs e) {
-            StringFormat format = StringFormat.GenericDefault;
+            StringFormat format = new StringFormat(StringFormat.GenericDefault);
             format.Alignment = StringAlignment.Far;
             format.LineAlignment = StringAlignment.Far;
             Core.Version.DrawVersion(5, 255, this.ClientRectangle.Bottom, e.Graphics, AdvanceVersion.VersionFormat.Full, false);

@@ -275,8 +275,8 @@ namespace Genesis
             altitudes = Altitudes.Load(Manager.G2DB);
             dataModeList.DataSource = Utility.GetEnumList<DataModeType>();
             entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
-            dataModeList.SelectedItem = DataModeType.Original;
-            entryModeDataList.SelectedItem = DataModeType.Original;
+            dataModeList.SelectedItem = DataModeType.Parent;
+            entryModeDataList.SelectedItem = DataModeType.Parent;
             return;
         }
 
