@@ -138,6 +138,38 @@ namespace Genesis
             }
         }
 
+        private void transitionEditor_Click(object sender, EventArgs e)
+        {
+            using (TransitionEditor editor = new TransitionEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
+        private void compileTransitions_Click(object sender, EventArgs e)
+        {
+            using (CompileTransition compile = new CompileTransition())
+            {
+                compile.ShowDialog(this);
+            }
+        }
+
+        private void terrainAltitudeEditor_Click(object sender, EventArgs e)
+        {
+            using (TAEditor editor = new TAEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
+        private void altitudeEditor_Click(object sender, EventArgs e)
+        {
+            using (AltitudeEditor editor = new AltitudeEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
         private void about_Click(object sender, EventArgs e)
         {
             using (AboutGenesis about = new AboutGenesis())

@@ -21,11 +21,11 @@ namespace Genesis.Tests
 		public DataTests()
 		{
 			this.home = TestHome.Create();
-			Install(this.home);
+			DataTests.Install(this.home);
 		}
 
 		/// <summary>
-		/// The paths as CYTEVO -i registers them, and a current workspace "Test".
+		/// The paths as CYTEVO -i registers them, a workspace on the one compiler, the databases open.
 		/// </summary>
 		internal static void Install(string home)
 		{
@@ -301,7 +301,7 @@ namespace Genesis.Tests
 		/// The palette indexes of the first and last pixel of an 8-bit image, after checking its
 		/// palette entry for that ID.
 		/// </summary>
-		internal static byte[] ReadIndexes(string path, Color color, int id)
+		private static byte[] ReadIndexes(string path, Color color, int id)
 		{
 			using (Bitmap bitmap = new Bitmap(path))
 			{
