@@ -301,7 +301,7 @@ namespace Genesis.Tests
 		/// The palette indexes of the first and last pixel of an 8-bit image, after checking its
 		/// palette entry for that ID.
 		/// </summary>
-		private static byte[] ReadIndexes(string path, Color color, int id)
+		internal static byte[] ReadIndexes(string path, Color color, int id)
 		{
 			using (Bitmap bitmap = new Bitmap(path))
 			{
