@@ -12,6 +12,8 @@ namespace Genesis
         private ToolStripMenuItem exportSql;
         private ToolStripMenuItem exportSwatches;
         private ToolStripMenuItem exit;
+        private ToolStripMenuItem editorsMenu;
+        private ToolStripMenuItem registryEditor;
         private ToolStripMenuItem helpMenu;
         private ToolStripMenuItem about;
         private ToolStripMenuItem donate;
@@ -29,6 +31,8 @@ namespace Genesis
             this.exportSql = new ToolStripMenuItem();
             this.exportSwatches = new ToolStripMenuItem();
             this.exit = new ToolStripMenuItem();
+            this.editorsMenu = new ToolStripMenuItem();
+            this.registryEditor = new ToolStripMenuItem();
             this.helpMenu = new ToolStripMenuItem();
             this.about = new ToolStripMenuItem();
             this.donate = new ToolStripMenuItem();
@@ -42,7 +46,7 @@ namespace Genesis
             // 
             // menu
             // 
-            this.menu.Items.AddRange(new ToolStripItem[] { this.fileMenu, this.helpMenu });
+            this.menu.Items.AddRange(new ToolStripItem[] { this.fileMenu, this.editorsMenu, this.helpMenu });
             this.menu.Name = "menu";
             this.menu.TabIndex = 0;
             // 
@@ -73,6 +77,15 @@ namespace Genesis
             this.exit.Name = "exit";
             this.exit.Text = "E&xit";
             this.exit.Click += new System.EventHandler(this.exit_Click);
+            // 
+            // editorsMenu
+            // 
+            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.registryEditor });
+            this.editorsMenu.Name = "editorsMenu";
+            this.editorsMenu.Text = "&Editors";
+            this.registryEditor.Name = "registryEditor";
+            this.registryEditor.Text = "Pattern &Registry Editor...";
+            this.registryEditor.Click += new System.EventHandler(this.registryEditor_Click);
             // 
             // helpMenu
             // 

@@ -122,6 +122,14 @@ namespace Genesis
             this.Close();
         }
 
+        private void registryEditor_Click(object sender, EventArgs e)
+        {
+            using (RegistryEditor editor = new RegistryEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
         private void about_Click(object sender, EventArgs e)
         {
             using (AboutGenesis about = new AboutGenesis())

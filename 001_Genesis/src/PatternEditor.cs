@@ -1702,8 +1702,8 @@ namespace Genesis
 
 			dataModeList.DataSource = Utility.GetEnumList<DataModeType>();
 			entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
-			dataModeList.SelectedItem = DataModeType.V1A;
-			entryModeDataList.SelectedItem = DataModeType.V1A;
+			dataModeList.SelectedItem = DataModeType.Parent;
+			entryModeDataList.SelectedItem = DataModeType.Parent;
 		}
 
 		/// <summary>

@@ -13,6 +13,10 @@ namespace Genesis
 		/// Sun Lava and Pit Exiles passability correction.
 		/// </summary>
 		SLPE = 0x1,
+		/// <summary>
+		/// The pattern editor's buttons show their letters.
+		/// </summary>
+		ShowAllLetters = 0x2,
 	}
 
 	public delegate void CompilePieceCallback(CompilePiece piece, CompileEventArgs e);
