@@ -13,6 +13,7 @@ namespace Genesis
         private ToolStripMenuItem exportSwatches;
         private ToolStripMenuItem exit;
         private ToolStripMenuItem editorsMenu;
+        private ToolStripMenuItem patternEditor;
         private ToolStripMenuItem registryEditor;
         private ToolStripMenuItem helpMenu;
         private ToolStripMenuItem about;
@@ -32,6 +33,7 @@ namespace Genesis
             this.exportSwatches = new ToolStripMenuItem();
             this.exit = new ToolStripMenuItem();
             this.editorsMenu = new ToolStripMenuItem();
+            this.patternEditor = new ToolStripMenuItem();
             this.registryEditor = new ToolStripMenuItem();
             this.helpMenu = new ToolStripMenuItem();
             this.about = new ToolStripMenuItem();
@@ -80,9 +82,12 @@ namespace Genesis
             // 
             // editorsMenu
             // 
-            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.registryEditor });
+            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.patternEditor, this.registryEditor });
             this.editorsMenu.Name = "editorsMenu";
             this.editorsMenu.Text = "&Editors";
+            this.patternEditor.Name = "patternEditor";
+            this.patternEditor.Text = "&Pattern Editor...";
+            this.patternEditor.Click += new System.EventHandler(this.patternEditor_Click);
             this.registryEditor.Name = "registryEditor";
             this.registryEditor.Text = "Pattern &Registry Editor...";
             this.registryEditor.Click += new System.EventHandler(this.registryEditor_Click);

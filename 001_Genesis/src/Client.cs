@@ -122,6 +122,14 @@ namespace Genesis
             this.Close();
         }
 
+        private void patternEditor_Click(object sender, EventArgs e)
+        {
+            using (PatternEditor editor = new PatternEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
         private void registryEditor_Click(object sender, EventArgs e)
         {
             using (RegistryEditor editor = new RegistryEditor())

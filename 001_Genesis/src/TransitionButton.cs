@@ -149,6 +149,9 @@ namespace Genesis
 			for (int i = 0; i < ButtonShape.Length; i += 2)
 				path.AddLine(ButtonShape[i], ButtonShape[i + 1]);
 
+			// Closed, or libgdiplus makes the region of the open figure clip every later paint away.
+			path.CloseFigure();
+
 			var region = new Region(path);
 
 			var alpha = 255;

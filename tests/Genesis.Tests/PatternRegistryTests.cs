@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Genesis.Ultima;
 using Xunit;
 
 namespace Genesis.Tests
@@ -54,22 +57,21 @@ namespace Genesis.Tests
 		}
 
 		/// <summary>
-		/// Clicks the button and answers the message box it shows.
+		/// Runs the action on the next modal window (a message box or a dialog) once it shows.
 		/// </summary>
-		private static void ClickAndConfirm(Form form, string name)
+		private static void OnNextModal(Form owner, Action<Form> action)
 		{
 			Timer timer = new Timer() { Interval = 50 };
 			timer.Tick += delegate
 			{
-				Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Modal);
-				if (box != null)
+				Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != owner && f.Modal);
+				if (modal != null)
 				{
 					timer.Dispose();
-					box.Close();
+					action(modal);
 				}
 			};
 			timer.Start();
-			Click(form, name);
 		}
 
 		private static T Open<T>() where T : Form, new()
@@ -117,7 +119,8 @@ namespace Genesis.Tests
 			Click(editor, "removeEntryButton");
 
 			Get<ComboBox>(editor, "dataModeList").SelectedItem = DataModeType.Override;
-			ClickAndConfirm(editor, "saveButton");
+			OnNextModal(editor, box => box.Close());
+			Click(editor, "saveButton");
 			editor.Close();
 
 			editor = Open<RegistryEditor>();
@@ -129,6 +132,74 @@ namespace Genesis.Tests
 			Assert.Equal(DataModeType.Override, registry.Entries.Single().DataMode);
 			Assert.Equal("A=05,B=12", Registry.GetEntriesByTerrain(registry, 5).Single().Sequence);
 			Assert.Empty(Registry.GetEntriesByTerrain(registry, 12));
+		}
+
+		[Fact]
+		public void ThePatternEditorPaintsAddsUpdatesFiltersAndSavesPatterns()
+		{
+			PatternEditor editor = Open<PatternEditor>();
+			TransitionButton[] buttons = Get<TransitionButton[]>(editor, "buttons");
+			ComboBox colors = Get<ComboBox>(editor, "terrainListA");
+			ComboBox mapDirections = Get<ComboBox>(editor, "mapDirectionList");
+			ComboBox staticDirections = Get<ComboBox>(editor, "staticDirectionList");
+			ComboBox filter = Get<ComboBox>(editor, "filterBy");
+			ListBox patterns = Get<ListBox>(editor, "patternList");
+			Dictionary<byte, TileDirection> directions = Manager.Settings.CurrentWorkspace.Compiler.TileDirections;
+			Assert.Equal(directions.Values, mapDirections.Items.Cast<TileDirection>());
+			Assert.Equal(directions.Values, staticDirections.Items.Cast<TileDirection>());
+
+			// A 3x3 pattern with one cell of a second colour; a cell of the outer ring makes it 5x5,
+			// and Blank makes it 3x3 again.
+			colors.SelectedItem = 1;
+			buttons[2].PerformClick();
+			Assert.Equal("AAB AAA AAA", Get<TextBox>(editor, "patternSequence").Text);
+			mapDirections.SelectedItem = directions[1];
+			Click(editor, "addPattern");
+			colors.SelectedItem = 2;
+			buttons[9].PerformClick();
+			Assert.Equal("AAB AAA AAA CCC CCC CCC CCC", Get<TextBox>(editor, "patternSequence").Text);
+			Click(editor, "addPattern");
+			colors.SelectedItem = -1;
+			buttons[0].PerformClick();
+			Assert.Equal("AAB AAA AAA", Get<TextBox>(editor, "patternSequence").Text);
+			patterns.SelectedIndex = 0;
+			staticDirections.SelectedItem = directions[2];
+			Click(editor, "updatePattern");
+
+			// The land art a button shows once it is given a terrain tile.
+			buttons[4].UseArt = true;
+			buttons[4].TileID = 3;
+			using (Bitmap face = new Bitmap(44, 44))
+			{
+				buttons[4].DrawToBitmap(face, new Rectangle(0, 0, 44, 44));
+				Assert.Equal(Art.GetLand(3).GetPixel(22, 22).ToArgb(), face.GetPixel(22, 22).ToArgb());
+			}
+
+			Get<TextBox>(editor, "patternName").Text = "Mine";
+			Get<ComboBox>(editor, "dataModeList").SelectedItem = DataModeType.Override;
+			OnNextModal(editor, box => box.Close());
+			Click(editor, "savePattern");
+
+			// Filtering drops the other size from the list; opening the saved set brings both back.
+			filter.SelectedIndex = 3;
+			Assert.Equal(new[] { "AAB AAA AAA" }, patterns.Items.Cast<Pattern>().Select(p => p.ToString()));
+			filter.SelectedIndex = 0;
+			Click(editor, "clearList");
+			OnNextModal(editor, dialog =>
+			{
+				ListBox files = Get<ListBox>(dialog, "fileList");
+				files.SelectedItem = files.Items.Cast<GuidEntry>().Single(f => f.Name == "Mine");
+				dialog.DialogResult = DialogResult.OK;
+			});
+			Click(editor, "openPattern");
+			Assert.Equal(DataModeType.Override, Get<ComboBox>(editor, "dataModeList").SelectedItem);
+			Assert.Equal(new[] { "AAB AAA AAA 1 2", "AAB AAA AAA CCC CCC CCC CCC 1 0" },
+				patterns.Items.Cast<Pattern>().Select(p => p + " " + p.MapTileDirection.Key + " " + p.StaticTileDirection.Key));
+			filter.SelectedIndex = 4;
+			patterns.SelectedIndex = 0;
+			Click(editor, "removePattern");
+			Assert.Empty(patterns.Items);
+			editor.Close();
 		}
 	}
 }
