@@ -19,6 +19,8 @@ namespace Genesis
         private ToolStripMenuItem compileTransitions;
         private ToolStripMenuItem terrainAltitudeEditor;
         private ToolStripMenuItem altitudeEditor;
+        private ToolStripMenuItem patternEditor;
+        private ToolStripMenuItem registryEditor;
         private ToolStripMenuItem helpMenu;
         private ToolStripMenuItem about;
         private ToolStripMenuItem donate;
@@ -43,6 +45,8 @@ namespace Genesis
             this.compileTransitions = new ToolStripMenuItem();
             this.terrainAltitudeEditor = new ToolStripMenuItem();
             this.altitudeEditor = new ToolStripMenuItem();
+            this.patternEditor = new ToolStripMenuItem();
+            this.registryEditor = new ToolStripMenuItem();
             this.helpMenu = new ToolStripMenuItem();
             this.about = new ToolStripMenuItem();
             this.donate = new ToolStripMenuItem();
@@ -90,7 +94,7 @@ namespace Genesis
             // 
             // editorsMenu
             // 
-            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.transitionEditor, this.compileTransitions, this.terrainAltitudeEditor, this.altitudeEditor, this.mapManagement, this.importBitmap });
+            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.transitionEditor, this.compileTransitions, this.terrainAltitudeEditor, this.altitudeEditor, this.mapManagement, this.importBitmap, this.patternEditor, this.registryEditor });
             this.editorsMenu.Name = "editorsMenu";
             this.editorsMenu.Text = "&Editors";
             this.mapManagement.Name = "mapManagement";
@@ -111,6 +115,12 @@ namespace Genesis
             this.altitudeEditor.Name = "altitudeEditor";
             this.altitudeEditor.Text = "Altitude Ta&ble Editor...";
             this.altitudeEditor.Click += new System.EventHandler(this.altitudeEditor_Click);
+            this.patternEditor.Name = "patternEditor";
+            this.patternEditor.Text = "&Pattern Editor...";
+            this.patternEditor.Click += new System.EventHandler(this.patternEditor_Click);
+            this.registryEditor.Name = "registryEditor";
+            this.registryEditor.Text = "Pattern &Registry Editor...";
+            this.registryEditor.Click += new System.EventHandler(this.registryEditor_Click);
             // 
             // helpMenu
             // 

@@ -170,6 +170,22 @@ namespace Genesis
             }
         }
 
+        private void patternEditor_Click(object sender, EventArgs e)
+        {
+            using (PatternEditor editor = new PatternEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
+        private void registryEditor_Click(object sender, EventArgs e)
+        {
+            using (RegistryEditor editor = new RegistryEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
         private void about_Click(object sender, EventArgs e)
         {
             using (AboutGenesis about = new AboutGenesis())
