@@ -12,6 +12,9 @@ namespace Genesis
         private ToolStripMenuItem exportSql;
         private ToolStripMenuItem exportSwatches;
         private ToolStripMenuItem exit;
+        private ToolStripMenuItem editorsMenu;
+        private ToolStripMenuItem staticEditor;
+        private ToolStripMenuItem staticThemeEditor;
         private ToolStripMenuItem helpMenu;
         private ToolStripMenuItem about;
         private ToolStripMenuItem donate;
@@ -29,6 +32,9 @@ namespace Genesis
             this.exportSql = new ToolStripMenuItem();
             this.exportSwatches = new ToolStripMenuItem();
             this.exit = new ToolStripMenuItem();
+            this.editorsMenu = new ToolStripMenuItem();
+            this.staticEditor = new ToolStripMenuItem();
+            this.staticThemeEditor = new ToolStripMenuItem();
             this.helpMenu = new ToolStripMenuItem();
             this.about = new ToolStripMenuItem();
             this.donate = new ToolStripMenuItem();
@@ -42,7 +48,7 @@ namespace Genesis
             // 
             // menu
             // 
-            this.menu.Items.AddRange(new ToolStripItem[] { this.fileMenu, this.helpMenu });
+            this.menu.Items.AddRange(new ToolStripItem[] { this.fileMenu, this.editorsMenu, this.helpMenu });
             this.menu.Name = "menu";
             this.menu.TabIndex = 0;
             // 
@@ -73,6 +79,18 @@ namespace Genesis
             this.exit.Name = "exit";
             this.exit.Text = "E&xit";
             this.exit.Click += new System.EventHandler(this.exit_Click);
+            // 
+            // editorsMenu
+            // 
+            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.staticEditor, this.staticThemeEditor });
+            this.editorsMenu.Name = "editorsMenu";
+            this.editorsMenu.Text = "&Editors";
+            this.staticEditor.Name = "staticEditor";
+            this.staticEditor.Text = "&Static Editor...";
+            this.staticEditor.Click += new System.EventHandler(this.staticEditor_Click);
+            this.staticThemeEditor.Name = "staticThemeEditor";
+            this.staticThemeEditor.Text = "Static &Theme Editor...";
+            this.staticThemeEditor.Click += new System.EventHandler(this.staticThemeEditor_Click);
             // 
             // helpMenu
             // 

@@ -122,6 +122,22 @@ namespace Genesis
             this.Close();
         }
 
+        private void staticEditor_Click(object sender, EventArgs e)
+        {
+            using (StaticEditor editor = new StaticEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
+        private void staticThemeEditor_Click(object sender, EventArgs e)
+        {
+            using (StaticThemeEditor editor = new StaticThemeEditor())
+            {
+                editor.ShowDialog(this);
+            }
+        }
+
         private void about_Click(object sender, EventArgs e)
         {
             using (AboutGenesis about = new AboutGenesis())

@@ -998,6 +998,9 @@ namespace Genesis
         private void ArtViewer_ArtLeave(object sender, Genesis.Drawing.ArtViewer.HoverArtEventArgs e)
         {
             this.index = e.Index;
+            // The viewer leaves with no item while none is selected.
+            if (e.Item == null)
+                return;
             // The ID is shown in decimal and hex: 1234 is shown as "1234 (0x04D2)".
             this.itemInfo.Text = string.Format("Name: {0}\r\nArtID: {1} (0x{1:X4})\r\nSize: ({2}x{3})", new object[]{
                 e.Item.Name,
@@ -1247,7 +1250,7 @@ namespace Genesis
                     {
                         // RemoveMarked works on the whole viewer, not on this one set.
                         this.staticViewerControl.Viewer.RemoveMarked();
-                        for (int i = 0; i < node.Nodes.Count; i++)
+                        for (int i = node.Nodes.Count - 1; i >= 0; i--)
                         {
                             if (node.Nodes[i].Tag is StaticPiece)
                             {
@@ -1339,6 +1342,8 @@ namespace Genesis
                 newPiece.XOffset = oldPiece.XOffset;
                 newPiece.YOffset = oldPiece.YOffset;
                 node.Tag = newPiece;
+                List<StaticPiece> pieces = ((StaticSet)node.Parent.Tag).Pieces;
+                pieces[pieces.IndexOf(oldPiece)] = newPiece;
                 node.Text = newPiece.ToString();
                 // A fresh clone goes back into the grid so the next edit again starts detached
                 // from the node.

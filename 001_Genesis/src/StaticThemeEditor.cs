@@ -197,8 +197,8 @@ namespace Genesis
             this.dataModeList.DataSource = Utility.GetEnumList<DataModeType>();
             this.entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
 
-            this.dataModeList.SelectedItem = DataModeType.FileA;
-            this.entryModeDataList.SelectedItem = DataModeType.FileA;
+            this.dataModeList.SelectedItem = DataModeType.Parent;
+            this.entryModeDataList.SelectedItem = DataModeType.Parent;
         }
 
 
@@ -252,9 +252,9 @@ namespace Genesis
             availableStaticList.EndUpdate();
 
             theme = new StaticTheme();
-            theme.Type = GenesisType.Client;
-            this.dataModeList.SelectedItem = DataModeType.FileA;
-            this.entryModeDataList.SelectedItem = DataModeType.FileA;
+            theme.Type = GenesisType.Custom;
+            this.dataModeList.SelectedItem = DataModeType.Parent;
+            this.entryModeDataList.SelectedItem = DataModeType.Parent;
             this.terrainList.SelectedIndex = 0;
 
             deleteButton.Enabled = false;
@@ -393,7 +393,7 @@ namespace Genesis
 
             this.leftAddButton.Enabled = true;
             this.rightAddButton.Enabled = false;
-            this.entryModeDataList.SelectedItem = DataModeType.FileA;
+            this.entryModeDataList.SelectedItem = DataModeType.Parent;
             // These zero assignments fire ValueChanged too. UpdateSet then finds no current
             // selection, so no map is touched.
             this.densityValue.Value = 0;

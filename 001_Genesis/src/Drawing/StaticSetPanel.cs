@@ -47,8 +47,8 @@ namespace Genesis.Drawing
 			this.groupList.EndUpdate();
 
 			this.entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
-			// Normal is the default until SetNode loads the set's own mode.
-			this.entryModeDataList.SelectedItem = DataModeType.Normal;
+			// Parent is the default until SetNode loads the set's own mode.
+			this.entryModeDataList.SelectedItem = DataModeType.Parent;
 		}
 
 		#region SetNode
@@ -70,7 +70,7 @@ namespace Genesis.Drawing
 			// their own change events.
 			this.entryModeDataList.SelectedItem = set.DataMode;
 			this.densityValue.Value = set.Density;
-			this.chanceValue.Value = (decimal) set.Chance;
+			this.chanceValue.Value = (decimal) ( set.Chance * 100f );
 			this.staticGroupBox.Text = set.Name;
 			this.staticControlHeader.Text = set.Name;
 
@@ -258,6 +258,7 @@ namespace Genesis.Drawing
 				}
 
 				this.node.Text = this.staticGroupBox.Text;
+				this.StaticSet.Name = this.staticGroupBox.Text;
 				this.Header = this.staticGroupBox.Text;
 
 				this.StaticSet.DataMode = (DataModeType) this.entryModeDataList.SelectedItem;
