@@ -13,6 +13,8 @@ namespace Genesis
         private ToolStripMenuItem exportSwatches;
         private ToolStripMenuItem exit;
         private ToolStripMenuItem editorsMenu;
+        private ToolStripMenuItem transitionEditor;
+        private ToolStripMenuItem compileTransitions;
         private ToolStripMenuItem staticEditor;
         private ToolStripMenuItem staticThemeEditor;
         private ToolStripMenuItem helpMenu;
@@ -33,6 +35,8 @@ namespace Genesis
             this.exportSwatches = new ToolStripMenuItem();
             this.exit = new ToolStripMenuItem();
             this.editorsMenu = new ToolStripMenuItem();
+            this.transitionEditor = new ToolStripMenuItem();
+            this.compileTransitions = new ToolStripMenuItem();
             this.staticEditor = new ToolStripMenuItem();
             this.staticThemeEditor = new ToolStripMenuItem();
             this.helpMenu = new ToolStripMenuItem();
@@ -82,14 +86,20 @@ namespace Genesis
             // 
             // editorsMenu
             // 
-            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.staticEditor, this.staticThemeEditor });
+            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.transitionEditor, this.compileTransitions, this.staticEditor, this.staticThemeEditor });
             this.editorsMenu.Name = "editorsMenu";
             this.editorsMenu.Text = "&Editors";
+            this.transitionEditor.Name = "transitionEditor";
+            this.transitionEditor.Text = "&Transition Editor...";
+            this.transitionEditor.Click += new System.EventHandler(this.transitionEditor_Click);
+            this.compileTransitions.Name = "compileTransitions";
+            this.compileTransitions.Text = "&Compile Transitions...";
+            this.compileTransitions.Click += new System.EventHandler(this.compileTransitions_Click);
             this.staticEditor.Name = "staticEditor";
             this.staticEditor.Text = "&Static Editor...";
             this.staticEditor.Click += new System.EventHandler(this.staticEditor_Click);
             this.staticThemeEditor.Name = "staticThemeEditor";
-            this.staticThemeEditor.Text = "Static &Theme Editor...";
+            this.staticThemeEditor.Text = "Static T&heme Editor...";
             this.staticThemeEditor.Click += new System.EventHandler(this.staticThemeEditor_Click);
             // 
             // helpMenu
