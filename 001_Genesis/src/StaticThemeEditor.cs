@@ -140,6 +140,7 @@ namespace Genesis
             }
 
             theme.DataMode = (DataModeType)dataModeList.SelectedItem;
+            theme.TerrainGrid = ((TerrainMap)terrainList.SelectedItem).ID;
             // StaticMap is rebuilt from the list, so the saved order is the order shown in the
             // list.
             theme.StaticMap.Clear();
