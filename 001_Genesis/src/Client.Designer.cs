@@ -21,6 +21,8 @@ namespace Genesis
         private ToolStripMenuItem altitudeEditor;
         private ToolStripMenuItem patternEditor;
         private ToolStripMenuItem registryEditor;
+        private ToolStripMenuItem staticEditor;
+        private ToolStripMenuItem staticThemeEditor;
         private ToolStripMenuItem helpMenu;
         private ToolStripMenuItem about;
         private ToolStripMenuItem donate;
@@ -47,6 +49,8 @@ namespace Genesis
             this.altitudeEditor = new ToolStripMenuItem();
             this.patternEditor = new ToolStripMenuItem();
             this.registryEditor = new ToolStripMenuItem();
+            this.staticEditor = new ToolStripMenuItem();
+            this.staticThemeEditor = new ToolStripMenuItem();
             this.helpMenu = new ToolStripMenuItem();
             this.about = new ToolStripMenuItem();
             this.donate = new ToolStripMenuItem();
@@ -94,7 +98,7 @@ namespace Genesis
             // 
             // editorsMenu
             // 
-            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.transitionEditor, this.compileTransitions, this.terrainAltitudeEditor, this.altitudeEditor, this.mapManagement, this.importBitmap, this.patternEditor, this.registryEditor });
+            this.editorsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.transitionEditor, this.compileTransitions, this.terrainAltitudeEditor, this.altitudeEditor, this.mapManagement, this.importBitmap, this.patternEditor, this.registryEditor, this.staticEditor, this.staticThemeEditor });
             this.editorsMenu.Name = "editorsMenu";
             this.editorsMenu.Text = "&Editors";
             this.mapManagement.Name = "mapManagement";
@@ -121,6 +125,12 @@ namespace Genesis
             this.registryEditor.Name = "registryEditor";
             this.registryEditor.Text = "Pattern &Registry Editor...";
             this.registryEditor.Click += new System.EventHandler(this.registryEditor_Click);
+            this.staticEditor.Name = "staticEditor";
+            this.staticEditor.Text = "&Static Editor...";
+            this.staticEditor.Click += new System.EventHandler(this.staticEditor_Click);
+            this.staticThemeEditor.Name = "staticThemeEditor";
+            this.staticThemeEditor.Text = "Static T&heme Editor...";
+            this.staticThemeEditor.Click += new System.EventHandler(this.staticThemeEditor_Click);
             // 
             // helpMenu
             // 

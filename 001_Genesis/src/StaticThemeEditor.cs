@@ -140,6 +140,7 @@ namespace Genesis
             }
 
             theme.DataMode = (DataModeType)dataModeList.SelectedItem;
+            theme.TerrainGrid = ((TerrainMap)terrainList.SelectedItem).ID;
             // StaticMap is rebuilt from the list, so the saved order is the order shown in the
             // list.
             theme.StaticMap.Clear();
@@ -197,8 +198,8 @@ namespace Genesis
             this.dataModeList.DataSource = Utility.GetEnumList<DataModeType>();
             this.entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
 
-            this.dataModeList.SelectedItem = DataModeType.FileA;
-            this.entryModeDataList.SelectedItem = DataModeType.FileA;
+            this.dataModeList.SelectedItem = DataModeType.Parent;
+            this.entryModeDataList.SelectedItem = DataModeType.Parent;
         }
 
 
@@ -252,9 +253,9 @@ namespace Genesis
             availableStaticList.EndUpdate();
 
             theme = new StaticTheme();
-            theme.Type = GenesisType.Client;
-            this.dataModeList.SelectedItem = DataModeType.FileA;
-            this.entryModeDataList.SelectedItem = DataModeType.FileA;
+            theme.Type = GenesisType.Custom;
+            this.dataModeList.SelectedItem = DataModeType.Parent;
+            this.entryModeDataList.SelectedItem = DataModeType.Parent;
             this.terrainList.SelectedIndex = 0;
 
             deleteButton.Enabled = false;
@@ -393,7 +394,7 @@ namespace Genesis
 
             this.leftAddButton.Enabled = true;
             this.rightAddButton.Enabled = false;
-            this.entryModeDataList.SelectedItem = DataModeType.FileA;
+            this.entryModeDataList.SelectedItem = DataModeType.Parent;
             // These zero assignments fire ValueChanged too. UpdateSet then finds no current
             // selection, so no map is touched.
             this.densityValue.Value = 0;
