@@ -81,14 +81,27 @@ namespace Genesis
         }
 
         /// <summary>
-        /// The altitudes, the single and generic patterns and an altitude table of Z 0 for every
-        /// direction of the loaded compilers.
+        /// The altitudes, two terrains (grass and dirt, which the static editors lay their grid
+        /// on), the single and generic patterns and an altitude table of Z 0 for every direction
+        /// of the loaded compilers.
         /// </summary>
         private static void CreateCoreData()
         {
             if (Altitudes.Load(G2CoreDB) == null)
             {
                 new Altitudes().Save(G2CoreDB);
+            }
+
+            if (XmlGenesis.Load<Terrains>(G2CoreDB, "Terrains") == null)
+            {
+                Terrains terrains = new Terrains();
+                terrains.TerrainList[0].Name = "Grass";
+                terrains.TerrainList[0].TileID = 0x3;
+                terrains.TerrainList[0].Color = RGB.Set(0, 128, 0);
+                terrains.TerrainList[1].Name = "Dirt";
+                terrains.TerrainList[1].TileID = 0x71;
+                terrains.TerrainList[1].Color = RGB.Set(128, 64, 0);
+                terrains.Save(G2CoreDB);
             }
 
             if (G2CoreDB.Find("Terrains", "Patterns")[G2CoreDB.DefaultSinglePattern] == null)

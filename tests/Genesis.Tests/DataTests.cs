@@ -55,6 +55,7 @@ namespace Genesis.Tests
 		{
 			G2Database db = Manager.G2DB;
 			Assert.Equal(256, Altitudes.Load(db).AltitudeList.Length);
+			Assert.Equal(new[] { "Grass", "Dirt" }, Terrains.Load(db).TerrainList.Where(t => !t.IsEmpty).Select(t => t.Name));
 			Assert.Equal("AAA AAA AAA", XmlGenesis.Load<Patterns>(db, db.DefaultSinglePattern).PatternList.Single().ToString());
 			Assert.Equal(12, XmlGenesis.Load<Patterns>(db, db.DefaultGenericPattern).PatternList.Length);
 			Assert.Equal(2 * 13, XmlGenesis.Load<AltitudeTable>(db, db.DefaultAltitude).AltitudeList.Length);

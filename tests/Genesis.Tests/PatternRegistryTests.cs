@@ -97,7 +97,7 @@ namespace Genesis.Tests
 			ListBox sequence = Get<ListBox>(editor, "sequenceList");
 			ComboBox ids = Get<ComboBox>(editor, "idBox");
 			ComboBox keys = Get<ComboBox>(editor, "sequenceBox");
-			Assert.Equal(new[] { "Dirt 12 (0C)", "Grass 5 (05)" }, ids.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s));
+			Assert.Equal(new[] { "Dirt 1 (01)", "Dirt 12 (0C)", "Grass 0 (00)", "Grass 5 (05)" }, ids.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s));
 
 			// An entry from terrain patterns: C is added and removed again, B edited from Grass to Dirt.
 			Click(editor, "newEntryButton");

@@ -30,12 +30,6 @@ namespace Genesis.Tests
 			Environment.SetEnvironmentVariable("Path", Environment.GetEnvironmentVariable("PATH"));
 			Core.LoadData(new Splash());
 
-			Terrains terrains = Terrains.Load(Manager.G2DB);
-			terrains.TerrainList[1].Name = "Grass";
-			terrains.TerrainList[1].TileID = 3;
-			terrains.TerrainList[2].Name = "Dirt";
-			terrains.TerrainList[2].TileID = 0x71;
-			terrains.Save(Manager.G2DB);
 			StaticSetGroups groups = new StaticSetGroups();
 			groups.Groups.Add(new StaticSetGroup(1, "Trees"));
 			groups.Groups.Add(new StaticSetGroup(2, "Rocks"));
@@ -240,7 +234,7 @@ namespace Genesis.Tests
 
 			theme = XmlGenesis.Load<StaticTheme>(Manager.G2DB, Manager.G2DB.Find("Statics", "Themes").Entries.Single().Guid.ToGuid());
 			Terrains terrains = Terrains.Load(Manager.G2DB);
-			terrains.TerrainList[1].FileData = new[] { new TerrainFileData() { TransitionTo = 2, Theme = theme.Guid } };
+			terrains.TerrainList[0].FileData = new[] { new TerrainFileData() { TransitionTo = 2, Theme = theme.Guid } };
 			terrains.Save(Manager.G2DB);
 
 			using (StaticThemeEditor editor = Open<StaticThemeEditor>())
@@ -250,13 +244,13 @@ namespace Genesis.Tests
 				Assert.Equal(new[] { "Oaks (40%, 3)", "Rocks (0%, 1)" }, Find<ListBox>(editor, "currentStaticList").Items.Cast<object>().Select(m => m.ToString()));
 				Assert.Equal(DataModeType.Override, theme.StaticMap[0].DataMode);
 				Assert.Equal(GenesisType.Custom, theme.Type);
-				Assert.Equal(1, theme.TerrainGrid);
+				Assert.Equal(0, theme.TerrainGrid);
 
 				Answer(() => Find<Button>(editor, "deleteButton").PerformClick());
 			}
 
 			Assert.Empty(Manager.G2DB.Find("Statics", "Themes").Entries);
-			Assert.Null(Terrains.Load(Manager.G2DB).TerrainList[1].FileData.Single().Theme);
+			Assert.Null(Terrains.Load(Manager.G2DB).TerrainList[0].FileData.Single().Theme);
 		}
 	}
 }
