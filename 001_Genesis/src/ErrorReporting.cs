@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Genesis
@@ -18,20 +19,26 @@ namespace Genesis
         #region Methods
 
         /// <summary>
-        /// Lets exceptions of the windows' event handlers reach the application domain's handler
-        /// (Core) instead of the default exception dialog.
+        /// Exceptions of the windows' event handlers are reported like those Core's handler gets
+        /// from other threads, and the program then ends.
         /// </summary>
         public static void Configure()
         {
             folder = Manager.GetDirectoryPath(ManagerGroup.Root, "Logs");
-            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            Application.ThreadException += new ThreadExceptionEventHandler(OnThreadException);
+        }
+
+        private static void OnThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            InvokeCrashed(new CrashedEventArgs(e.Exception));
+            Application.Exit();
         }
 
         public static void InvokeCrashed(CrashedEventArgs e)
         {
             Manager.EnsureDirectory(folder);
 
-            string path = Path.Combine(folder, String.Format("Crash {0:yyyy-MM-dd HH-mm-ss}.log", DateTime.Now));
+            string path = Path.Combine(folder, String.Format("Crash {0:yyyy-MM-dd HH-mm-ss-fff}.log", DateTime.Now));
 
             using (StreamWriter writer = new StreamWriter(path))
             {

@@ -35,7 +35,7 @@ namespace Genesis
             // 
             this.close.ButtonStyle = ButtonStyle.Standalone;
             this.close.Enabled = false;
-            this.close.Location = new System.Drawing.Point(297, 68);
+            this.close.Location = new System.Drawing.Point(297, 64);
             this.close.Name = "close";
             this.close.Size = new System.Drawing.Size(75, 26);
             this.close.TabIndex = 2;
@@ -44,7 +44,7 @@ namespace Genesis
             // 
             // UpdateDatabase
             // 
-            this.ClientSize = new System.Drawing.Size(384, 104);
+            this.ClientSize = new System.Drawing.Size(384, 110);
             this.ControlBox = false;
             this.Controls.Add(this.status);
             this.Controls.Add(this.progress);

@@ -43,11 +43,15 @@ namespace Genesis
         }
 
         /// <summary>
-        /// Opens the address with the system's browser.
+        /// Opens the address with the system's browser: through xdg-open on Unix, where Mono does
+        /// not open addresses itself.
         /// </summary>
         public static void LaunchBrowser(string url)
         {
-            Process.Start(url);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", url);
+            else
+                Process.Start(url);
         }
 
         /// <summary>
