@@ -11,7 +11,7 @@ using Genesis.Web.Services;
 
 namespace GenesisService
 {
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, UseSynchronizationContext = false)]
     public class GenesisService : IGenesisService
     {
         #region Variables

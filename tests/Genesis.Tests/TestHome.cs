@@ -14,9 +14,6 @@ namespace Genesis.Tests
 			Directory.CreateDirectory(home);
 			Environment.SetEnvironmentVariable("HOME", home);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
-			// The service stand-in is opened and closed many times in this process: no connection is
-			// kept alive from one host to the next.
-			System.Net.ServicePointManager.MaxServicePointIdleTime = 1;
 			return home;
 		}
 

@@ -1,4 +1,5 @@
 using System.ServiceModel;
+using System.Threading;
 
 namespace Genesis.Web.Services
 {
@@ -12,9 +13,23 @@ namespace Genesis.Web.Services
         {
         }
 
+        /// <summary>
+        /// Runs without the caller's synchronization context: Mono's client may complete the call
+        /// through it, which a window's thread blocked in this call never runs.
+        /// </summary>
         public ServiceResponse Request(ServiceRequest request)
         {
-            return this.Channel.Request(request);
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+
+            try
+            {
+                return this.Channel.Request(request);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
     }
 }
