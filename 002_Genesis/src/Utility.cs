@@ -49,9 +49,13 @@ namespace Genesis
         public static void LaunchBrowser(string url)
         {
             if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
                 Process.Start("xdg-open", url);
+            }
             else
+            {
                 Process.Start(url);
+            }
         }
 
         /// <summary>

@@ -99,7 +99,7 @@ namespace Genesis.Ultima
 
         public static void Destroy(string path)
         {
-            File.Delete(path);
+            Manager.DeleteFile(path);
         }
 
         #endregion
