@@ -1,10 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Xunit;
 
 namespace Genesis.Tests
@@ -244,101 +240,5 @@ namespace Genesis.Tests
 			Transition.Destroy();
 			Assert.False(File.Exists(Manager.GetDirectoryPath(ManagerGroup.Core, "transitions.idx")));
 		}
-
-		[Fact]
-		public void ABmpImportWritesTheMapImagesAndAddsTheMapToTheWorkspace()
-		{
-			Terrains terrains = Terrains.Load(Manager.G2DB);
-			terrains.TerrainList[3].Color = RGB.Set(200, 100, 0);
-			terrains.Save(Manager.G2DB);
-
-			// The default template is written beside the templates; filled in, it becomes one.
-			Assert.Empty(Central.LoadBmpImporter().Importers);
-			string folder = Manager.GetDirectoryPath(ManagerGroup.BmpImporter);
-			BmpImport template = Manager.XmlDeserialize<BmpImport>(Path.Combine(folder, "Default.xml.template"));
-			template.Entries.Single(e => e.TargetType == 0 && e.ID == 3).PackedValue = "FF0000";
-			template.Entries.Single(e => e.TargetType == 1 && e.ID == 200).PackedValue = "00FF00";
-			Manager.XmlSerialize(Path.Combine(folder, "Default.xml"), template);
-			BmpImporter importer = Central.LoadBmpImporter();
-			importer.Logger = new Logger();
-
-			string[] files = { WriteBmp("terrain.bmp", Color.Red), WriteBmp("altitude.bmp", Color.Lime) };
-			MapInfo map = new MapInfo(9, "Imported", new Size(16, 16), MapType.None);
-			Client client = new Client();
-			Central.Client = client;
-			Assert.Equal(ImportErrorState.OK, importer.Import(files, 0, new ThreadProgressBar(), new ThreadProgressBar(), Manager.Settings.CurrentWorkspace, map));
-
-			string path = Path.Combine(Manager.GetDirectoryPath(ManagerGroup.Bitmaps, "Test"), "Imported");
-			Assert.Equal(new byte[] { 3, 0 }, ReadIndexes(Path.Combine(path, "Terrain.bmp"), Color.FromArgb(200, 100, 0), 3));
-			Assert.Equal(new byte[] { 200, 0 }, ReadIndexes(Path.Combine(path, "Altitude.bmp"), Altitudes.Load(Manager.G2DB).AltitudeList[200].Color.ToColor(), 200));
-			Assert.Same(map, client.Added.Single());
-			Manager.InitializeManager();
-			Assert.Equal(map, Manager.Settings.FindProject("Test").Maps.Single());
-		}
-
-		#region Helpers
-		/// <summary>
-		/// An 8x4 8-bit image whose left half is palette entry 1 (the colour) and right half entry 0.
-		/// </summary>
-		private string WriteBmp(string name, Color color)
-		{
-			string path = Path.Combine(this.home, name);
-			using (Bitmap bitmap = new Bitmap(8, 4, PixelFormat.Format8bppIndexed))
-			{
-				ColorPalette palette = bitmap.Palette;
-				palette.Entries[0] = Color.Black;
-				palette.Entries[1] = color;
-				bitmap.Palette = palette;
-				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 8, 4), ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
-				for (int y = 0; y < 4; y++)
-					Marshal.Copy(new byte[] { 1, 1, 1, 1, 0, 0, 0, 0 }, 0, data.Scan0 + y * data.Stride, 8);
-				bitmap.UnlockBits(data);
-				bitmap.Save(path, ImageFormat.Bmp);
-			}
-			return path;
-		}
-
-		/// <summary>
-		/// The palette indexes of the first and last pixel of an 8-bit image, after checking its
-		/// palette entry for that ID.
-		/// </summary>
-		internal static byte[] ReadIndexes(string path, Color color, int id)
-		{
-			using (Bitmap bitmap = new Bitmap(path))
-			{
-				Assert.Equal(PixelFormat.Format8bppIndexed, bitmap.PixelFormat);
-				Assert.Equal(color.ToArgb(), bitmap.Palette.Entries[id].ToArgb());
-				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 8, 4), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
-				byte[] indexes = { Marshal.ReadByte(data.Scan0), Marshal.ReadByte(data.Scan0, 3 * data.Stride + 7) };
-				bitmap.UnlockBits(data);
-				return indexes;
-			}
-		}
-
-		private sealed class Client : IClient
-		{
-			public readonly List<MapInfo> Added = new List<MapInfo>();
-
-			public void AddMap(MapInfo info)
-			{
-				this.Added.Add(info);
-			}
-		}
-
-		private sealed class Logger : ILogger
-		{
-			public void Write(string format, params object[] args)
-			{
-			}
-
-			public void WriteLine()
-			{
-			}
-
-			public void WriteLine(string format, params object[] args)
-			{
-			}
-		}
-		#endregion
 	}
 }

@@ -77,8 +77,8 @@ namespace Genesis.Tests
 			}
 
 			string path = Path.Combine(Manager.GetDirectoryPath(ManagerGroup.Bitmaps, "Test"), "Ilshenar");
-			Assert.Equal(new byte[] { 3, 0 }, DataTests.ReadIndexes(Path.Combine(path, "Terrain.bmp"), Central.GetTerrainPalette().Entries[3], 3));
-			Assert.Equal(new byte[] { 200, 0 }, DataTests.ReadIndexes(Path.Combine(path, "Altitude.bmp"), Central.GetAltitudePalette().Entries[200], 200));
+			Assert.Equal(new byte[] { 3, 0 }, ReadIndexes(Path.Combine(path, "Terrain.bmp"), Central.GetTerrainPalette().Entries[3], 3));
+			Assert.Equal(new byte[] { 200, 0 }, ReadIndexes(Path.Combine(path, "Altitude.bmp"), Central.GetAltitudePalette().Entries[200], 200));
 			Assert.Contains(MapInfo.Ilshenar, this.client.Maps.Cast<MapInfo>());
 			Manager.InitializeManager();
 			Assert.Equal(MapInfo.Ilshenar, Manager.Settings.FindProject("Test").Maps.Last());
@@ -171,6 +171,23 @@ namespace Genesis.Tests
 				bitmap.Save(path, ImageFormat.Bmp);
 			}
 			return path;
+		}
+
+		/// <summary>
+		/// The palette indexes of the first and last pixel of an 8-bit image, after checking its
+		/// palette entry for that ID.
+		/// </summary>
+		private static byte[] ReadIndexes(string path, Color color, int id)
+		{
+			using (Bitmap bitmap = new Bitmap(path))
+			{
+				Assert.Equal(PixelFormat.Format8bppIndexed, bitmap.PixelFormat);
+				Assert.Equal(color.ToArgb(), bitmap.Palette.Entries[id].ToArgb());
+				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 8, 4), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
+				byte[] indexes = { Marshal.ReadByte(data.Scan0), Marshal.ReadByte(data.Scan0, 3 * data.Stride + 7) };
+				bitmap.UnlockBits(data);
+				return indexes;
+			}
 		}
 		#endregion
 	}

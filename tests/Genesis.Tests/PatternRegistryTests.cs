@@ -23,21 +23,8 @@ namespace Genesis.Tests
 		public PatternRegistryTests()
 		{
 			this.home = TestHome.Create();
-
-			Configuration global = new Configuration();
-			Bucket paths = global.Buckets["Genesis 2"]["v2.5"];
-			paths["InstallPath"].Value = this.home;
-			paths["Database"]["InstallPath"].Value = Path.Combine(this.home, "core");
-			paths["Database"]["Path"].Value = Path.Combine(this.home, "user");
-			global.Save();
-
-			Manager.InitializeManager();
+			DataTests.Install(this.home);
 			Manager.GlobalSettings.Buckets["GamePath"].Value = UltimaTests.Game;
-			Manager.LoadCompilers(null);
-			Workspace workspace = new Workspace() { Project = "Test" };
-			workspace.Options["Compiler"].SetValue(Manager.Compilers.Keys.Single().ToString("B"));
-			Manager.Settings.CurrentWorkspace = workspace;
-			Manager.InitializeCore();
 		}
 
 		public void Dispose()

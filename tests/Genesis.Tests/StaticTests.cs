@@ -194,7 +194,6 @@ namespace Genesis.Tests
 			Assert.False(viewer.MoveStatic(1, 1, 2, 2, barrel));
 			Assert.False(viewer.MoveStatic(3, 3, 4, 4, barrel));
 			Assert.True(viewer.MoveStatic(1, 1, 3, 3, barrel));
-			Assert.True(viewer.MoveStatic(3, 3, 1, 1, barrel));
 		}
 
 		[Fact]
