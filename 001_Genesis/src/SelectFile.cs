@@ -43,7 +43,7 @@ namespace Genesis
             this.fileList.ListBox.DoubleClick += new EventHandler(this.fileList_DoubleClick);
             Config.UseDefaultStyle(this);
 
-            string[] names = ((DatabaseAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(DatabaseAttribute))).Names;
+            string[] names = XmlGenesis.GetNames(typeof(T));
 
             foreach (GuidEntry entry in Manager.G2DB.Find(names[0], names[1]).Entries)
                 this.fileList.Items.Add(entry);

@@ -273,7 +273,7 @@ namespace Genesis
             table.Save();
         }
 
-        internal static string[] GetNames(Type type)
+        public static string[] GetNames(Type type)
         {
             return ((DatabaseAttribute)Attribute.GetCustomAttribute(type, typeof(DatabaseAttribute))).Names;
         }

@@ -53,7 +53,7 @@ namespace GameFiles
         /// <summary>
         /// The land tile whose art.mul entry is black and whose real art comes from verdata.mul.
         /// </summary>
-        public const int PatchedLand = 0x00A8;
+        private const int PatchedLand = 0x00A8;
 
         /// <summary>
         /// Each line is two runs with a transparent gap at x = Width / 2 - 1 and Width / 2.

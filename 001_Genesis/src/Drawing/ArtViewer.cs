@@ -545,6 +545,7 @@ namespace Genesis.Drawing
                 {
                     if (blankCache == null)
                     {
+                        // 32 bpp: libgdiplus cannot draw into a 16 bpp bitmap.
                         image = new Bitmap(this.cols * this.displaySize.Width, this.displaySize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                         Graphics g = Graphics.FromImage(image);
                         g.Clear(Color.Gray);
