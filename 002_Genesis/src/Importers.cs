@@ -935,6 +935,11 @@ namespace Genesis
 
                 List<BitmapFile> images = new List<BitmapFile>();
 
+                if (target.ExpectedFiles.Count != files.Length)
+                {
+                    return ImportErrorState.DoesNotMeetRequirements;
+                }
+
                 for (Int32 i = 0; i < files.Length; i++)
                 {
                     // length counts files here, but it is overwritten with the handler count
@@ -945,11 +950,6 @@ namespace Genesis
                     if (!info.Exists)
                     {
                         return ImportErrorState.NoFileFound;
-                    }
-
-                    if (target.ExpectedFiles.Count != files.Length)
-                    {
-                        return ImportErrorState.DoesNotMeetRequirements;
                     }
 
                     BmpFile expectedfile = target.ExpectedFiles[i];

@@ -93,6 +93,7 @@ namespace Genesis.Tests
 
 			using (ImportBitmap import = this.OpenImport())
 			{
+				Assert.Contains("Import: DoesNotMeetRequirements", Import(import));
 				Assert.Contains("Import: DoesNotMeetRequirements", Import(import, notes, terrain));
 				Assert.Contains("Import: IncorrectPixelFormat", Import(import, terrain, terrain));
 			}
