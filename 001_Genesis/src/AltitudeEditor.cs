@@ -707,6 +707,7 @@ namespace Genesis
 
                 d1Alt.SelectedItem = map.Direction;
                 altType.SelectedItem = map.Type;
+                entryModeDataList.SelectedItem = map.DataMode;
             }
         }
 

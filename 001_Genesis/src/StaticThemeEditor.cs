@@ -453,6 +453,11 @@ namespace Genesis
             UpdateSet();
         }
 
+        private void entryModeDataList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            UpdateSet();
+        }
+
         public void UpdateSet()
         {
             if (this.isSetting)
@@ -966,6 +971,7 @@ namespace Genesis
             this.entryModeDataList.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
             this.entryModeDataList.Size = new System.Drawing.Size(130, 21);
             this.entryModeDataList.TabIndex = 20;
+            this.entryModeDataList.SelectedIndexChanged += new System.EventHandler(this.entryModeDataList_SelectedIndexChanged);
             // 
             // kryptonLabel5
             // 

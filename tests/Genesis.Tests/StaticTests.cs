@@ -152,6 +152,7 @@ namespace Genesis.Tests
 				Find<NumericUpDown>(panel, "densityValue").Value = 4;
 				Find<TextBox>(panel, "staticGroupBox").Text = "Oaks";
 				Find<ComboBox>(panel, "groupList").SelectedIndex = 1;
+				Find<ComboBox>(panel, "entryModeDataList").SelectedItem = DataModeType.Inherit;
 
 				list.SelectedNode = node.Nodes[0];
 				PropertyGrid grid = Find<PropertyGrid>(editor, "staticProperty");
@@ -166,7 +167,7 @@ namespace Genesis.Tests
 				Find<Button>(editor, "nextPageButton").PerformClick();
 				TreeNode node = list.Nodes.Cast<TreeNode>().Single(n => n.Text == "Oaks");
 				StaticSet set = (StaticSet)node.Tag;
-				Assert.Equal(new object[] { 0.3f, 4, 1 }, new object[] { set.Chance, set.Density, set.GroupID });
+				Assert.Equal(new object[] { 0.3f, 4, 1, DataModeType.Inherit }, new object[] { set.Chance, set.Density, set.GroupID, set.DataMode });
 				Assert.Equal(new StaticPiece() { TileID = 0x0CCA, Hue = 4, XOffset = 2, YOffset = 2, Z = 5 }, set.Pieces.Single());
 
 				list.SelectedNode = node;
@@ -225,9 +226,9 @@ namespace Genesis.Tests
 				available.SelectedIndex = 1;
 				Find<Button>(editor, "leftAddButton").PerformClick();
 				current.SelectedIndex = 0;
-				Find<ComboBox>(editor, "entryModeDataList").SelectedItem = DataModeType.Override;
 				Find<NumericUpDown>(editor, "chanceValue").Value = 40;
 				Find<NumericUpDown>(editor, "densityValue").Value = 3;
+				Find<ComboBox>(editor, "entryModeDataList").SelectedItem = DataModeType.Override;
 				Answer(() => Find<Button>(editor, "saveButton").PerformClick());
 			}
 

@@ -108,7 +108,8 @@ namespace Genesis.Tests
 				Open(editor);
 				ListBox list = Get<ListBox>(editor, "altitudeList");
 				AltitudeMap added = list.Items.Cast<AltitudeMap>().Single(a => a.IsRandom);
-				Assert.Equal(new object[] { 26, "5 to 9z, [East] (Map)", DataModeType.Override }, new object[] { list.Items.Count, added.ToString(), added.DataMode });
+				list.SelectedItem = added;
+				Assert.Equal(new object[] { 26, "5 to 9z, [East] (Map)", DataModeType.Override }, new object[] { list.Items.Count, added.ToString(), Get<ComboBox>(editor, "entryModeDataList").SelectedItem });
 
 				Get<Button>(editor, "clearButton").PerformClick();
 				Get<Control>(editor, "altitudeName").Text = "Flat";

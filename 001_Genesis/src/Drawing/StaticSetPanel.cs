@@ -300,6 +300,11 @@ namespace Genesis.Drawing
 		{
 			UpdateSet();
 		}
+
+		private void OnModeChanged( object sender, EventArgs e )
+		{
+			UpdateSet();
+		}
 		#endregion
 
 		#endregion
@@ -691,6 +696,7 @@ namespace Genesis.Drawing
 			this. entryModeDataList.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
 			this. entryModeDataList.Size = new System.Drawing.Size(148, 21);
 			this. entryModeDataList.TabIndex = 12;
+			this. entryModeDataList.SelectedIndexChanged += new System.EventHandler( this.OnModeChanged );
 			// 
 			// kryptonLabel5
 			// 
