@@ -409,6 +409,23 @@ namespace Genesis.Tests
 			base.Dispose();
 		}
 
+		/// <summary>
+		/// Runs the database update window as the program shows it; returns its last status.
+		/// </summary>
+		internal static string UpdateCoreData()
+		{
+			using (UpdateDatabase update = new UpdateDatabase())
+			{
+				update.Show();
+				for (int i = 0; i < 400 && !Driver.Find<Button>(update, "close").Enabled; i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(25);
+				}
+				return Driver.Find<Label>(update, "status").Text;
+			}
+		}
+
 		[Fact]
 		public void UpdateCheckReportsOnlyANewerVersionAndNothingWhenTheServiceIsDown()
 		{
@@ -448,20 +465,10 @@ namespace Genesis.Tests
 		{
 			this.OpenWorkspace();
 			Assert.True(Central.CheckDatabaseVersion());
-
-			using (UpdateDatabase update = new UpdateDatabase())
-			{
-				update.Show();
-				for (int i = 0; i < 400 && !Driver.Find<Button>(update, "close").Enabled; i++)
-				{
-					Application.DoEvents();
-					Thread.Sleep(25);
-				}
-				Assert.Equal("The core database is up to date.", Driver.Find<Label>(update, "status").Text);
-			}
+			Assert.Equal("The core database is up to date.", UpdateCoreData());
 
 			Assert.Equal(3, Registry.Load(Manager.G2CoreDB).Entries.Length);
-			Assert.Equal("ABCDEFGHI", XmlGenesis.Load<Patterns>(Manager.G2CoreDB, Manager.G2CoreDB.DefaultGenericPattern).PatternList[2].Sequence);
+			Assert.Equal("AAAAAABBB", XmlGenesis.Load<Patterns>(Manager.G2CoreDB, Manager.G2CoreDB.DefaultGenericPattern).PatternList[2].Sequence);
 			Assert.Equal(new sbyte[] { -20, 0, 20 }, Altitudes.Load(Manager.G2DB).AltitudeList.Select(a => a.Z));
 			Assert.False(Central.CheckDatabaseVersion());
 			this.host.Close();

@@ -4,10 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.ServiceModel;
 using System.Windows.Forms;
 using GameFiles;
 using Genesis.Drawing;
 using Genesis.Ultima;
+using Genesis.Web.Services;
 using Xunit;
 
 namespace Genesis.Tests
@@ -231,6 +233,11 @@ namespace Genesis.Tests
 			terrains.TerrainDic[1].FileData = new[] { new TerrainFileData() { TransitionTo = 2, Base = shore.Guid, Pattern = this.db.DefaultGenericPattern.ToRaw(), Altitude = this.db.DefaultAltitude.ToRaw() } };
 			terrains.Save(this.db);
 
+			// The core data as the database update leaves it.
+			ServiceHost host = GenesisService.Program.Start(new GenesisServiceClient().Endpoint.Address.Uri.ToString(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"));
+			Assert.Equal("The core database is up to date.", ServiceJobTests.UpdateCoreData());
+			host.Close();
+
 			using (Client client = new Client())
 			{
 				client.Show();
@@ -251,7 +258,7 @@ namespace Genesis.Tests
 			Terrain sand = new Terrain(new BinaryReader(index.Seek(0, out length)));
 			index.Close();
 			Assert.Null(index.Seek(1, out length));
-			Assert.Equal(new object[] { (byte)1, "Sand", 12 }, new object[] { sand.ID, sand.Name, sand.Transitions.Length });
+			Assert.Equal(new object[] { (byte)1, "Sand", 3 }, new object[] { sand.ID, sand.Name, sand.Transitions.Length });
 			Assert.Equal(0x71, sand.Transitions.Single(t => t.Pattern.MapTileDirection == 1).MapTiles.Single().Cell.TileID);
 		}
 
