@@ -110,9 +110,8 @@ namespace CYTEVO
 			if(File.Exists(configFilePath))
 			{
 				File.SetAttributes (configFilePath, FileAttributes.Normal);
-				// File.Copy without overwrite throws if a .bak from an earlier interrupted save is
-				// still present, and that throw is outside the try.
-				File.Copy (configFilePath, configFilePath + ".bak");
+				// Overwrites a .bak left by an earlier interrupted save.
+				File.Copy (configFilePath, configFilePath + ".bak", true);
 			}
 
 			try
@@ -130,12 +129,14 @@ namespace CYTEVO
 			}
 			catch
 			{
-				// The restored copy comes back without the Hidden attribute.
+				// The restored copy comes back without the Hidden attribute; the failure is passed on.
 				if(File.Exists(configFilePath + ".bak"))
 				{
-					File.Copy(configFilePath + ".bak", configFilePath);
+					File.Copy(configFilePath + ".bak", configFilePath, true);
 					File.Delete (configFilePath + ".bak");
 				}
+
+				throw;
 			}
 		}
 

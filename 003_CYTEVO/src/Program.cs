@@ -16,9 +16,9 @@ namespace CYTEVO
 				{
 				case "-i":
 				{
-					// Install needs the mode, the provider and the path arguments; two or fewer
+					// Install needs the mode, the provider and the five path arguments; fewer
 					// prints 0.
-					if(args.Length <= 2)
+					if(args.Length <= 6)
 					{
 						break;
 					}
@@ -80,11 +80,17 @@ namespace CYTEVO
 
 					Configuration.Load(out config);
 
+					// Without a settings file there is nothing to remove.
+					if(config == null)
+					{
+						Console.Write("1");
+						return;
+					}
+
 					switch(provider)
 					{
 					case "0x2006":
 						{
-							// If no settings file was loaded, config is null here and this throws.
 							var itemGrp = config.Buckets["Genesis 2"]["v2.5"];
 							var envPath = Environment.GetEnvironmentVariable("Path");
 							var paths = new List<string>(envPath.Split(';'));

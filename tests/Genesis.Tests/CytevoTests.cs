@@ -62,6 +62,22 @@ namespace Genesis.Tests
 		}
 
 		[Fact]
+		public void UninstallWithoutSettingsAndInstallOverALeftBackupSucceed()
+		{
+			Assert.Equal("1", Run("-u", "0x2006"));
+
+			Assert.Equal("1", Run("-i", "0x2006", "/g/Genesis.exe", "/g", "/g/core", "/g/user", "/game"));
+			string file = Path.Combine(this.home, ".config", "Elrilix Studios", "global.cfg");
+			File.Copy(file, file + ".bak");
+			Assert.Equal("1", Run("-i", "0x2006", "/h/Genesis.exe", "/h", "/h/core", "/h/user", "/game"));
+
+			CYTEVO.Configuration config;
+			CYTEVO.Configuration.Load(out config);
+			Assert.Equal("/h", config.Buckets["Genesis 2"]["v2.5"]["InstallPath"].Value);
+			Assert.False(File.Exists(file + ".bak"));
+		}
+
+		[Fact]
 		public void TooFewArgumentsOrUnknownModePrintZero()
 		{
 			Assert.Equal("0", Run("-i"));
