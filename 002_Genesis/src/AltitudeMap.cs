@@ -228,9 +228,10 @@ namespace Genesis
 
             AltitudeMap am = (AltitudeMap)obj;
             // The four fields are packed into one little-endian Int32 with MaxZ in the highest
-            // byte, so MaxZ orders first and direction last.
-            Byte[] me = new Byte[4] { (Byte)this.direction, (Byte)this.type, (Byte)this.z, (Byte)this.z2 };
-            Byte[] them = new Byte[4] { (Byte)am.direction, (Byte)am.type, (Byte)am.z, (Byte)am.z2 };
+            // byte, so MaxZ orders first and direction last. Z has its sign bit flipped so that
+            // negative heights order below positive ones.
+            Byte[] me = new Byte[4] { (Byte)this.direction, (Byte)this.type, (Byte)(this.z ^ 0x80), (Byte)this.z2 };
+            Byte[] them = new Byte[4] { (Byte)am.direction, (Byte)am.type, (Byte)(am.z ^ 0x80), (Byte)am.z2 };
 
             Int32 itme = BitConverter.ToInt32(me, 0);
             Int32 ithem = BitConverter.ToInt32(them, 0);
@@ -240,8 +241,8 @@ namespace Genesis
 
         public Int32 CompareTo(AltitudeMap am)
         {
-            Byte[] me = new Byte[4] { (Byte)this.direction, (Byte)this.type, (Byte)this.z, (Byte)this.z2 };
-            Byte[] them = new Byte[4] { (Byte)am.direction, (Byte)am.type, (Byte)am.z, (Byte)am.z2 };
+            Byte[] me = new Byte[4] { (Byte)this.direction, (Byte)this.type, (Byte)(this.z ^ 0x80), (Byte)this.z2 };
+            Byte[] them = new Byte[4] { (Byte)am.direction, (Byte)am.type, (Byte)(am.z ^ 0x80), (Byte)am.z2 };
 
             Int32 itme = BitConverter.ToInt32(me, 0);
             Int32 ithem = BitConverter.ToInt32(them, 0);
@@ -250,11 +251,15 @@ namespace Genesis
         }
 
         /// <summary>
-        /// Never returns 0, so equal values compare as less or greater depending on argument order;
-        /// -1 on either side always sorts first.
+        /// Equal values compare as 0; otherwise -1 on either side always sorts first.
         /// </summary>
         private Int32 GetResult(Int32 me, Int32 them)
         {
+            if (me == them)
+            {
+                return 0;
+            }
+
             if (me == -1 || them == -1)
             {
                 return -1;

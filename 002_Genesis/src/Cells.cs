@@ -117,9 +117,11 @@ namespace Genesis
 			{
                 InteropInt NumberOfBytesRead = 0;
 				// Bytes go straight from the file into the pinned array, so the file layout must
-				// equal the in-memory layout. NumberOfBytesRead and the return value are not
-				// checked, so a short read leaves the trailing cells zeroed.
-				ReadFile(stream.SafeFileHandle.DangerousGetHandle(), staticCell, (NumberOfStatics * StaticCell.Size), &NumberOfBytesRead, 0);
+				// equal the in-memory layout. A failed or short read throws.
+				if (!ReadFile(stream.SafeFileHandle.DangerousGetHandle(), staticCell, (NumberOfStatics * StaticCell.Size), &NumberOfBytesRead, 0) || NumberOfBytesRead != NumberOfStatics * StaticCell.Size)
+				{
+					throw new IOException("The statics could not be read in full.");
+				}
 			}
 			
 			return array;
@@ -205,11 +207,14 @@ namespace Genesis
         public static unsafe StaticIdx Read(FileStream stream)
         {
             // A local that the native call fills; the fixed size of StaticIdx.Size keeps the write
-            // inside the struct.
+            // inside the struct. A failed or short read throws.
             StaticIdx idx;
             int NumberOfBytesRead = 0;
             StaticIdx* idxPtr = &idx;
-            ReadFile(stream.SafeFileHandle.DangerousGetHandle(), idxPtr, StaticIdx.Size, &NumberOfBytesRead, 0);
+            if (!ReadFile(stream.SafeFileHandle.DangerousGetHandle(), idxPtr, StaticIdx.Size, &NumberOfBytesRead, 0) || NumberOfBytesRead != StaticIdx.Size)
+            {
+                throw new IOException("The index entry could not be read in full.");
+            }
             return idx;
         }
 

@@ -116,7 +116,7 @@ namespace Genesis
                 // the backup and the overwrite.
                 File.SetAttributes(file, FileAttributes.Normal);
                 // If writing fails the backup is copied back, leaving the previous settings in
-                // place; the exception is not rethrown.
+                // place, and the exception is rethrown.
                 File.Copy(file, file + ".bak", true);
             }
 
@@ -138,6 +138,13 @@ namespace Genesis
                     File.Copy(file + ".bak", file, true);
                     File.Delete(file + ".bak");
                 }
+                else
+                {
+                    // With no previous settings the partly written file is removed.
+                    File.Delete(file);
+                }
+
+                throw;
             }
         }
 

@@ -902,9 +902,12 @@ namespace Genesis
                 Stopwatch stop = Stopwatch.StartNew();
                 BitmapData data = bmp.LockBits(rect, ImageLockMode.ReadOnly, bmp.PixelFormat);
                 Byte[] bytes = new Byte[full];
-                // Copies width*height*bbp bytes from Scan0. This matches the buffer only when
-                // Stride equals width*bbp, for example 8bpp widths that are multiples of 4.
-                Marshal.Copy(data.Scan0, bytes, 0, full);
+                // Copies width*bbp bytes of each row, which starts Stride bytes after the one
+                // before it, so the buffer holds the rows packed with no padding.
+                for (Int32 y = 0; y < this.height; y++)
+                {
+                    Marshal.Copy(data.Scan0 + (y * data.Stride), bytes, y * this.width * bbp, this.width * bbp);
+                }
                 e.Data[String.Format("TargetTypePixels[{0}]", expected.Type)] = bytes;
                 bmp.UnlockBits(data);
                 // The palette is read after the bitmap is unlocked but before it is disposed.
@@ -949,6 +952,7 @@ namespace Genesis
 
                     if (!info.Exists)
                     {
+                        images.ForEach(image => image.Bitmap.Dispose());
                         return ImportErrorState.NoFileFound;
                     }
 
@@ -956,28 +960,32 @@ namespace Genesis
 
                     if (expectedfile.FileName.StartsWith("*") && !Path.GetExtension(info.Name).ToLower().Equals(".bmp"))
                     {
+                        images.ForEach(image => image.Bitmap.Dispose());
                         return ImportErrorState.DoesNotMeetRequirements;
                     }
 
                     if (!expectedfile.FileName.StartsWith("*") && !expectedfile.FileName.Equals(info.Name))
                     {
+                        images.ForEach(image => image.Bitmap.Dispose());
                         return ImportErrorState.DoesNotMeetRequirements;
                     }
 
-                    // FileShare.None blocks other writers while the bitmap is decoded.
+                    // FileShare.None blocks other writers while the file is read. The bitmap is
+                    // decoded from a copy in memory, which it needs for as long as it lives.
                     FileStream stream = info.Open(FileMode.Open, FileAccess.Read, FileShare.None);
-                    Bitmap bmp = (Bitmap)Bitmap.FromStream(stream);
+                    MemoryStream memory = new MemoryStream();
+                    stream.CopyTo(memory);
+                    stream.Close();
+                    Bitmap bmp = (Bitmap)Bitmap.FromStream(memory);
 
                     if (expectedfile.PixelFormat != bmp.PixelFormat)
                     {
                         bmp.Dispose();
-                        stream.Close();
+                        images.ForEach(image => image.Bitmap.Dispose());
                         return ImportErrorState.IncorrectPixelFormat;
                     }
 
                     images.Add(new BitmapFile() { Bitmap = bmp, Name = info.Name });
-
-                    stream.Close();
                 }
 
                 BmpImporterEventArgs e = new BmpImporterEventArgs(target, images.ToArray(), this, map, progress, workspace);

@@ -314,8 +314,7 @@ namespace Genesis
         }
 
         /// <summary>
-        /// The map type is not written, so a round trip through XmlDeserialize leaves the type as
-        /// it was.
+        /// Writes the map with its type, as its Flag number, so XmlDeserialize reads it back.
         /// </summary>
         public void XmlSerialize(XmlTextWriter xml)
         {
@@ -328,13 +327,14 @@ namespace Genesis
             if (mapName != null)
                 xml.WriteAttributeString("Name", this.mapName);
             xml.WriteAttributeString("Dungeon", this.dungeonOffsetX.ToString());
+            xml.WriteAttributeString("Type", this.Flag.ToString());
             xml.WriteEndElement();
         }
 
         public void XmlDeserialize(XmlElement xml)
         {
-            // Every attribute except Name must be present and valid; otherwise XmlConvert throws.
-            // GetMaps turns that into an empty result.
+            // Every attribute except Name and Type must be present and valid; otherwise XmlConvert
+            // throws. A map written without its type keeps MapType.None.
             this.uniqueID = XmlConvert.ToGuid(xml.GetAttribute("Guid"));
             this.fileIndex = XmlConvert.ToInt16(xml.GetAttribute("FileID"));
             this.mapID = XmlConvert.ToInt16(xml.GetAttribute("MapID"));
@@ -343,6 +343,8 @@ namespace Genesis
             size = FormatSize(new Size(width, height));
             this.mapName = xml.GetAttribute("Name");
             this.dungeonOffsetX = XmlConvert.ToInt32(xml.GetAttribute("Dungeon"));
+            if (xml.HasAttribute("Type"))
+                this.Flag = XmlConvert.ToInt32(xml.GetAttribute("Type"));
         }
 
         /// <summary>
@@ -359,12 +361,8 @@ namespace Genesis
             {
                 maps[0] = MLTrammel_Felucca;
                 maps[1] = Trammel_Felucca;
-
-                // Slots 2 and 3 are filled in swapped order relative to these maps' own file
-                // indexes (MLTrammel has ID 3, MLFelucca ID 2). A user map with ID 2 therefore
-                // replaces MLTrammel.
-                maps[2] = MLTrammel;
-                maps[3] = MLFelucca;
+                maps[2] = MLFelucca;
+                maps[3] = MLTrammel;
 
                 maps[4] = Ilshenar;
                 maps[5] = Malas;
@@ -393,9 +391,9 @@ namespace Genesis
             }
             catch
             {
-                // Any failure, including one bad user entry, discards the built-in maps too and
-                // returns an empty array.
-                return new MapInfo[0];
+                // A failure, such as one bad user entry, keeps the built-in maps and the user
+                // entries read before it.
+                return new List<MapInfo>(maps.Values).ToArray();
             }
         }
 

@@ -125,6 +125,10 @@ namespace Genesis
                 if (((TileDirection)obj).key != key)
                     return false;
             }
+            else
+            {
+                return false;
+            }
 
             return true;
         }

@@ -42,6 +42,8 @@ namespace Genesis.Tests
 		[Fact]
 		public void MapManagementRemovesAMapAndAddsItBackFromTheKnownMaps()
 		{
+			// A user map definition that cannot be read leaves the built-in maps known.
+			File.WriteAllText(Path.Combine(Manager.GetDirectoryPath(ManagerGroup.Data), "MapInfo.xml"), "<Maps><MapInfo Name=\"Mine\" Width=\"wide\" /></Maps>");
 			using (MapManagement management = new MapManagement())
 			{
 				management.Show();
@@ -64,7 +66,8 @@ namespace Genesis.Tests
 
 			Assert.Equal(new[] { "Tokuno", "Malas" }, this.client.Maps.Cast<MapInfo>().Select(m => m.MapName));
 			Manager.InitializeManager();
-			Assert.Equal(new[] { "Tokuno", "Malas" }, Manager.Settings.FindProject("Test").Maps.Select(m => m.MapName));
+			Assert.Equal(new[] { "Tokuno Tokuno", "Malas Malas" }, Manager.Settings.FindProject("Test").Maps.Select(m => m.MapName + " " + m.MapType));
+			Assert.Equal(7, Manager.AllMaps.Count);
 		}
 
 		[Fact]
@@ -145,12 +148,13 @@ namespace Genesis.Tests
 		}
 
 		/// <summary>
-		/// An 8x4 image whose left half is red (8-bit) or lime (24-bit) and right half black.
+		/// A 10x4 image, so its rows are padded, whose left half is red (8-bit) or lime (24-bit) and
+		/// right half black.
 		/// </summary>
 		private string WriteBmp(string name, PixelFormat format)
 		{
 			string path = Path.Combine(this.home, name);
-			using (Bitmap bitmap = new Bitmap(8, 4, format))
+			using (Bitmap bitmap = new Bitmap(10, 4, format))
 			{
 				if (format == PixelFormat.Format8bppIndexed)
 				{
@@ -158,16 +162,16 @@ namespace Genesis.Tests
 					palette.Entries[0] = Color.Black;
 					palette.Entries[1] = Color.Red;
 					bitmap.Palette = palette;
-					BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 8, 4), ImageLockMode.WriteOnly, format);
+					BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 10, 4), ImageLockMode.WriteOnly, format);
 					for (int y = 0; y < 4; y++)
-						Marshal.Copy(new byte[] { 1, 1, 1, 1, 0, 0, 0, 0 }, 0, data.Scan0 + y * data.Stride, 8);
+						Marshal.Copy(new byte[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0 }, 0, data.Scan0 + y * data.Stride, 10);
 					bitmap.UnlockBits(data);
 				}
 				else
 				{
-					for (int x = 0; x < 8; x++)
+					for (int x = 0; x < 10; x++)
 						for (int y = 0; y < 4; y++)
-							bitmap.SetPixel(x, y, x < 4 ? Color.Lime : Color.Black);
+							bitmap.SetPixel(x, y, x < 5 ? Color.Lime : Color.Black);
 				}
 				bitmap.Save(path, ImageFormat.Bmp);
 			}
@@ -184,8 +188,8 @@ namespace Genesis.Tests
 			{
 				Assert.Equal(PixelFormat.Format8bppIndexed, bitmap.PixelFormat);
 				Assert.Equal(color.ToArgb(), bitmap.Palette.Entries[id].ToArgb());
-				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 8, 4), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
-				byte[] indexes = { Marshal.ReadByte(data.Scan0), Marshal.ReadByte(data.Scan0, 3 * data.Stride + 7) };
+				BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 10, 4), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
+				byte[] indexes = { Marshal.ReadByte(data.Scan0), Marshal.ReadByte(data.Scan0, 3 * data.Stride + 9) };
 				bitmap.UnlockBits(data);
 				return indexes;
 			}

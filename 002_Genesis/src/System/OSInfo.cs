@@ -152,8 +152,7 @@ namespace System
         /// </summary>
         public static bool IsWindowsServer
         {
-            // Set together with IsWindowsXP for every 5.2 name, and for the 6.0 case in a 64-bit
-            // process.
+            // Set together with IsWindowsXP for every 5.2 name, and for 6.0 on a server.
             get { return isWindowsServer; }
         }
 
@@ -298,14 +297,15 @@ namespace System
                             }
                             break;
                         case 6:
-                            // Only builds 6000 and 6001 of 6.0 match. IntPtr.Size is 8 only in a
-                            // 64-bit process; there the Server 2008 name and the server flag
-                            // replace the Vista name while IsWindowsVista stays true.
+                            // Only builds 6000 and 6001 of 6.0 match. The product type in the
+                            // registry is WinNT on a workstation; on a server the Server 2008 name
+                            // and the server flag replace the Vista name while IsWindowsVista stays
+                            // true.
                             if (minor == 0 && (build == 6000 | build == 6001))
                             {
                                 _Platform = "Windows Vista";
                                 isWindowsVista = true;
-                                if (System.IntPtr.Size == 8)
+                                if ((Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\ProductOptions", "ProductType", null) as string ?? "WinNT") != "WinNT")
                                 {
                                     _Platform = "Windows Server 2008";
                                     isWindowsServer = true;
