@@ -46,7 +46,7 @@ BOOL WriteFile(intptr_t file, const void *buffer, int32_t size, int32_t *count, 
     return 1;
 }
 
-/* The SYSTEM_INFO of OSInfo.cs (its last two fields are uint there). */
+/* The SYSTEM_INFO of OSInfo.cs (its last two fields are 16-bit words, as in Windows). */
 typedef struct {
     uint32_t oemId;
     uint32_t pageSize;
@@ -56,8 +56,8 @@ typedef struct {
     uint32_t numberOfProcessors;
     uint32_t processorType;
     uint32_t allocationGranularity;
-    uint32_t processorLevel;
-    uint32_t processorRevision;
+    uint16_t processorLevel;
+    uint16_t processorRevision;
 } SYSTEM_INFO;
 
 /* Reads "name : number" from /proc/cpuinfo (first processor); 0 when absent. */

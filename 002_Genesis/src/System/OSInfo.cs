@@ -91,8 +91,8 @@ namespace System
             public uint dwNumberOfProcessors;
             public uint dwProcessorType;
             public uint dwAllocationGranularity;
-            public uint dwProcessorLevel;
-            public uint dwProcessorRevision;
+            public ushort dwProcessorLevel;
+            public ushort dwProcessorRevision;
         }
 
         #endregion
