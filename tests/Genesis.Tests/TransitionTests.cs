@@ -282,8 +282,25 @@ namespace Genesis.Tests
 					Find<ComboBox>(editor, "selectType").SelectedIndex = 1;
 					viewer.SelectedIndex = 2;
 					Assert.Equal("Name: tree\r\nArtID: 3274 (0x0CCA)\r\nSize: (30x80)", info.Text);
+					Assert.Same(viewer.Items[2], viewer.SelectedItem);
 					Find<ComboBox>(editor, "searchTileList").SelectedItem = ArtCache.StaticArts[0x0E7F];
 					Assert.Equal(0x0E7F, viewer.SelectedItem.Index);
+
+					// Rows and the first item shown follow a new size and cell size; a viewer
+					// narrower than a cell still paints.
+					ArtViewerControl control = Find<ArtViewerControl>(editor, "artViewer");
+					control.Dock = DockStyle.None;
+					Assert.Equal(viewer.TotalCols * 45, viewer[0].Width);
+					control.Size = new Size(17 + 100, 200);
+					Assert.Equal(new Size(90, 45), viewer[0].Size);
+					control.ScrollBar.Value = 1;
+					control.DisplaySize = new Size(60, 60);
+					Assert.Equal(new object[] { new Size(60, 60), 1 }, new object[] { viewer[0].Size, viewer.StartIndex });
+					control.Width = 17 + 30;
+					using (Graphics g = Graphics.FromImage(new Bitmap(30, 200)))
+					{
+						Raise(viewer, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 30, 200)));
+					}
 					editor.Close();
 					return true;
 				});

@@ -313,7 +313,8 @@ namespace Genesis.Drawing
         protected override void OnMouseDown(MouseEventArgs e)
         {
             int index = ((e.X / displaySize.Width) + ((e.Y / displaySize.Height) * cols)) + startIndex;
-            if (index < Count && e.Button == MouseButtons.Left)
+            // As in OnMouseMove, the partial column past the last whole one is ignored.
+            if (index < Count && e.Button == MouseButtons.Left && (e.X / displaySize.Width) < cols)
             {
                 int oldIndex = selectedIndex;
                 // Fields are updated before the events, so handlers read the new selection.
@@ -389,7 +390,9 @@ namespace Genesis.Drawing
                     p.Dispose();
                     selectedArtLocation.Inflate(-5, -5);
                     g.Clip = reg;
-                    g.DrawImage(GetArt(this.selectedItem.Index), selectedArtLocation.Location);
+                    Bitmap art = GetArt(this.selectedItem.Index);
+                    g.DrawImage(art, selectedArtLocation.Location);
+                    art.Dispose();
                     g.Clip = clip;
                     reg.Dispose();
                 }
@@ -400,6 +403,7 @@ namespace Genesis.Drawing
                 {
                     this.DrawHover(e.Graphics);
                 }
+                clip.Dispose();
             }
             else this.DrawGrid(g);
         }
@@ -408,9 +412,19 @@ namespace Genesis.Drawing
         {
             base.OnResize(e);
             // Only whole cells count. For example, a width of 200 with 45 px cells gives 4 cols. A
-            // control narrower than one cell gives 0, which OnPaint and Load divide by.
-            this.cols = Width / displaySize.Width;
-            this.rows = Height / displaySize.Height;
+            // control narrower or lower than one cell still counts one, which OnPaint and Load
+            // divide by.
+            this.cols = Math.Max(1, Width / displaySize.Width);
+            this.rows = Math.Max(1, Height / displaySize.Height);
+            // Rows cached for the old size are dropped and the cache is sized again for the new
+            // column count.
+            if (this.artCache != null)
+            {
+                Array.ForEach(this.artCache, delegate(Bitmap d) { if (d != null) d.Dispose(); });
+                if (this.blankCache != null) this.blankCache.Dispose();
+                this.blankCache = null;
+                Load();
+            }
             Invalidate();
         }
 
@@ -434,7 +448,7 @@ namespace Genesis.Drawing
                         this.ArtTypeChanged(this, new EventArgs());
                     if (this.artCache != null && this.artCache.Length > 0)
                     {
-                        Array.Clear(this.artCache, 0, this.artCache.Length);
+                        Array.ForEach(this.artCache, delegate(Bitmap d) { if (d != null) d.Dispose(); });
                         Load();
                     }
                 }
@@ -472,7 +486,13 @@ namespace Genesis.Drawing
         public Color BlankCacheBackColor
         {
             get { return this.blankCacheBackColor; }
-            set { blankCacheBackColor = value; Invalidate(); }
+            set
+            {
+                blankCacheBackColor = value;
+                if (this.blankCache != null) this.blankCache.Dispose();
+                this.blankCache = null;
+                Invalidate();
+            }
         }
 
         [Category("Art Viewer"),
@@ -502,7 +522,8 @@ namespace Genesis.Drawing
                 if (this.displaySize != value)
                 {
                     this.displaySize = value;
-                    Invalidate();
+                    // Recounts the cells and rebuilds the cached rows for the new size.
+                    this.OnResize(EventArgs.Empty);
                     if (this.DisplaySizeChanged != null)
                         this.DisplaySizeChanged(this, new EventArgs());
                 }
@@ -548,7 +569,7 @@ namespace Genesis.Drawing
                         // 32 bpp: libgdiplus cannot draw into a 16 bpp bitmap.
                         image = new Bitmap(this.cols * this.displaySize.Width, this.displaySize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                         Graphics g = Graphics.FromImage(image);
-                        g.Clear(Color.Gray);
+                        g.Clear(this.blankCacheBackColor);
                         g.Dispose();
                         return this.blankCache = image;
                     }
@@ -593,6 +614,7 @@ namespace Genesis.Drawing
 
                 artBlockBrush.Dispose();
                 g1.Clip = clip;
+                clip.Dispose();
                 g1.Dispose();
                 return this.artCache[row] = image;
             }
@@ -672,6 +694,7 @@ namespace Genesis.Drawing
                         this.ArtSelectedChanged(this, new ArtSelectionEventArgs(type, value, selectedIndex));
 
                     this.selectedIndex = value;
+                    this.selectedItem = value < 0 ? null : this.Items[value];
                     Invalidate();
                 }
             }

@@ -80,6 +80,8 @@ namespace Genesis.Drawing
 			set
 			{
 				this.artViewer.DisplaySize = value;
+				// A new cell size changes the rows and columns as a resize does.
+				this.ArtViewerControl_Resize( this, EventArgs.Empty );
 			}
 		}
 
@@ -257,21 +259,22 @@ namespace Genesis.Drawing
 
 		private void ArtViewerControl_Resize( object sender, EventArgs e )
 		{
-			// A new size changes the visible and total rows, so the bar's range is refreshed.
+			// A new size changes the visible and total rows, so the bar's range is refreshed, and
+			// the columns, so the first item shown is worked out again from the bar's row.
 			this.vScrollBar.Maximum = this.artViewer.VScrollMaximum;
 			this.vScrollBar.LargeChange = this.artViewer.VScrollLargeChange;
+			this._VScrollBar_Scroll( vScrollBar, null );
 		}
 
 		private int scrollAmount;
 
 		private void artViewer_Scroll( int delta, MouseEventArgs e )
 		{
-			// Clamps against the limits from before the refresh below. Maximum - (LargeChange - 1)
-			// is the highest Value the bar itself can reach, e.g. Maximum 100 and LargeChange 10
-			// give 91.
-			this.scrollAmount = Utility.Clamp( this.scrollAmount + delta, this.vScrollBar.Minimum, this.vScrollBar.Maximum - (this.vScrollBar.LargeChange - 1) );
+			// Clamps against the limits refreshed just before. Maximum - (LargeChange - 1) is the
+			// highest Value the bar itself can reach, e.g. Maximum 100 and LargeChange 10 give 91.
 			this.vScrollBar.Maximum = this.artViewer.VScrollMaximum;
 			this.vScrollBar.LargeChange = this.artViewer.VScrollLargeChange;
+			this.scrollAmount = Utility.Clamp( this.scrollAmount + delta, this.vScrollBar.Minimum, this.vScrollBar.Maximum - (this.vScrollBar.LargeChange - 1) );
 			this.vScrollBar.Value = this.scrollAmount;
 			this._VScrollBar_Scroll( vScrollBar, null );
 		}
