@@ -190,11 +190,18 @@ namespace Genesis.Tests
 			Assert.Equal(12, clicks);
 
 			StaticPiece barrel = new StaticPiece() { TileID = 0x0E7F };
-			viewer.AddStatic(1, 1, new MapStatic(viewer, viewer.GetLocation(1, 1), 0x0E7F, 0, 0));
+			MapStatic moved = new MapStatic(viewer, viewer.GetLocation(1, 1), 0x0E7F, 0, 0);
+			viewer.AddStatic(1, 1, moved);
 			viewer.AddStatic(2, 2, new MapStatic(viewer, viewer.GetLocation(2, 2), 0x0E7F, 0, 0));
 			Assert.False(viewer.MoveStatic(1, 1, 2, 2, barrel));
 			Assert.False(viewer.MoveStatic(3, 3, 4, 4, barrel));
 			Assert.True(viewer.MoveStatic(1, 1, 3, 3, barrel));
+
+			// A piece edited in place hashes as a new one of its values; a tile with no art is kept.
+			StaticPiece raised = new StaticPiece() { TileID = 0x0E7F, Z = 5 };
+			viewer.Update(3, 3, barrel, raised);
+			Assert.Equal(new MapStatic(viewer, viewer.GetLocation(3, 3), 0x0E7F, 0, 5) { Cell = new Point(3, 3) }.GetHashCode(), moved.GetHashCode());
+			viewer.Update(3, 3, raised, new StaticPiece() { TileID = 5 });
 		}
 
 		[Fact]

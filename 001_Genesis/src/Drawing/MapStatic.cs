@@ -40,12 +40,20 @@ namespace Genesis.Drawing
 		public sbyte Z
 		{
 			get{return this.z;}
-			set{this.z=value;}
+			set
+			{
+				this.z=value;
+				this.Calculate();
+			}
 		}
 		public int Hue
 		{
 			get{return this.hue;}
-			set{this.hue=value;}
+			set
+			{
+				this.hue=value;
+				this.Calculate();
+			}
 		}
 		public StaticViewer Viewer
 		{
@@ -63,7 +71,11 @@ namespace Genesis.Drawing
 		public Point Cell
 		{
 			get{return this.cell;}
-			set{this.cell=value;}
+			set
+			{
+				this.cell=value;
+				this.Calculate();
+			}
 		}
 		public bool Visible
 		{
@@ -131,13 +143,13 @@ namespace Genesis.Drawing
 		}
 
 		/// <summary>
-		/// Resizes rect to the cached art and rebuilds the 21-byte key hashed by GetHashCode. It
-		/// throws if tileID has no entry in ArtCache.StaticArts, even though the constructor checks
-		/// that first.
+		/// Resizes rect to the cached art, when the tile has any, and rebuilds the 21-byte key
+		/// hashed by GetHashCode.
 		/// </summary>
 		public void Calculate()
 		{
-			rect.Size=new Size(ArtCache.StaticArts[tileID].Width, ArtCache.StaticArts[tileID].Height);
+			if (ArtCache.StaticArts.ContainsKey(tileID))
+				rect.Size=new Size(ArtCache.StaticArts[tileID].Width, ArtCache.StaticArts[tileID].Height);
 			// Layout: tileID at 0-3, z at byte 4, hue at 5-8, cell X at 9-12, cell Y at 13-16,
 			// height at 17-20.
 			buffer = new byte[21];
@@ -286,7 +298,8 @@ namespace Genesis.Drawing
 		}
 
 		/// <summary>
-		/// Hashes the key from the last Calculate call; Z, Hue and Cell setters do not rebuild it.
+		/// Hashes the key from the last Calculate call, which the TileID, Z, Hue and Cell setters
+		/// make.
 		/// </summary>
 		public override int GetHashCode()
 		{

@@ -67,12 +67,12 @@ namespace Genesis.Drawing
 			this.location = location;
 			this.viewer = viewer;
 			this.tileID = tileID;
-			// Constructors without a grid colour create no pen, so setting Grid true on such a
-			// tile would draw with a null pen.
+			// Constructors without a grid colour draw a grid, once Grid is set, in black.
 			this.randomAmount = 1;
 			this.grid = false;
 			this.gridColor = Color.Black;
 			this.path = new GraphicsPath();
+			this.pen=new Pen(gridColor);
 			this.Calculate();
 		}
 
@@ -85,6 +85,7 @@ namespace Genesis.Drawing
 			this.grid = false;
 			this.gridColor = Color.Black;
 			this.path = new GraphicsPath();
+			this.pen=new Pen(gridColor);
 			this.Calculate();
 		}
 
