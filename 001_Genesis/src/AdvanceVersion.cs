@@ -482,8 +482,8 @@ namespace Genesis
         /// </summary>
         public Version GetGVersion(string version, out string versionstage)
         {
-            // Only the final character is taken as the revision. If it is not one of the letters,
-            // it stays as it is and is parsed as a digit.
+            // Only the final character is taken as the revision. If it is a digit, the version is
+            // parsed as it is.
             string revision = version.Substring(version.Length - 1);
             for (int i = 0; i < m_UpdateVersion.Length; i++)
             {
@@ -496,7 +496,8 @@ namespace Genesis
             // Everything after the first character is dropped, so only that one character is
             // returned as the stage.
             versionstage = version.Remove(1, version.Length - 1);
-            version = version.Remove(version.Length - 1) + "." + revision;
+            if (!char.IsDigit(version, version.Length - 1))
+                version = version.Remove(version.Length - 1) + "." + revision;
             // This removes the stage character and its separator before parsing.
             version = version.Remove(0, 2);
             return new Version(version);
@@ -544,7 +545,7 @@ namespace Genesis
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Major)[i])]));
 
                     if (UseAlphabeticRevision)
-                        ret.Add(new VersionImages(AlphabeticImages[(int)RevisionType - 1], false, true));
+                        ret.Add(new VersionImages(AlphabeticImages[Revision], false, true));
                     else
                     {
                         ret.Add(new VersionImages(PeriodImage, true));
@@ -564,7 +565,7 @@ namespace Genesis
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Minor)[i])]));
 
                     if (UseAlphabeticRevision)
-                        ret.Add(new VersionImages(AlphabeticImages[(int)RevisionType - 1], false, true));
+                        ret.Add(new VersionImages(AlphabeticImages[Revision], false, true));
                     else
                     {
                         ret.Add(new VersionImages(PeriodImage, true));
@@ -621,7 +622,7 @@ namespace Genesis
                     // The length is taken before the branch but is only used by the numeric path.
                     b = ("" + Revision).Length;
                     if (UseAlphabeticRevision)
-                        ret.Add(new VersionImages(AlphabeticImages[(int)RevisionType - 1], false, true));
+                        ret.Add(new VersionImages(AlphabeticImages[Revision], false, true));
                     else
                         for (int i = 0; i < b; i++)
                             ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Revision)[i])]));
@@ -631,9 +632,8 @@ namespace Genesis
         }
         public override string ToString()
         {
-            // VersionStage is the empty string for stage 0, never null, so stage 0 still adds a
-            // trailing space before the version.
-            return string.Format("Version: {0}{1}", VersionStage == null ? "" : VersionStage + " ", FullVersion);
+            // VersionStage is the empty string for stage 0, which adds no stage and no space.
+            return string.Format("Version: {0}{1}", string.IsNullOrEmpty(VersionStage) ? "" : VersionStage + " ", FullVersion);
         }
 
         public override int GetHashCode()
@@ -674,34 +674,34 @@ namespace Genesis
 
         public static bool operator ==(AdvanceVersion l, AdvanceVersion r)
         {
-            // Both operands are dereferenced, so comparing with null throws rather than returning
-            // false. The same holds for every operator below.
-            return l.Int32Version == r.Int32Version;
+            // Two nulls are equal and a null equals no version; every ordering with a null is
+            // false.
+            return object.Equals(l, r);
         }
 
         public static bool operator !=(AdvanceVersion l, AdvanceVersion r)
         {
-            return l.Int32Version != r.Int32Version;
+            return !object.Equals(l, r);
         }
 
         public static bool operator >(AdvanceVersion l, AdvanceVersion r)
         {
-            return l.Int32Version > r.Int32Version;
+            return (object)l != null && (object)r != null && l.Int32Version > r.Int32Version;
         }
 
         public static bool operator >=(AdvanceVersion l, AdvanceVersion r)
         {
-            return l.Int32Version >= r.Int32Version;
+            return (object)l != null && (object)r != null && l.Int32Version >= r.Int32Version;
         }
 
         public static bool operator <(AdvanceVersion l, AdvanceVersion r)
         {
-            return l.Int32Version < r.Int32Version;
+            return (object)l != null && (object)r != null && l.Int32Version < r.Int32Version;
         }
 
         public static bool operator <=(AdvanceVersion l, AdvanceVersion r)
         {
-            return l.Int32Version <= r.Int32Version;
+            return (object)l != null && (object)r != null && l.Int32Version <= r.Int32Version;
         }
     }
 }

@@ -44,6 +44,7 @@ namespace Genesis {
             this.splashTimer.Tick += new EventHandler(this.SplashTimer_Tick);
             this.fadeTimer.Interval = 10;
             this.fadeTimer.Tick += new EventHandler(this.FadeTimer_Tick);
+            this.FormClosed += new FormClosedEventHandler(this.Splash_FormClosed);
             this.message = "Loading...";
         }
         private void Splash_Load(object sender, EventArgs e) {
@@ -79,7 +80,7 @@ namespace Genesis {
                 this.Invoke(this.appendMessage, new object[] { text });
             }
             else {
-                this.message = string.Format(this.message + text);
+                this.message = this.message + text;
                 this.Invalidate();
             }
         }
@@ -108,7 +109,7 @@ namespace Genesis {
                 }
                 this.state = ProgressState.Canceled;
             }
-            this.state = ProgressState.Error;
+            this.state = ProgressState.Completed;
         }
         /// <summary>
         /// A negative amount is the signal to stop fading and close. With a 10 ms fade timer
