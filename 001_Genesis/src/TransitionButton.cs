@@ -83,7 +83,10 @@ namespace Genesis
 				{
 					// Wrapped in a new Bitmap so this control owns the copy and can dispose it;
 					// any failure leaves the previous landArt in place.
-					landArt = new Bitmap(Art.GetLand(tileID));
+					Bitmap art = new Bitmap(Art.GetLand(tileID));
+					if (landArt != null)
+						landArt.Dispose();
+					landArt = art;
 				}
 				catch { }
 

@@ -67,7 +67,8 @@ namespace Genesis
         public void SetStaticArt(Bitmap art, Point position)
         {
             // Copies the bitmap so later disposal of the copy leaves the caller's bitmap
-            // untouched.
+            // untouched; the copy held before is disposed.
+            ClearStaticArt();
             staticArt = new Bitmap(art);
             staticPosition = position;
             Invalidate();
@@ -130,6 +131,8 @@ namespace Genesis
                     }
                 }
                 grid = new Bitmap[21];
+                if (staticArt != null)
+                    staticArt.Dispose();
             }
             //Dispose controls:
             base.Dispose(disposing);
