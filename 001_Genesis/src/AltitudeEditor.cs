@@ -529,26 +529,27 @@ namespace Genesis
 
         private void openButton_Click(object sender, EventArgs e)
         {
-            SelectFile<AltitudeTable> load;
-            load = new SelectFile<AltitudeTable>();
-            if (load.ShowDialog() == DialogResult.OK)
+            using (SelectFile<AltitudeTable> load = new SelectFile<AltitudeTable>())
             {
-                table = load.SelectedItem;
-                altitudeList.Items.Clear();
-                if (table == null)
-                    table = new AltitudeTable();
-
-                dataModeList.SelectedItem = table.DataMode;
-                // Copies the entries into a separate list, so adding or removing entries leaves
-                // table.AltitudeList unchanged until Save.
-                list = new System.Collections.Generic.List<AltitudeMap>(table.AltitudeList);
-                list.Sort();
-                for (int i = 0; i < list.Count; i++)
+                if (load.ShowDialog() == DialogResult.OK)
                 {
-                    altitudeList.Items.Add(list[i]);
-                }
+                    table = load.SelectedItem;
+                    altitudeList.Items.Clear();
+                    if (table == null)
+                        table = new AltitudeTable();
 
-                altitudeName.Text = table.Name;
+                    dataModeList.SelectedItem = table.DataMode;
+                    // Copies the entries into a separate list, so adding or removing entries leaves
+                    // table.AltitudeList unchanged until Save.
+                    list = new System.Collections.Generic.List<AltitudeMap>(table.AltitudeList);
+                    list.Sort();
+                    for (int i = 0; i < list.Count; i++)
+                    {
+                        altitudeList.Items.Add(list[i]);
+                    }
+
+                    altitudeName.Text = table.Name;
+                }
             }
         }
 
@@ -727,8 +728,9 @@ namespace Genesis
 
         private void maxZNumeric_ValueChanged(object sender, EventArgs e)
         {
-            // Lowering MaxZ below Z pulls Z down to it. For example, MaxZ 2 with Z 4 makes Z 2.
-            if (maxZNumeric.Value < z1Alt.Value && z1Alt.Value < z1Alt.Maximum)
+            // With Random checked, lowering MaxZ below Z pulls Z down to it. For example, MaxZ 2
+            // with Z 4 makes Z 2.
+            if (maxZNumeric.Value < z1Alt.Value && z1Alt.Value < z1Alt.Maximum && randomMax.Checked)
                 z1Alt.Value = maxZNumeric.Value;
         }
     }

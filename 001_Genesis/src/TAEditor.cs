@@ -146,35 +146,37 @@ namespace Genesis
             Int32 index = this.colorListBox.SelectedIndex;
             if (index != -1)
             {
-                AdobeColorPicker picker = new AdobeColorPicker(this.selectedColor);
-                if (picker.ShowDialog() == DialogResult.OK)
+                using (AdobeColorPicker picker = new AdobeColorPicker(this.selectedColor))
                 {
-                    this.selectedColor = picker.PrimaryColor;
-                    this.red.Text = this.selectedColor.R.ToString();
-                    this.green.Text = this.selectedColor.G.ToString();
-                    this.blue.Text = this.selectedColor.B.ToString();
-                    this.color.Text = String.Format("({0},{1},{2})", this.selectedColor.R, this.selectedColor.G, this.selectedColor.B);
-                    IColor item = (IColor)this.colorListBox.SelectedItem;
-                    item.Color = RGB.Set(this.selectedColor);
-                    // The entry is removed and reinserted so the owner-drawn list repaints it with
-                    // the new colour.
-                    this.colorListBox.Items.RemoveAt(index);
-                    switch (this.type)
+                    if (picker.ShowDialog() == DialogResult.OK)
                     {
-                        case RGBType.Terrain:
-                            this.terrains.TerrainDic[item.ID] = (TerrainMap)item;
-                            this.terrains.TerrainList[item.ID] = (TerrainMap)item;
-                            this.colorListBox.Items.Insert(index, (TerrainMap)item);
-                            break;
-                        case RGBType.Altitude:
-                            Altitude altitude = (Altitude)item;
-                            // terrainPanel, which holds entryModeDataList, is disabled in altitude
-                            // mode. This therefore stores the mode shown when the entry was
-                            // selected.
-                            altitude.DataMode = (DataModeType)entryModeDataList.SelectedItem;
-                            this.altitudes.AltitudeList[item.ID] = altitude;
-                            this.colorListBox.Items.Insert(index, altitude);
-                            break;
+                        this.selectedColor = picker.PrimaryColor;
+                        this.red.Text = this.selectedColor.R.ToString();
+                        this.green.Text = this.selectedColor.G.ToString();
+                        this.blue.Text = this.selectedColor.B.ToString();
+                        this.color.Text = String.Format("({0},{1},{2})", this.selectedColor.R, this.selectedColor.G, this.selectedColor.B);
+                        IColor item = (IColor)this.colorListBox.SelectedItem;
+                        item.Color = RGB.Set(this.selectedColor);
+                        // The entry is removed and reinserted so the owner-drawn list repaints it with
+                        // the new colour.
+                        this.colorListBox.Items.RemoveAt(index);
+                        switch (this.type)
+                        {
+                            case RGBType.Terrain:
+                                this.terrains.TerrainDic[item.ID] = (TerrainMap)item;
+                                this.terrains.TerrainList[item.ID] = (TerrainMap)item;
+                                this.colorListBox.Items.Insert(index, (TerrainMap)item);
+                                break;
+                            case RGBType.Altitude:
+                                Altitude altitude = (Altitude)item;
+                                // terrainPanel, which holds entryModeDataList, is disabled in altitude
+                                // mode. This therefore stores the mode shown when the entry was
+                                // selected.
+                                altitude.DataMode = (DataModeType)entryModeDataList.SelectedItem;
+                                this.altitudes.AltitudeList[item.ID] = altitude;
+                                this.colorListBox.Items.Insert(index, altitude);
+                                break;
+                        }
                     }
                 }
                 // Removing the item cleared the selection. Reselecting it restores the selection
@@ -227,8 +229,6 @@ namespace Genesis
             if (index >= 0 && this.colorListBox.SelectedItem is TerrainMap)
             {
                 TerrainMap terrain = (TerrainMap)this.colorListBox.SelectedItem;
-                // entryModeDataList has no change handler of its own. The entry mode is stored
-                // only when the name, tile or Rnd changes.
                 terrain.DataMode = (DataModeType) entryModeDataList.SelectedItem;
                 terrain.Name = terrainName.Text;
                 // tileIDBox allows at most 16384, which fits in UInt16.
@@ -253,13 +253,15 @@ namespace Genesis
 
         private void OnFileTile(object sender, EventArgs e)
         {
-            ArtViewerDialog dialog = new ArtViewerDialog();
-            dialog.SelectedArtID = (Int32)this.tileIDBox.Value;
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (ArtViewerDialog dialog = new ArtViewerDialog())
             {
-                // Setting Value fires tileIDBox_ValueChanged, which stores the tile on the
-                // selected terrain.
-                this.tileIDBox.Value = dialog.SelectedArtID;
+                dialog.SelectedArtID = (Int32)this.tileIDBox.Value;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    // Setting Value fires tileIDBox_ValueChanged, which stores the tile on the
+                    // selected terrain.
+                    this.tileIDBox.Value = dialog.SelectedArtID;
+                }
             }
             return;
         }
@@ -286,8 +288,10 @@ namespace Genesis
             if (index >= 0)
             {
                 TerrainMap terrain = (TerrainMap)this.colorListBox.SelectedItem;
-                TransitionManager transitions = new TransitionManager(terrain);
-                transitions.ShowDialog();
+                using (TransitionManager transitions = new TransitionManager(terrain))
+                {
+                    transitions.ShowDialog();
+                }
                 // TransitionManager edits the terrain it was given. Reinserting it repaints the
                 // row, and reselecting refreshes the controls.
                 this.colorListBox.Items.RemoveAt(index);
@@ -298,6 +302,11 @@ namespace Genesis
         }
 
         private void rndAmount_ValueChanged(object sender, EventArgs e)
+        {
+            UpdateTerrain();
+        }
+
+        private void entryModeDataList_SelectedIndexChanged(object sender, EventArgs e)
         {
             UpdateTerrain();
         }
@@ -807,6 +816,7 @@ namespace Genesis
             this.entryModeDataList.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
             this.entryModeDataList.Size = new System.Drawing.Size(204, 21);
             this.entryModeDataList.TabIndex = 70;
+            this.entryModeDataList.SelectedIndexChanged += new System.EventHandler(this.entryModeDataList_SelectedIndexChanged);
             // 
             // TAEditor
             // 

@@ -62,6 +62,7 @@ namespace Genesis.Tests
 				Answer<ArtViewerDialog>(editor, "findTileButton", d => { d.SelectedArtID = 3; Accept(d); });
 				Answer<AdobeColorPicker>(editor, "colorPicker", p => { Get<NumericUpDown>(p, "red").Value = 50; Get<NumericUpDown>(p, "green").Value = 160; Accept(p); });
 				Answer<TransitionManager>(editor, "browseBase", m => { Assert.Single(Get<ListBox>(m, "baseTranstions").Items); m.Close(); });
+				Get<ComboBox>(editor, "entryModeDataList").SelectedItem = DataModeType.Ignore;
 				Assert.Equal("(50,160,3)", Get<Control>(editor, "color").Text);
 
 				Get<Button>(editor, "loadAltitudes").PerformClick();
@@ -71,7 +72,7 @@ namespace Genesis.Tests
 			}
 
 			TerrainMap grass = Terrains.Load(Manager.G2DB).TerrainList[2];
-			Assert.Equal(new object[] { "Grass", RGB.Set(50, 160, 3), (ushort)3, 7 }, new object[] { grass.Name, grass.Color, grass.TileID, grass.Rnd });
+			Assert.Equal(new object[] { "Grass", RGB.Set(50, 160, 3), (ushort)3, 7, DataModeType.Ignore }, new object[] { grass.Name, grass.Color, grass.TileID, grass.Rnd, grass.DataMode });
 			Assert.Equal(RGB.Set(4, 4, 255), Altitudes.Load(Manager.G2DB).AltitudeList[4].Color);
 			Assert.True(File.Exists(Path.Combine(Manager.GetDirectoryPath(ManagerGroup.Photoshop), "Terrain.aco")));
 		}
@@ -110,6 +111,10 @@ namespace Genesis.Tests
 				AltitudeMap added = list.Items.Cast<AltitudeMap>().Single(a => a.IsRandom);
 				list.SelectedItem = added;
 				Assert.Equal(new object[] { 26, "5 to 9z, [East] (Map)", DataModeType.Override }, new object[] { list.Items.Count, added.ToString(), Get<ComboBox>(editor, "entryModeDataList").SelectedItem });
+				// A fixed entry selected after a ranged one shows its own Z.
+				Get<ComboBox>(editor, "d1Alt").SelectedIndex = 3;
+				Get<Button>(editor, "addButton").PerformClick();
+				Assert.Equal(5m, Get<NumericUpDown>(editor, "z1Alt").Value);
 
 				Get<Button>(editor, "clearButton").PerformClick();
 				Get<Control>(editor, "altitudeName").Text = "Flat";
