@@ -86,6 +86,10 @@ namespace Genesis
 		private TransitionButton[] buttons;
 		private Patterns currentPattern;
 		private int totalPatterns;
+		/// <summary>
+		/// Every pattern of the set; the list shows those the filter lets through.
+		/// </summary>
+		private List<Pattern> patterns = new List<Pattern>();
 
 		#endregion
 
@@ -1769,7 +1773,7 @@ namespace Genesis
 			if ( patternList.SelectedItem != null )
 			{
 				Pattern p = (Pattern)patternList.SelectedItem;
-				patternList.Items.Remove( p );
+				this.patterns.Remove( p );
 				Filter();
 			}
 		}
@@ -1794,9 +1798,9 @@ namespace Genesis
 				p.DataMode = (DataModeType)entryModeDataList.SelectedItem;
 
 				bool hasIt = false;
-				for ( int i = 0; i < patternList.Items.Count; i++ )
+				for ( int i = 0; i < this.patterns.Count; i++ )
 				{
-					Pattern currentP = (Pattern)patternList.Items[i];
+					Pattern currentP = this.patterns[i];
 					// Duplicates are judged by sequence alone, so a pattern with the same letters
 					// but other directions is silently not added.
 					if ( p.Sequence.Equals( currentP.Sequence ) )
@@ -1808,7 +1812,7 @@ namespace Genesis
 
 				if ( !hasIt )
 				{
-					patternList.Items.Add( p );
+					this.patterns.Add( p );
 					Filter();
 					patternList.SelectedItem = p;
 				}
@@ -1820,22 +1824,25 @@ namespace Genesis
 		/// </summary>
 		private void openPattern_Click( object sender, EventArgs e )
 		{
-			SelectFile<Patterns> selector = new SelectFile<Patterns>();
-			if ( selector.ShowDialog() == DialogResult.OK )
-				if ( selector.SelectedItem != null )
-				{
-					currentPattern = selector.SelectedItem;
-					patternName.Text = currentPattern.Name;
-					dataModeList.SelectedItem = currentPattern.Data.DataMode;
-					patternList.BeginUpdate();
-					// Loading replaces the whole list, and BeginUpdate/EndUpdate stop a redraw per
-					// added item.
-					patternList.Items.Clear();
-					foreach ( Pattern pattern in currentPattern.PatternList )
-						patternList.Items.Add( pattern );
-					patternList.EndUpdate();
-					Filter();
-				}
+			using ( SelectFile<Patterns> selector = new SelectFile<Patterns>() )
+			{
+				if ( selector.ShowDialog() == DialogResult.OK )
+					if ( selector.SelectedItem != null )
+					{
+						currentPattern = selector.SelectedItem;
+						patternName.Text = currentPattern.Name;
+						dataModeList.SelectedItem = currentPattern.Data.DataMode;
+						patternList.BeginUpdate();
+						// Loading replaces the whole list, and BeginUpdate/EndUpdate stop a redraw per
+						// added item.
+						patternList.Items.Clear();
+						foreach ( Pattern pattern in currentPattern.PatternList )
+							patternList.Items.Add( pattern );
+						patternList.EndUpdate();
+						this.patterns = new List<Pattern>( currentPattern.PatternList );
+						Filter();
+					}
+			}
 		}
 
 		/// <summary>
@@ -1848,8 +1855,8 @@ namespace Genesis
 
 			currentPattern.DataMode = (DataModeType)dataModeList.SelectedItem;
 			currentPattern.Name = patternName.Text;
-			// Takes every item now in the list, so patterns removed by a filter are not saved.
-			currentPattern.PatternList = patternList.Items.Cast<Pattern>().ToArray();
+			// Takes every pattern of the set, those a filter hides included.
+			currentPattern.PatternList = this.patterns.ToArray();
 
 			currentPattern.Save( Manager.G2DB );
 
@@ -1865,6 +1872,7 @@ namespace Genesis
 			patternList.BeginUpdate();
 			patternList.Items.Clear();
 			patternList.EndUpdate();
+			this.patterns.Clear();
 		}
 
 		/// <summary>
@@ -1883,10 +1891,9 @@ namespace Genesis
 		/// </summary>
 		private void Filter()
 		{
-			// Filters in place. The list is rebuilt from its own items, so patterns a filter drops
-			// are kept nowhere in this form. Choosing None afterwards does not bring them back,
-			// and a save writes only what is left. The selection is read first because clearing
-			// the items drops it.
+			// The list is rebuilt from every pattern of the set, so choosing None afterwards brings
+			// back the patterns a filter dropped. The selection is read first because clearing the
+			// items drops it.
 			Pattern selectedItem;
 			if ( patternList.SelectedItem == null )
 				selectedItem = new Pattern();
@@ -1898,7 +1905,7 @@ namespace Genesis
 				//No filter
 				case 0:
 				{
-					List<Pattern> items = patternList.Items.Cast<Pattern>().ToList();
+					List<Pattern> items = this.patterns.ToList();
 					// Every case sorts by Pattern's own default ordering. totalPatterns counts
 					// only the patterns left showing.
 					items.Sort();
@@ -1921,7 +1928,7 @@ namespace Genesis
 
 					TileDirection dir = (TileDirection)mapDirectionList.SelectedItem;
 
-					List<Pattern> items = patternList.Items.Cast<Pattern>().Where( pat => pat.MapTileDirection == dir )
+					List<Pattern> items = this.patterns.Where( pat => pat.MapTileDirection == dir )
 						.ToList();
 					items.Sort();
 
@@ -1942,7 +1949,7 @@ namespace Genesis
 
 					TileDirection dir = (TileDirection)staticDirectionList.SelectedItem;
 
-					List<Pattern> items = patternList.Items.Cast<Pattern>()
+					List<Pattern> items = this.patterns
 						.Where( pat => pat.StaticTileDirection == dir )
 						.ToList();
 					items.Sort();
@@ -1959,7 +1966,7 @@ namespace Genesis
 				//Filter by 3x3 grid patterns
 				case 3:
 				{
-					List<Pattern> items = patternList.Items.Cast<Pattern>().Where( pat => pat.IsStandard ).ToList();
+					List<Pattern> items = this.patterns.Where( pat => pat.IsStandard ).ToList();
 					items.Sort();
 
 					patternList.BeginUpdate();
@@ -1974,7 +1981,7 @@ namespace Genesis
 				//filter by 5x5 grid patterns
 				case 4:
 				{
-					List<Pattern> items = patternList.Items.Cast<Pattern>().Where( pat => pat.IsComplex ).ToList();
+					List<Pattern> items = this.patterns.Where( pat => pat.IsComplex ).ToList();
 					items.Sort();
 
 					patternList.BeginUpdate();
@@ -1997,7 +2004,7 @@ namespace Genesis
 					TileDirection dir2 = (TileDirection)staticDirectionList.SelectedItem;
 
 					List<Pattern> items =
-						patternList.Items.Cast<Pattern>()
+						this.patterns
 							.Where( pattern => pattern.StaticTileDirection == dir2 && pattern.MapTileDirection == dir1 )
 							.ToList();
 					items.Sort();
@@ -2020,7 +2027,7 @@ namespace Genesis
 					TileDirection dir2 = (TileDirection)staticDirectionList.SelectedItem;
 
 					List<Pattern> items =
-						patternList.Items.Cast<Pattern>()
+						this.patterns
 							.Where( pattern => pattern.StaticTileDirection == dir2 || pattern.MapTileDirection == dir1 )
 							.ToList();
 

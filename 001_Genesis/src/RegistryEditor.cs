@@ -511,7 +511,7 @@ namespace Genesis
                 entry.ToSequence();
                 this.registrylist.Items.RemoveAt(index);
                 this.registrylist.Items.Insert(index, entry);
-                this.registrylist.SelectedIndex = index;
+                this.registrylist.SelectedItem = entry;
             }
         }
 
@@ -649,8 +649,9 @@ namespace Genesis
         /// <summary>
         /// Edits the selected pattern in place from the ID and Key boxes. It runs only when a
         /// pattern is selected and a terrain is chosen. Removing and re-inserting the item makes
-        /// the list re-read its display text. Both list changes raise SelectedIndexChanged, so
-        /// OnSequenceSelect runs again.
+        /// the list re-read its display text; the sorted list puts it at its sorted place, where it
+        /// is selected again. Both list changes raise SelectedIndexChanged, so OnSequenceSelect
+        /// runs again.
         /// </summary>
         private void OnSequenceChange(object sender, EventArgs e)
         {
@@ -663,7 +664,7 @@ namespace Genesis
                 pat.PatternKey = ((string)this.sequenceBox.SelectedItem)[0];
                 this.sequenceList.Items.RemoveAt(index);
                 this.sequenceList.Items.Insert(index, pat);
-                this.sequenceList.SelectedIndex = index;
+                this.sequenceList.SelectedItem = pat;
             }
         }
 	}

@@ -100,8 +100,14 @@ namespace Genesis.Tests
 			Click(editor, "removeButton");
 			sequence.SelectedIndex = 1;
 			ids.SelectedItem = ids.Items.Cast<TerrainMap>().First(t => t.ID == 12);
+			// A given a key that sorts it last stays selected, and B keeps its key.
+			sequence.SelectedIndex = 0;
+			keys.SelectedItem = "C";
+			Assert.Equal(new[] { "B 12 (0C)", "C 05 (05)", "C 05 (05)" }, sequence.Items.Cast<object>().Select(i => i.ToString()).Concat(new[] { sequence.SelectedItem.ToString() }));
+			keys.SelectedItem = "A";
 			Get<ComboBox>(editor, "entryModeDataList").SelectedItem = DataModeType.Override;
 			Click(editor, "updateButton");
+			Assert.Equal("Sequence: A=05,B=12", entries.SelectedItem.ToString());
 			entries.SelectedIndex = entries.FindStringExact("Sequence: ");
 			Click(editor, "removeEntryButton");
 
@@ -167,10 +173,12 @@ namespace Genesis.Tests
 			OnNextModal(editor, box => box.Close());
 			Click(editor, "savePattern");
 
-			// Filtering drops the other size from the list; opening the saved set brings both back.
+			// Filtering hides the other size from the list and no filter shows both again; opening
+			// the saved set brings both back.
 			filter.SelectedIndex = 3;
 			Assert.Equal(new[] { "AAB AAA AAA" }, patterns.Items.Cast<Pattern>().Select(p => p.ToString()));
 			filter.SelectedIndex = 0;
+			Assert.Equal(2, patterns.Items.Count);
 			Click(editor, "clearList");
 			OnNextModal(editor, dialog =>
 			{
