@@ -101,34 +101,39 @@ namespace Genesis
             BinaryWriter writerChunk = new BinaryWriter(fileChunk);
             BinaryWriter writerIndex = new BinaryWriter(fileIndex);
 
-            for (int x = 0; x < terrainData.TerrainList.Length; x++)
+            try
             {
-                overallProgress.ReportProgress(overall, total);
-
-                Terrain td = compileList[x];
-
-                if (td != null)
+                for (int x = 0; x < terrainData.TerrainList.Length; x++)
                 {
-                    int startPosition = (int)fileChunk.Position;
-                    // Each index entry is two ints, start offset then length, so 8 bytes per
-                    // written terrain. A null compile result gets no entry.
-                    writerIndex.Write(startPosition);
-                    td.Write(writerChunk);
-                    // Measured after td.Write so the length covers exactly the bytes that terrain
-                    // appended, for example start 400 and file length 650 give 250.
-                    writerIndex.Write((int)(fileChunk.Length - startPosition));
+                    overallProgress.ReportProgress(overall, total);
+
+                    Terrain td = compileList[x];
+
+                    if (td != null)
+                    {
+                        int startPosition = (int)fileChunk.Position;
+                        // Each index entry is two ints, start offset then length, so 8 bytes per
+                        // written terrain. A null compile result gets no entry.
+                        writerIndex.Write(startPosition);
+                        td.Write(writerChunk);
+                        // Measured after td.Write so the length covers exactly the bytes that terrain
+                        // appended, for example start 400 and file length 650 give 250.
+                        writerIndex.Write((int)(fileChunk.Length - startPosition));
+                    }
+
+                    overall++;
                 }
-
-                overall++;
             }
+            finally
+            {
+                // Writers are closed before Completed so the files are flushed before the editor
+                // rechecks compiled output.
+                writerChunk.Close();
+                writerIndex.Close();
 
-            // Writers are closed before Completed so the files are flushed before the editor
-            // rechecks compiled output.
-            writerChunk.Close();
-            writerIndex.Close();
-
-            fileChunk.Close();
-            fileIndex.Close();
+                fileChunk.Close();
+                fileIndex.Close();
+            }
 
             Completed();
             return false;

@@ -27,7 +27,7 @@ namespace Genesis
         Registry reg;
         Terrains terrains;
         /// <summary>
-        /// Set when a registry entry is selected and written back by Save.
+        /// Set when a registry entry with an 'A' pattern is selected and written back by Save.
         /// </summary>
         TransitionMap currentTransition;
         TerrainFileData filedata;
@@ -328,6 +328,9 @@ namespace Genesis
             {
                 transitionList.BeginUpdate();
                 transitionList.Items.Clear();
+                // Set again below only for an entry with an 'A' pattern.
+                currentTransition = null;
+                filedata = null;
 
                 //Create listbox items
                 RegisterEntry re = (RegisterEntry)registryList.SelectedItem;
@@ -541,12 +544,12 @@ namespace Genesis
         {
             updateTransition.Enabled = false;
 
-            // currentTransition stays null until a registry entry with an 'A' pattern has been
-            // selected.
+            // currentTransition and filedata are null while the selected registry entry has no
+            // 'A' pattern; nothing is saved for such an entry.
             if (currentTransition == null)
                 currentTransition = new TransitionMap();
 
-            if (registryList.SelectedIndex >= 0)
+            if (registryList.SelectedIndex >= 0 && filedata != null)
             {
                 // Peek the Normal Transition ID
                 RegisterEntry re = (RegisterEntry)registryList.SelectedItem;

@@ -203,9 +203,9 @@ namespace Genesis
 
         private void file_TextChanged(object sender, EventArgs e)
         {
-            if (sender is TextBox)
+            if (sender is Control)
             {
-                var box = (TextBox) sender;
+                var box = (Control) sender;
                 if (box.Text != null && box.Text.Length > 0)
                 {
                     addToList.Enabled = true;

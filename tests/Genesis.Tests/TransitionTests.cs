@@ -124,12 +124,21 @@ namespace Genesis.Tests
 		[Fact]
 		public void TheEditorSavesDroppedTilesAsATransitionMapLinkedIntoTheTerrain()
 		{
+			// An entry without an 'A' pattern has no transitions, so Save writes nothing for it.
+			Registry registry = Registry.Load(this.db);
+			registry.Entries = new[] { registry.Entries[0], new RegisterEntry() { Sequence = "B=02" } };
+			registry.Save(this.db);
 			using (Client client = new Client())
 			{
 				client.Show();
 				Drive(() => Click(client, "transitionEditor"), editor =>
 				{
-					Find<ListBox>(editor, "registryList").SelectedIndex = 0;
+					ListBox entries = Find<ListBox>(editor, "registryList");
+					TextBox name = Find<TextBox>(editor, "transitionName");
+					entries.SelectedIndex = 1;
+					name.Text = "Edge";
+					Find<Button>(editor, "saveButton").PerformClick();
+					entries.SelectedIndex = 0;
 					ListBox transitions = Find<ListBox>(editor, "transitionList");
 					transitions.SelectedIndex = 0;
 					Assert.Equal(12, transitions.Items.Count);
@@ -163,7 +172,10 @@ namespace Genesis.Tests
 					Assert.Equal(new object[] { 0xA8 }, map.Items.Cast<object>());
 
 					Find<Button>(editor, "updateTransition").PerformClick();
-					Find<TextBox>(editor, "transitionName").Text = "Shore";
+					name.Text = "Shore";
+					Find<Button>(editor, "saveButton").PerformClick();
+					entries.SelectedIndex = 1;
+					name.Text = "Edge";
 					Find<Button>(editor, "saveButton").PerformClick();
 					editor.Close();
 					return true;
