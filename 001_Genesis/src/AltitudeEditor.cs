@@ -529,28 +529,28 @@ namespace Genesis
 
         private void openButton_Click(object sender, EventArgs e)
         {
-            using (SelectFile<AltitudeTable> load = new SelectFile<AltitudeTable>())
+            SelectFile<AltitudeTable> load;
+            load = new SelectFile<AltitudeTable>();
+            if (load.ShowDialog() == DialogResult.OK)
             {
-                if (load.ShowDialog() == DialogResult.OK)
+                table = load.SelectedItem;
+                altitudeList.Items.Clear();
+                if (table == null)
+                    table = new AltitudeTable();
+
+                dataModeList.SelectedItem = table.DataMode;
+                // Copies the entries into a separate list, so adding or removing entries leaves
+                // table.AltitudeList unchanged until Save.
+                list = new System.Collections.Generic.List<AltitudeMap>(table.AltitudeList);
+                list.Sort();
+                for (int i = 0; i < list.Count; i++)
                 {
-                    table = load.SelectedItem;
-                    altitudeList.Items.Clear();
-                    if (table == null)
-                        table = new AltitudeTable();
-
-                    dataModeList.SelectedItem = table.DataMode;
-                    // Copies the entries into a separate list, so adding or removing entries leaves
-                    // table.AltitudeList unchanged until Save.
-                    list = new System.Collections.Generic.List<AltitudeMap>(table.AltitudeList);
-                    list.Sort();
-                    for (int i = 0; i < list.Count; i++)
-                    {
-                        altitudeList.Items.Add(list[i]);
-                    }
-
-                    altitudeName.Text = table.Name;
+                    altitudeList.Items.Add(list[i]);
                 }
+
+                altitudeName.Text = table.Name;
             }
+            load.Dispose();
         }
 
         private void saveButton_Click(object sender, EventArgs e)

@@ -1824,25 +1824,24 @@ namespace Genesis
 		/// </summary>
 		private void openPattern_Click( object sender, EventArgs e )
 		{
-			using ( SelectFile<Patterns> selector = new SelectFile<Patterns>() )
-			{
-				if ( selector.ShowDialog() == DialogResult.OK )
-					if ( selector.SelectedItem != null )
-					{
-						currentPattern = selector.SelectedItem;
-						patternName.Text = currentPattern.Name;
-						dataModeList.SelectedItem = currentPattern.Data.DataMode;
-						patternList.BeginUpdate();
-						// Loading replaces the whole list, and BeginUpdate/EndUpdate stop a redraw per
-						// added item.
-						patternList.Items.Clear();
-						foreach ( Pattern pattern in currentPattern.PatternList )
-							patternList.Items.Add( pattern );
-						patternList.EndUpdate();
-						this.patterns = new List<Pattern>( currentPattern.PatternList );
-						Filter();
-					}
-			}
+			SelectFile<Patterns> selector = new SelectFile<Patterns>();
+			if ( selector.ShowDialog() == DialogResult.OK )
+				if ( selector.SelectedItem != null )
+				{
+					currentPattern = selector.SelectedItem;
+					patternName.Text = currentPattern.Name;
+					dataModeList.SelectedItem = currentPattern.Data.DataMode;
+					patternList.BeginUpdate();
+					// Loading replaces the whole list, and BeginUpdate/EndUpdate stop a redraw per
+					// added item.
+					patternList.Items.Clear();
+					foreach ( Pattern pattern in currentPattern.PatternList )
+						patternList.Items.Add( pattern );
+					patternList.EndUpdate();
+					this.patterns = new List<Pattern>( currentPattern.PatternList );
+					Filter();
+				}
+			selector.Dispose();
 		}
 
 		/// <summary>

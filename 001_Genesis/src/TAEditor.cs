@@ -146,39 +146,38 @@ namespace Genesis
             Int32 index = this.colorListBox.SelectedIndex;
             if (index != -1)
             {
-                using (AdobeColorPicker picker = new AdobeColorPicker(this.selectedColor))
+                AdobeColorPicker picker = new AdobeColorPicker(this.selectedColor);
+                if (picker.ShowDialog() == DialogResult.OK)
                 {
-                    if (picker.ShowDialog() == DialogResult.OK)
+                    this.selectedColor = picker.PrimaryColor;
+                    this.red.Text = this.selectedColor.R.ToString();
+                    this.green.Text = this.selectedColor.G.ToString();
+                    this.blue.Text = this.selectedColor.B.ToString();
+                    this.color.Text = String.Format("({0},{1},{2})", this.selectedColor.R, this.selectedColor.G, this.selectedColor.B);
+                    IColor item = (IColor)this.colorListBox.SelectedItem;
+                    item.Color = RGB.Set(this.selectedColor);
+                    // The entry is removed and reinserted so the owner-drawn list repaints it with
+                    // the new colour.
+                    this.colorListBox.Items.RemoveAt(index);
+                    switch (this.type)
                     {
-                        this.selectedColor = picker.PrimaryColor;
-                        this.red.Text = this.selectedColor.R.ToString();
-                        this.green.Text = this.selectedColor.G.ToString();
-                        this.blue.Text = this.selectedColor.B.ToString();
-                        this.color.Text = String.Format("({0},{1},{2})", this.selectedColor.R, this.selectedColor.G, this.selectedColor.B);
-                        IColor item = (IColor)this.colorListBox.SelectedItem;
-                        item.Color = RGB.Set(this.selectedColor);
-                        // The entry is removed and reinserted so the owner-drawn list repaints it with
-                        // the new colour.
-                        this.colorListBox.Items.RemoveAt(index);
-                        switch (this.type)
-                        {
-                            case RGBType.Terrain:
-                                this.terrains.TerrainDic[item.ID] = (TerrainMap)item;
-                                this.terrains.TerrainList[item.ID] = (TerrainMap)item;
-                                this.colorListBox.Items.Insert(index, (TerrainMap)item);
-                                break;
-                            case RGBType.Altitude:
-                                Altitude altitude = (Altitude)item;
-                                // terrainPanel, which holds entryModeDataList, is disabled in altitude
-                                // mode. This therefore stores the mode shown when the entry was
-                                // selected.
-                                altitude.DataMode = (DataModeType)entryModeDataList.SelectedItem;
-                                this.altitudes.AltitudeList[item.ID] = altitude;
-                                this.colorListBox.Items.Insert(index, altitude);
-                                break;
-                        }
+                        case RGBType.Terrain:
+                            this.terrains.TerrainDic[item.ID] = (TerrainMap)item;
+                            this.terrains.TerrainList[item.ID] = (TerrainMap)item;
+                            this.colorListBox.Items.Insert(index, (TerrainMap)item);
+                            break;
+                        case RGBType.Altitude:
+                            Altitude altitude = (Altitude)item;
+                            // terrainPanel, which holds entryModeDataList, is disabled in altitude
+                            // mode. This therefore stores the mode shown when the entry was
+                            // selected.
+                            altitude.DataMode = (DataModeType)entryModeDataList.SelectedItem;
+                            this.altitudes.AltitudeList[item.ID] = altitude;
+                            this.colorListBox.Items.Insert(index, altitude);
+                            break;
                     }
                 }
+                picker.Dispose();
                 // Removing the item cleared the selection. Reselecting it restores the selection
                 // and reloads the controls from the updated entry.
                 this.colorListBox.SelectedIndex = index;
@@ -229,11 +228,12 @@ namespace Genesis
             if (index >= 0 && this.colorListBox.SelectedItem is TerrainMap)
             {
                 TerrainMap terrain = (TerrainMap)this.colorListBox.SelectedItem;
-                terrain.DataMode = (DataModeType) entryModeDataList.SelectedItem;
                 terrain.Name = terrainName.Text;
                 // tileIDBox allows at most 16384, which fits in UInt16.
                 terrain.TileID = (UInt16) this.tileIDBox.Value;
                 terrain.Rnd = (Int32) this.rndAmount.Value;
+                // Set after the values whose setters would make an Inherit entry Override.
+                terrain.DataMode = (DataModeType) entryModeDataList.SelectedItem;
                 this.terrains.TerrainDic[terrain.ID] = terrain;
                 this.terrains.TerrainList[index] = terrain;
                 // Reinserting repaints the row. Reselecting re-enters the selection handler, which
@@ -253,16 +253,15 @@ namespace Genesis
 
         private void OnFileTile(object sender, EventArgs e)
         {
-            using (ArtViewerDialog dialog = new ArtViewerDialog())
+            ArtViewerDialog dialog = new ArtViewerDialog();
+            dialog.SelectedArtID = (Int32)this.tileIDBox.Value;
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
-                dialog.SelectedArtID = (Int32)this.tileIDBox.Value;
-                if (dialog.ShowDialog() == DialogResult.OK)
-                {
-                    // Setting Value fires tileIDBox_ValueChanged, which stores the tile on the
-                    // selected terrain.
-                    this.tileIDBox.Value = dialog.SelectedArtID;
-                }
+                // Setting Value fires tileIDBox_ValueChanged, which stores the tile on the
+                // selected terrain.
+                this.tileIDBox.Value = dialog.SelectedArtID;
             }
+            dialog.Dispose();
             return;
         }
         /* Stop Terrain Panel Block */
@@ -288,10 +287,9 @@ namespace Genesis
             if (index >= 0)
             {
                 TerrainMap terrain = (TerrainMap)this.colorListBox.SelectedItem;
-                using (TransitionManager transitions = new TransitionManager(terrain))
-                {
-                    transitions.ShowDialog();
-                }
+                TransitionManager transitions = new TransitionManager(terrain);
+                transitions.ShowDialog();
+                transitions.Dispose();
                 // TransitionManager edits the terrain it was given. Reinserting it repaints the
                 // row, and reselecting refreshes the controls.
                 this.colorListBox.Items.RemoveAt(index);

@@ -62,7 +62,7 @@ namespace Genesis.Tests
 				Answer<ArtViewerDialog>(editor, "findTileButton", d => { d.SelectedArtID = 3; Accept(d); });
 				Answer<AdobeColorPicker>(editor, "colorPicker", p => { Get<NumericUpDown>(p, "red").Value = 50; Get<NumericUpDown>(p, "green").Value = 160; Accept(p); });
 				Answer<TransitionManager>(editor, "browseBase", m => { Assert.Single(Get<ListBox>(m, "baseTranstions").Items); m.Close(); });
-				Get<ComboBox>(editor, "entryModeDataList").SelectedItem = DataModeType.Ignore;
+				Get<ComboBox>(editor, "entryModeDataList").SelectedItem = DataModeType.Inherit;
 				Assert.Equal("(50,160,3)", Get<Control>(editor, "color").Text);
 
 				Get<Button>(editor, "loadAltitudes").PerformClick();
@@ -72,7 +72,7 @@ namespace Genesis.Tests
 			}
 
 			TerrainMap grass = Terrains.Load(Manager.G2DB).TerrainList[2];
-			Assert.Equal(new object[] { "Grass", RGB.Set(50, 160, 3), (ushort)3, 7, DataModeType.Ignore }, new object[] { grass.Name, grass.Color, grass.TileID, grass.Rnd, grass.DataMode });
+			Assert.Equal(new object[] { "Grass", RGB.Set(50, 160, 3), (ushort)3, 7, DataModeType.Inherit }, new object[] { grass.Name, grass.Color, grass.TileID, grass.Rnd, grass.DataMode });
 			Assert.Equal(RGB.Set(4, 4, 255), Altitudes.Load(Manager.G2DB).AltitudeList[4].Color);
 			Assert.True(File.Exists(Path.Combine(Manager.GetDirectoryPath(ManagerGroup.Photoshop), "Terrain.aco")));
 		}
