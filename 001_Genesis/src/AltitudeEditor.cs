@@ -550,6 +550,7 @@ namespace Genesis
 
                 altitudeName.Text = table.Name;
             }
+            load.Dispose();
         }
 
         private void saveButton_Click(object sender, EventArgs e)
@@ -727,8 +728,9 @@ namespace Genesis
 
         private void maxZNumeric_ValueChanged(object sender, EventArgs e)
         {
-            // Lowering MaxZ below Z pulls Z down to it. For example, MaxZ 2 with Z 4 makes Z 2.
-            if (maxZNumeric.Value < z1Alt.Value && z1Alt.Value < z1Alt.Maximum)
+            // With Random checked, lowering MaxZ below Z pulls Z down to it. For example, MaxZ 2
+            // with Z 4 makes Z 2.
+            if (maxZNumeric.Value < z1Alt.Value && z1Alt.Value < z1Alt.Maximum && randomMax.Checked)
                 z1Alt.Value = maxZNumeric.Value;
         }
     }

@@ -177,6 +177,7 @@ namespace Genesis
                             break;
                     }
                 }
+                picker.Dispose();
                 // Removing the item cleared the selection. Reselecting it restores the selection
                 // and reloads the controls from the updated entry.
                 this.colorListBox.SelectedIndex = index;
@@ -227,13 +228,12 @@ namespace Genesis
             if (index >= 0 && this.colorListBox.SelectedItem is TerrainMap)
             {
                 TerrainMap terrain = (TerrainMap)this.colorListBox.SelectedItem;
-                // entryModeDataList has no change handler of its own. The entry mode is stored
-                // only when the name, tile or Rnd changes.
-                terrain.DataMode = (DataModeType) entryModeDataList.SelectedItem;
                 terrain.Name = terrainName.Text;
                 // tileIDBox allows at most 16384, which fits in UInt16.
                 terrain.TileID = (UInt16) this.tileIDBox.Value;
                 terrain.Rnd = (Int32) this.rndAmount.Value;
+                // Set after the values whose setters would make an Inherit entry Override.
+                terrain.DataMode = (DataModeType) entryModeDataList.SelectedItem;
                 this.terrains.TerrainDic[terrain.ID] = terrain;
                 this.terrains.TerrainList[index] = terrain;
                 // Reinserting repaints the row. Reselecting re-enters the selection handler, which
@@ -261,6 +261,7 @@ namespace Genesis
                 // selected terrain.
                 this.tileIDBox.Value = dialog.SelectedArtID;
             }
+            dialog.Dispose();
             return;
         }
         /* Stop Terrain Panel Block */
@@ -288,6 +289,7 @@ namespace Genesis
                 TerrainMap terrain = (TerrainMap)this.colorListBox.SelectedItem;
                 TransitionManager transitions = new TransitionManager(terrain);
                 transitions.ShowDialog();
+                transitions.Dispose();
                 // TransitionManager edits the terrain it was given. Reinserting it repaints the
                 // row, and reselecting refreshes the controls.
                 this.colorListBox.Items.RemoveAt(index);
@@ -298,6 +300,11 @@ namespace Genesis
         }
 
         private void rndAmount_ValueChanged(object sender, EventArgs e)
+        {
+            UpdateTerrain();
+        }
+
+        private void entryModeDataList_SelectedIndexChanged(object sender, EventArgs e)
         {
             UpdateTerrain();
         }
@@ -807,6 +814,7 @@ namespace Genesis
             this.entryModeDataList.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
             this.entryModeDataList.Size = new System.Drawing.Size(204, 21);
             this.entryModeDataList.TabIndex = 70;
+            this.entryModeDataList.SelectedIndexChanged += new System.EventHandler(this.entryModeDataList_SelectedIndexChanged);
             // 
             // TAEditor
             // 
