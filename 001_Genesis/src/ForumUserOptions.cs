@@ -70,9 +70,11 @@ namespace Genesis
 
                _client.Close();
            }
-           catch
+           catch (Exception ex)
            {
                _client.Abort();
+               uniqueIDBox.Text = Manager.Settings.Options["ForumUniqueID"].Value;
+               MessageBox.Show(ex.Message, "Update ID", MessageBoxButtons.OK, MessageBoxIcon.Error);
            }
         }
     }

@@ -195,8 +195,15 @@ namespace Genesis
         public override void SaveOptions()
         {
             Core.Settings.Options["SeaLevel"].SetValue<sbyte>((sbyte)this.seaLevel.Value);
-            Core.Settings.Options["DefTerrain"].SetValue<byte>((this.defaultTerrainBox.SelectedItem as TerrainMap).ID);
-            Core.Settings.Options["DefDungeonTerrain"].SetValue<byte>((this.defaultDungeonBox.SelectedItem as TerrainMap).ID);
+            // A box left without a selection keeps its stored terrain.
+            if (this.defaultTerrainBox.SelectedItem != null)
+            {
+                Core.Settings.Options["DefTerrain"].SetValue<byte>((this.defaultTerrainBox.SelectedItem as TerrainMap).ID);
+            }
+            if (this.defaultDungeonBox.SelectedItem != null)
+            {
+                Core.Settings.Options["DefDungeonTerrain"].SetValue<byte>((this.defaultDungeonBox.SelectedItem as TerrainMap).ID);
+            }
         }
         private void NewMapOptions_Load(object sender, EventArgs e)
         {

@@ -220,6 +220,8 @@ namespace Genesis.Tests
 			terrains.TerrainList[7].Name = "Cave";
 			terrains.Save(Manager.G2DB);
 
+			// The dungeon terrain names an empty terrain, so its box has no selection and keeps it.
+			Core.Settings.Options["DefDungeonTerrain"].SetValue<byte>(9);
 			Options options = new Options();
 			Central.OptionsForm = options;
 			typeof(Core).GetMethod("RegisterOptions", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
@@ -236,7 +238,7 @@ namespace Genesis.Tests
 			}
 
 			Config saved = Config.Load();
-			Assert.Equal(new[] { "-5", "7", "3", "mapper" }, new[] { "SeaLevel", "DefTerrain", "DefDungeonTerrain", "ForumUserName" }.Select(k => saved.Options[k].Value));
+			Assert.Equal(new[] { "-5", "7", "9", "mapper" }, new[] { "SeaLevel", "DefTerrain", "DefDungeonTerrain", "ForumUserName" }.Select(k => saved.Options[k].Value));
 			Assert.NotEqual("secret", saved.Options["ForumPassword"].Value);
 			Configuration global;
 			Configuration.Load(out global);
@@ -257,7 +259,6 @@ namespace Genesis.Tests
 			tree.SelectedNode = tree.Nodes[1];
 			Driver.Find<NumericUpDown>(options, "seaLevel").Value = -5;
 			Driver.Find<ComboBox>(options, "defaultTerrainBox").SelectedIndex = 3;
-			Driver.Find<ComboBox>(options, "defaultDungeonBox").SelectedIndex = 2;
 			tree.SelectedNode = tree.Nodes[2];
 			Driver.Find<ComboBox>(options, "compilerList").SelectedIndex = -1;
 			Driver.Find<ComboBox>(options, "compilerList").SelectedIndex = 0;
@@ -270,6 +271,11 @@ namespace Genesis.Tests
 		public void MainWindowMenuShowsAboutExportsSqlAndOpensTheBrowserToDonate()
 		{
 			this.OpenWorkspace();
+			// The core's set is exported, not the user's copy of it.
+			StaticSet oaks = new StaticSet("Oaks", 1);
+			oaks.Save(Manager.G2CoreDB);
+			oaks.Name = "My Oaks";
+			oaks.Save(Manager.G2DB);
 			string browser = Path.Combine(this.home, "xdg-open");
 			File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > \"$0.url\"\n");
 			System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
@@ -295,6 +301,8 @@ namespace Genesis.Tests
 			string sql = File.ReadAllText(Path.Combine(this.install, "g2.sql"));
 			Assert.Contains("INSERT INTO [G2Patterns]", sql);
 			Assert.Contains("INSERT INTO [G2Altitude]", sql);
+			Assert.Contains("'Oaks'", sql);
+			Assert.DoesNotContain("My Oaks", sql);
 			for (int i = 0; i < 100 && !File.Exists(browser + ".url"); i++)
 				Thread.Sleep(50);
 			Assert.Contains("paypal", File.ReadAllText(browser + ".url"));
