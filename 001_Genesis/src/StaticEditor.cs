@@ -1083,8 +1083,9 @@ namespace Genesis
                 if (node.Tag is StaticSet)
                 {
                     // Relies on set.Tag holding the set's panel, which UpdateSetPanels sets when
-                    // the set is shown.
+                    // the set is shown, so the panels are first scrolled to start at this set.
                     StaticSet set = (StaticSet)node.Tag;
+                    this.UpdateSetPanels(this.sets.IndexOf(set));
                     ((Genesis.Drawing.StaticSetPanel)set.Tag).Remove();
                 }
                 else if (node.Tag is StaticPiece)
@@ -1396,7 +1397,7 @@ namespace Genesis
                             int pX = (this.staticViewerControl.Viewer.CellCenter.X + piece.XOffset) % this.staticViewerControl.Viewer.MapSize.Width;
                             int pY = (this.staticViewerControl.Viewer.CellCenter.Y + piece.YOffset) % this.staticViewerControl.Viewer.MapSize.Height;
                             Genesis.Drawing.MapStatic map = new Genesis.Drawing.MapStatic(this.staticViewerControl.Viewer, this.staticViewerControl.Viewer.GetLocation(pX, pY), piece.TileID, piece.Hue, piece.Z);
-                            if (node.Checked)
+                            if (node.Parent.Nodes[i].Checked)
                             {
                                 map.Remove(Genesis.Drawing.StaticViewer.OrangeHue, Genesis.Drawing.StaticViewer.RedHue);
                             }
@@ -1473,6 +1474,7 @@ namespace Genesis
                     EndUpdatePanels();
                 }
             }
+            file.Dispose();
         }
 
         private void staticList_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
@@ -1606,14 +1608,13 @@ namespace Genesis
                 for (int i = 0; i < this.sets.Count; i++)
                 {
                     // A panel is placed only while a fully expanded panel would still fit below
-                    // startPos, and only for set numbers inside the list. With 10 sets and index
-                    // 8, only sets 8 and 9 qualify.
-                    if ((startPos + Genesis.Drawing.StaticSetPanel.ExpandedHeight) < (this.mappingPanel.Height) && ((index + i) >= 0 && (index + i) < this.sets.Count))
+                    // startPos, while a cached panel is left, and only for set numbers inside the
+                    // list. With 10 sets and index 8, only sets 8 and 9 qualify.
+                    if ((startPos + Genesis.Drawing.StaticSetPanel.ExpandedHeight) < (this.mappingPanel.Height) && counter < StaticEditor.CacheBufferLength && ((index + i) >= 0 && (index + i) < this.sets.Count))
                     {
                         StaticSet set = this.sets[(index + i)];
 
-                        // Slots are reused in turn: counter 0, 1, 2 take slots 0, 1, 2, and a
-                        // fourth visible set would map back to slot 0.
+                        // Slots are taken in turn: counter 0, 1, 2 take slots 0, 1, 2.
                         Genesis.Drawing.StaticSetPanel panel = this.GetFromCache(counter % StaticEditor.CacheBufferLength);
 
                         panel.Visible = true;

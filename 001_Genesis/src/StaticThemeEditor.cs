@@ -77,19 +77,19 @@ namespace Genesis
         private void openButton_Click(object sender, EventArgs e)
         {
             this.currentStaticList.BeginUpdate();
-            this.currentStaticList.Items.Clear();
-            this.currentList.Clear();
             this.availableStaticList.BeginUpdate();
             this.availableStaticList.Items.Clear();
 
-            // NoCompile is raised while the dialog lists themes and is cleared only after a theme
-            // is accepted.
+            // NoCompile is raised while the dialog lists themes and is cleared once it closes,
+            // whether a theme is accepted or not.
             StaticTheme.NoCompile = true;
             SelectFile<StaticTheme> load = new SelectFile<StaticTheme>();
 
+            // The current theme and its list stay as they are unless another theme is accepted.
             if (load.ShowDialog() == System.Windows.Forms.DialogResult.OK && (load.SelectedItem != null))
             {
-                StaticTheme.NoCompile = false;
+                this.currentStaticList.Items.Clear();
+                this.currentList.Clear();
                 theme = load.SelectedItem;
 
                 this.dataModeList.SelectedItem = theme.DataMode;
@@ -115,6 +115,8 @@ namespace Genesis
                 saveButton.Enabled = true;
                 deleteButton.Enabled = true;
             }
+            StaticTheme.NoCompile = false;
+            load.Dispose();
 
             this.currentStaticList.EndUpdate();
 

@@ -76,9 +76,9 @@ namespace Genesis.Tests
 
 		/// <summary>
 		/// Runs action while each modal dialog it opens is answered: a file list picks its first
-		/// entry, a message box says Yes.
+		/// entry (or is cancelled, for pick Cancel), a message box says Yes.
 		/// </summary>
-		private static void Answer(Action action)
+		private static void Answer(Action action, DialogResult pick = DialogResult.OK)
 		{
 			using (Timer timer = new Timer() { Interval = 100 })
 			{
@@ -87,9 +87,9 @@ namespace Genesis.Tests
 					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
 					{
 						Control[] files = form.Controls.Find("fileList", true);
-						if (files.Length > 0)
+						if (files.Length > 0 && pick == DialogResult.OK)
 							((ListBox)files[0]).SelectedIndex = 0;
-						form.DialogResult = files.Length > 0 ? DialogResult.OK : DialogResult.Yes;
+						form.DialogResult = files.Length > 0 ? pick : DialogResult.Yes;
 					}
 				};
 				timer.Start();
@@ -151,6 +151,9 @@ namespace Genesis.Tests
 				Find<NumericUpDown>(panel, "chanceValue").Value = 30;
 				Find<NumericUpDown>(panel, "densityValue").Value = 4;
 				Find<TextBox>(panel, "staticGroupBox").Text = "Oaks";
+				// Oaks passes through Rocks and None; Set 20 keeps Rocks.
+				Find<ComboBox>(panel, "groupList").SelectedIndex = 2;
+				Find<ComboBox>(panel, "groupList").SelectedIndex = 0;
 				Find<ComboBox>(panel, "groupList").SelectedIndex = 1;
 				Find<ComboBox>(panel, "entryModeDataList").SelectedItem = DataModeType.Inherit;
 
@@ -167,6 +170,8 @@ namespace Genesis.Tests
 				Find<Button>(editor, "nextPageButton").PerformClick();
 				TreeNode node = list.Nodes.Cast<TreeNode>().Single(n => n.Text == "Oaks");
 				StaticSet set = (StaticSet)node.Tag;
+				StaticSetPanel rocks = Find<Panel>(editor, "mappingPanel").Controls.OfType<StaticSetPanel>().Single(p => p.StaticSet.Name == "Set 20");
+				Assert.Equal("Rocks", Find<ComboBox>(rocks, "groupList").SelectedItem.ToString());
 				Assert.Equal(new object[] { 0.3f, 4, 1, DataModeType.Inherit }, new object[] { set.Chance, set.Density, set.GroupID, set.DataMode });
 				Assert.Equal(new StaticPiece() { TileID = 0x0CCA, Hue = 4, XOffset = 2, YOffset = 2, Z = 5 }, set.Pieces.Single());
 
@@ -174,6 +179,14 @@ namespace Genesis.Tests
 				Answer(() => Find<Button>(editor, "removeSet").PerformClick());
 				Assert.Null(Manager.G2DB.Find("Statics", "Sets")[oaks.Guid.ToGuid()]);
 				Assert.Single(list.Nodes);
+
+				// A set whose panel is not shown is removed too.
+				Find<Button>(editor, "previousPageButton").PerformClick();
+				StaticSet tenth = (StaticSet)list.Nodes[9].Tag;
+				list.SelectedNode = list.Nodes[9];
+				Find<Button>(editor, "removeSet").PerformClick();
+				Assert.Null(Manager.G2DB.Find("Statics", "Sets")[tenth.Guid.ToGuid()]);
+				Assert.Equal(19, list.Nodes.Count);
 			}
 		}
 
@@ -245,6 +258,12 @@ namespace Genesis.Tests
 				Assert.Equal(DataModeType.Override, theme.StaticMap[0].DataMode);
 				Assert.Equal(GenesisType.Custom, theme.Type);
 				Assert.Equal(0, theme.TerrainGrid);
+
+				// Cancelling Open keeps the theme and its sets for the next save.
+				Answer(() => Find<Button>(editor, "openButton").PerformClick(), DialogResult.Cancel);
+				Assert.False(StaticTheme.NoCompile);
+				Answer(() => Find<Button>(editor, "saveButton").PerformClick());
+				Assert.Equal(2, XmlGenesis.Load<StaticTheme>(Manager.G2DB, theme.Guid.ToGuid()).StaticMap.Count);
 
 				Answer(() => Find<Button>(editor, "deleteButton").PerformClick());
 			}

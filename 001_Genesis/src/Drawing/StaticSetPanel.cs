@@ -242,11 +242,6 @@ namespace Genesis.Drawing
 			{
 				if ( this.groupList.SelectedIndex == 0 )
 				{
-					// The set's GroupID is read while the set still holds its group, so this
-					// removal must come before MoveGroup(null).
-					if ( Manager.StaticGroups.ContainsKey( this.StaticSet.GroupID ) )
-						Manager.StaticGroups.Remove( this.StaticSet.GroupID );
-
 					this.StaticSet.MoveGroup( null );
 				}
 				else
