@@ -242,6 +242,12 @@ namespace Genesis.Drawing
 			{
 				if ( this.groupList.SelectedIndex == 0 )
 				{
+					// The set's GroupID is read while the set still holds its group, so this
+					// removal must come before MoveGroup(null). The group stays while another set
+					// of the database names it.
+					if ( Manager.StaticGroups.ContainsKey( this.StaticSet.GroupID ) && !Manager.G2DB.Find( "Statics", "Sets" ).Entries.Exists( e => e.Guid != this.StaticSet.Guid && e.Extra == this.StaticSet.GroupID.ToString() ) )
+						Manager.StaticGroups.Remove( this.StaticSet.GroupID );
+
 					this.StaticSet.MoveGroup( null );
 				}
 				else
