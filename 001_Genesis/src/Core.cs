@@ -558,179 +558,180 @@ namespace Genesis
             Registry r = Registry.Load(Manager.G2CoreDB);
 
 
-            using (StreamWriter sw = new StreamWriter(Manager.GetDirectoryPath(ManagerGroup.Root, "g2.sql")))
+            StreamWriter sw = new StreamWriter(Manager.GetDirectoryPath(ManagerGroup.Root, "g2.sql"));
+
+            sw.WriteLine("USE [Genesis];");
+            sw.WriteLine();
+
+            //Altitude/AltitudeColors/REgEntry
+
+
+
+            sw.WriteLine("DELETE FROM [G2Altitude];");
+            sw.WriteLine("--Altitude Core Colors");
+            foreach (Altitude al in a.AltitudeList)
             {
-                sw.WriteLine("USE [Genesis];");
-                sw.WriteLine();
-
-                //Altitude/AltitudeColors/REgEntry
-
-
-
-                sw.WriteLine("DELETE FROM [G2Altitude];");
-                sw.WriteLine("--Altitude Core Colors");
-                foreach (Altitude al in a.AltitudeList)
-                {
-                    al.ToSql(sw);
-                }
-                sw.WriteLine("--End Altitude Core Colors");
-                sw.WriteLine();
-
-
-                sw.WriteLine("DELETE FROM [G2RegistryEntry];");
-                sw.WriteLine("--Registry Entries");
-
-                foreach (RegisterEntry entry in r.Entries)
-                {
-                    entry.ToSql(sw);
-                }
-                sw.WriteLine("--End Registry Entries");
-                sw.WriteLine();
-
-
-                sw.WriteLine("--Terrain Core Colors");
-                sw.WriteLine("DELETE FROM [G2TerrainMap];");
-                sw.WriteLine("DELETE FROM [G2TerrainFileData];");
-                // File data rows are written right after their terrain map and carry the map ID as
-                // their link.
-                foreach (TerrainMap map in t.TerrainDic.Values)
-                {
-                
-                    map.ToSql(sw);
-                    foreach (TerrainFileData file in map.FileData)
-                    {
-                        file.ToSql((int)map.ID, sw);
-                    }
-                
-                
-                
-                }
-          
-                sw.WriteLine("--End Terrain Core Colors");
-                sw.WriteLine();
-
-
-                sw.WriteLine("--Patterns");
-                sw.WriteLine("DELETE FROM [G2Patterns];");
-                sw.WriteLine("DELETE FROM [G2Pattern];");
-                foreach (GuidEntry entry in Manager.G2CoreDB["Terrains"]["Patterns"].Entries)
-                {
-                    Patterns p = XmlGenesis.Load<Patterns>(Manager.G2CoreDB, entry.Guid.ToGuid());
-
-                    p.ToSql(sw);
-                    sw.WriteLine();
-
-                    foreach (Pattern pat in p.PatternList)
-                    {
-                        pat.ToSql(p.Guid, sw);
-                    }
-                }
-                sw.WriteLine("--End Patterns");
-                sw.WriteLine();
-
-
-                sw.WriteLine("--Altitude Table");
-                sw.WriteLine("DELETE FROM [G2AltitudeTable];");
-                sw.WriteLine("DELETE FROM [G2AltitudeMap];");
-                foreach (GuidEntry entry in Manager.G2CoreDB["Terrains"]["Altitudes"].Entries)
-                {
-                    AltitudeTable table = XmlGenesis.Load<AltitudeTable>(Manager.G2CoreDB, entry.Guid.ToGuid());
-
-                    table.ToSql(sw);
-                    sw.WriteLine();
-
-                    foreach (AltitudeMap m in table.AltitudeList)
-                    {
-                        m.ToSql(table.Guid, sw);
-                    }
-                }
-                sw.WriteLine("--End Altitude Table");
-                sw.WriteLine();
-            
-                sw.WriteLine("--Transitions");
-                sw.WriteLine("DELETE FROM [G2TransitionMap];");
-                sw.WriteLine("DELETE FROM [G2TransitionData];");
-                foreach (GuidEntry entry in Manager.G2CoreDB["Terrains"]["Transitions"].Entries)
-                {
-                    TransitionMap m = XmlGenesis.Load<TransitionMap>(Manager.G2CoreDB, entry.Guid.ToGuid());
-
-                    m.ToSql(sw);
-                    sw.WriteLine();
-
-                    foreach (TransitionData data in m.MapTiles)
-                    {
-                        // The last argument marks the tile kind: 0 for map tiles, 1 for static tiles.
-                        data.ToSql(m.Guid, sw, 0);
-                    }
-
-                    foreach (TransitionData data2 in m.StaticTiles)
-                    {
-                        data2.ToSql(m.Guid, sw, 1);
-                    }
-                
-                }
-                sw.WriteLine("--End Transitions");
-                sw.WriteLine();
-            
-
-                //Static Themes
-                sw.WriteLine("--Static Theme");
-                sw.WriteLine("DELETE FROM [G2StaticTheme];");
-                sw.WriteLine("DELETE FROM [G2StaticSetMap];");
-
-                // NoCompile is set while themes are loaded only for export and cleared afterwards; an
-                // exception in between leaves it set.
-                StaticTheme.NoCompile = true;
-
-                foreach (GuidEntry entry in Manager.G2CoreDB["Statics"]["Themes"].Entries)
-                {
-                    StaticTheme theme = XmlGenesis.Load<StaticTheme>(Manager.G2CoreDB, entry.Guid.ToGuid());
-                    theme.ToSql(sw);
-                    sw.WriteLine();
-
-                    foreach (StaticSetMap map in theme.StaticMap)
-                    {
-                        map.ToSql(theme.Guid, sw);
-                    }
-                }
-
-                StaticTheme.NoCompile = false;
-                sw.WriteLine("--End Static Theme");
-                sw.WriteLine();
-            
-                //Static Set Groups
-                sw.WriteLine("--Static Set Groups");
-
-                StaticSetGroups groups = StaticSetGroups.Load(Manager.G2CoreDB);
-
-                sw.WriteLine("DELETE FROM [G2StaticSetGroup];");
-
-                foreach (StaticSetGroup group in groups.Groups)
-                {
-                    group.ToSql(sw);
-                }
-                sw.WriteLine("--End Static Set Groups");
-                sw.WriteLine();
-
-                //Static Sets
-
-                sw.WriteLine("--Static Sets");
-                sw.WriteLine("DELETE FROM [G2StaticSet];");
-                sw.WriteLine("DELETE FROM [G2StaticSetPieces];");
-                foreach (GuidEntry entry in Manager.G2CoreDB["Statics"]["Sets"].Entries)
-                {
-                    StaticSet set = XmlGenesis.Load<StaticSet>(Manager.G2CoreDB, entry.Guid.ToGuid());
-
-                    set.ToSql(sw);
-                    sw.WriteLine();
-
-                    foreach (StaticPiece piece in set.Pieces)
-                    {
-                        piece.ToSql(set.Guid, sw);
-                    }
-                }
-                sw.WriteLine("--End Static Sets");
+                al.ToSql(sw);
             }
+            sw.WriteLine("--End Altitude Core Colors");
+            sw.WriteLine();
+
+
+            sw.WriteLine("DELETE FROM [G2RegistryEntry];");
+            sw.WriteLine("--Registry Entries");
+
+            foreach (RegisterEntry entry in r.Entries)
+            {
+                entry.ToSql(sw);
+            }
+            sw.WriteLine("--End Registry Entries");
+            sw.WriteLine();
+
+
+            sw.WriteLine("--Terrain Core Colors");
+            sw.WriteLine("DELETE FROM [G2TerrainMap];");
+            sw.WriteLine("DELETE FROM [G2TerrainFileData];");
+            // File data rows are written right after their terrain map and carry the map ID as
+            // their link.
+            foreach (TerrainMap map in t.TerrainDic.Values)
+            {
+                
+                map.ToSql(sw);
+                foreach (TerrainFileData file in map.FileData)
+                {
+                    file.ToSql((int)map.ID, sw);
+                }
+                
+                
+                
+            }
+          
+            sw.WriteLine("--End Terrain Core Colors");
+            sw.WriteLine();
+
+
+            sw.WriteLine("--Patterns");
+            sw.WriteLine("DELETE FROM [G2Patterns];");
+            sw.WriteLine("DELETE FROM [G2Pattern];");
+            foreach (GuidEntry entry in Manager.G2CoreDB["Terrains"]["Patterns"].Entries)
+            {
+                Patterns p = XmlGenesis.Load<Patterns>(Manager.G2CoreDB, entry.Guid.ToGuid());
+
+                p.ToSql(sw);
+                sw.WriteLine();
+
+                foreach (Pattern pat in p.PatternList)
+                {
+                    pat.ToSql(p.Guid, sw);
+                }
+            }
+            sw.WriteLine("--End Patterns");
+            sw.WriteLine();
+
+
+            sw.WriteLine("--Altitude Table");
+            sw.WriteLine("DELETE FROM [G2AltitudeTable];");
+            sw.WriteLine("DELETE FROM [G2AltitudeMap];");
+            foreach (GuidEntry entry in Manager.G2CoreDB["Terrains"]["Altitudes"].Entries)
+            {
+                AltitudeTable table = XmlGenesis.Load<AltitudeTable>(Manager.G2CoreDB, entry.Guid.ToGuid());
+
+                table.ToSql(sw);
+                sw.WriteLine();
+
+                foreach (AltitudeMap m in table.AltitudeList)
+                {
+                    m.ToSql(table.Guid, sw);
+                }
+            }
+            sw.WriteLine("--End Altitude Table");
+            sw.WriteLine();
+            
+            sw.WriteLine("--Transitions");
+            sw.WriteLine("DELETE FROM [G2TransitionMap];");
+            sw.WriteLine("DELETE FROM [G2TransitionData];");
+            foreach (GuidEntry entry in Manager.G2CoreDB["Terrains"]["Transitions"].Entries)
+            {
+                TransitionMap m = XmlGenesis.Load<TransitionMap>(Manager.G2CoreDB, entry.Guid.ToGuid());
+
+                m.ToSql(sw);
+                sw.WriteLine();
+
+                foreach (TransitionData data in m.MapTiles)
+                {
+                    // The last argument marks the tile kind: 0 for map tiles, 1 for static tiles.
+                    data.ToSql(m.Guid, sw, 0);
+                }
+
+                foreach (TransitionData data2 in m.StaticTiles)
+                {
+                    data2.ToSql(m.Guid, sw, 1);
+                }
+                
+            }
+            sw.WriteLine("--End Transitions");
+            sw.WriteLine();
+            
+
+            //Static Themes
+            sw.WriteLine("--Static Theme");
+            sw.WriteLine("DELETE FROM [G2StaticTheme];");
+            sw.WriteLine("DELETE FROM [G2StaticSetMap];");
+
+            // NoCompile is set while themes are loaded only for export and cleared afterwards; an
+            // exception in between leaves it set.
+            StaticTheme.NoCompile = true;
+
+            foreach (GuidEntry entry in Manager.G2CoreDB["Statics"]["Themes"].Entries)
+            {
+                StaticTheme theme = XmlGenesis.Load<StaticTheme>(Manager.G2CoreDB, entry.Guid.ToGuid());
+                theme.ToSql(sw);
+                sw.WriteLine();
+
+                foreach (StaticSetMap map in theme.StaticMap)
+                {
+                    map.ToSql(theme.Guid, sw);
+                }
+            }
+
+            StaticTheme.NoCompile = false;
+            sw.WriteLine("--End Static Theme");
+            sw.WriteLine();
+            
+            //Static Set Groups
+            sw.WriteLine("--Static Set Groups");
+
+            StaticSetGroups groups = StaticSetGroups.Load(Manager.G2CoreDB);
+
+            sw.WriteLine("DELETE FROM [G2StaticSetGroup];");
+
+            foreach (StaticSetGroup group in groups.Groups)
+            {
+                group.ToSql(sw);
+            }
+            sw.WriteLine("--End Static Set Groups");
+            sw.WriteLine();
+
+            //Static Sets
+
+            sw.WriteLine("--Static Sets");
+            sw.WriteLine("DELETE FROM [G2StaticSet];");
+            sw.WriteLine("DELETE FROM [G2StaticSetPieces];");
+            foreach (GuidEntry entry in Manager.G2CoreDB["Statics"]["Sets"].Entries)
+            {
+                StaticSet set = XmlGenesis.Load<StaticSet>(Manager.G2CoreDB, entry.Guid.ToGuid());
+
+                set.ToSql(sw);
+                sw.WriteLine();
+
+                foreach (StaticPiece piece in set.Pieces)
+                {
+                    piece.ToSql(set.Guid, sw);
+                }
+            }
+            sw.WriteLine("--End Static Sets");
+
+            sw.Close();
         }
 
         public static void DonateNow()
