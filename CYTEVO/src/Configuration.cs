@@ -41,9 +41,7 @@ namespace CYTEVO
 
 			if(Directory.Exists(elrilixPath))
 			{
-				string configFilePath = "global.cfg";
-
-				configFilePath = Path.Combine (elrilixPath, configFilePath);
+				string configFilePath = Path.Combine (elrilixPath, "global.cfg");
 
 				if(File.Exists(configFilePath))
 				{
@@ -103,9 +101,7 @@ namespace CYTEVO
 				Directory.CreateDirectory (elrilixPath);
 			}
 
-			string configFilePath = "global.cfg";
-
-			configFilePath = Path.Combine (elrilixPath, configFilePath);
+			string configFilePath = Path.Combine (elrilixPath, "global.cfg");
 
 			if(File.Exists(configFilePath))
 			{
@@ -149,9 +145,7 @@ namespace CYTEVO
 				Directory.CreateDirectory (elrilixPath);
 			}
 
-			string configFilePath = "global.cfg";
-
-			configFilePath = Path.Combine (elrilixPath, configFilePath);
+			string configFilePath = Path.Combine (elrilixPath, "global.cfg");
 
 			if(File.Exists(configFilePath))
 			{

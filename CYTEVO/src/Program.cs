@@ -40,25 +40,25 @@ namespace CYTEVO
 
 							// Consumes args[2] through args[6] in order: exe path, install path,
 							// database install path, database path, game path.
-							int _ = 2;
+							int argIndex = 2;
 
-							itemGrp["ExePath"].Value = args[_++];
-							itemGrp["InstallPath"].Value = args[_++];
-							itemGrp["Database"]["InstallPath"].Value = args[_++];
-							itemGrp["Database"]["Path"].Value = args[_++];
+							itemGrp["ExePath"].Value = args[argIndex++];
+							itemGrp["InstallPath"].Value = args[argIndex++];
+							itemGrp["Database"]["InstallPath"].Value = args[argIndex++];
+							itemGrp["Database"]["Path"].Value = args[argIndex++];
 
-							config.Buckets["GamePath"].Value = args[_++];
+							config.Buckets["GamePath"].Value = args[argIndex++];
 
 							config.Save();
 							string envPath = Environment.GetEnvironmentVariable("Path");
 							var paths = new List<string>(envPath.Split(';'));
 							var installPath = itemGrp["InstallPath"].Value;
-							var flag = false;
+							var added = false;
 							var finalPath = "";
 							// The install path is appended only if no Path entry matches it
 							// exactly, so running install twice adds it once.
 							if (!paths.Contains(installPath)) {
-								flag = true;
+								added = true;
 								paths.Add(installPath);
 								for (var i = 0; i < paths.Count; i++) {
 									finalPath += paths[i] + (i < paths.Count - 1 ? ";" : "");
@@ -66,7 +66,7 @@ namespace CYTEVO
 							}
 							// The single-argument SetEnvironmentVariable changes only this
 							// process's variable.
-							if (flag) Environment.SetEnvironmentVariable ("Path", finalPath);
+							if (added) Environment.SetEnvironmentVariable ("Path", finalPath);
 							Console.Write("1");
 							return;
 						}
