@@ -6,7 +6,7 @@ using Xunit;
 namespace Genesis.Tests
 {
 	/// <summary>
-	/// Library part 2: the databases and their data sets, terrain compile, BMP import.
+	/// The library's databases and their data sets, terrain compile, BMP import.
 	/// </summary>
 	public class DataTests : IDisposable
 	{

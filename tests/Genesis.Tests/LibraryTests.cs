@@ -9,7 +9,7 @@ using Xunit;
 namespace Genesis.Tests
 {
 	/// <summary>
-	/// Library part 1: settings, compilers, map definitions, static records, OSInfo.
+	/// The library's settings, compilers, map definitions, static records, OSInfo.
 	/// </summary>
 	public class LibraryTests : IDisposable
 	{

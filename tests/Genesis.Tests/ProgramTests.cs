@@ -127,7 +127,7 @@ namespace Genesis.Tests
 	}
 
 	/// <summary>
-	/// The program's own jobs (issue 8).
+	/// The program's own jobs.
 	/// </summary>
 	public class ProgramTests : InstalledProgram
 	{
@@ -393,7 +393,7 @@ namespace Genesis.Tests
 	}
 
 	/// <summary>
-	/// The jobs that ask the service stand-in (issue 7), which answers from a copy of its data.
+	/// The jobs that ask the service stand-in, which answers from a copy of its data.
 	/// </summary>
 	public class ServiceJobTests : InstalledProgram
 	{

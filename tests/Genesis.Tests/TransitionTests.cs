@@ -15,7 +15,7 @@ using Xunit;
 namespace Genesis.Tests
 {
 	/// <summary>
-	/// Transition editing (issue 9): the screens driven through their own controls, opened as the
+	/// Transition editing: the screens driven through their own controls, opened as the
 	/// main window's menu and the terrain editor open them.
 	/// </summary>
 	public class TransitionTests : IDisposable
