@@ -119,7 +119,7 @@ namespace Genesis
             // The scroll handler is called directly because setting Value alone does not raise
             // Scroll.
             artViewer.ScrollBar.Value = artViewer.ArtViewer.SelectedIndex / artViewer.TotalCols;
-            artViewer._VScrollBar_Scroll(artViewer.ScrollBar, null);
+            artViewer.vScrollBar_Scroll(artViewer.ScrollBar, null);
             // Cleared after every call, the nested one included, so the next search may wrap
             // again.
             _AlreadySearching = false;
@@ -262,7 +262,7 @@ namespace Genesis
                 selectType.SelectedIndex = 1;
                 artViewer.ArtViewer.SelectedArtIndex = (Int32)staticList.SelectedItem;
                 artViewer.ScrollBar.Value = artViewer.ArtViewer.SelectedIndex / artViewer.TotalCols;
-                artViewer._VScrollBar_Scroll(artViewer.ScrollBar, null);
+                artViewer.vScrollBar_Scroll(artViewer.ScrollBar, null);
                 // Any failure here leaves the grid's static art as it was.
                 try
                 {
@@ -288,7 +288,7 @@ namespace Genesis
                 selectType.SelectedIndex = 0;
                 artViewer.ArtViewer.SelectedArtIndex = (Int32)mapList.SelectedItem;
                 artViewer.ScrollBar.Value = artViewer.ArtViewer.SelectedIndex / artViewer.TotalCols;
-                artViewer._VScrollBar_Scroll(artViewer.ScrollBar, null);
+                artViewer.vScrollBar_Scroll(artViewer.ScrollBar, null);
 
                 transitionGrid.Recache(4, (UInt16)artViewer.ArtViewer.SelectedArtIndex);
             }

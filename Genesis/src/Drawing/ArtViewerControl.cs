@@ -30,7 +30,7 @@ namespace Genesis.Drawing
 
 				// Called directly so the grid redraws even when Value was already 0 and no
 				// ValueChanged fired.
-				_VScrollBar_Scroll( vScrollBar, null );
+				vScrollBar_Scroll( vScrollBar, null );
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace Genesis.Drawing
 			this.vScrollBar.TabIndex = 1;
 			this.vScrollBar.MouseLeave += new System.EventHandler( this.vScrollBar_MouseLeave );
 			this.vScrollBar.ValueChanged += new System.EventHandler( this.vScrollBar_ValueChanged );
-			this.vScrollBar.Scroll += new ScrollEventHandler( this._VScrollBar_Scroll );
+			this.vScrollBar.Scroll += new ScrollEventHandler( this.vScrollBar_Scroll );
 			this.vScrollBar.MouseEnter += new System.EventHandler( this.vScrollBar_MouseEnter );
 			// 
 			// artViewer
@@ -228,7 +228,7 @@ namespace Genesis.Drawing
 		/// <summary>
 		/// Never reads e, so callers pass null.
 		/// </summary>
-		public void _VScrollBar_Scroll( object sender, ScrollEventArgs e )
+		public void vScrollBar_Scroll( object sender, ScrollEventArgs e )
 		{
 			// The bar's Value is a row number, so it becomes an item index by multiplying by the
 			// column count, e.g. row 3 with 8 columns starts at item 24.
@@ -254,7 +254,7 @@ namespace Genesis.Drawing
 			// Wheel deltas add to scrollAmount, so it must start from the row shown.
 			this.scrollAmount = this.vScrollBar.Value;
 
-			this._VScrollBar_Scroll( vScrollBar, null );
+			this.vScrollBar_Scroll( vScrollBar, null );
 		}
 
 		private void ArtViewerControl_Resize( object sender, EventArgs e )
@@ -263,7 +263,7 @@ namespace Genesis.Drawing
 			// the columns, so the first item shown is worked out again from the bar's row.
 			this.vScrollBar.Maximum = this.artViewer.VScrollMaximum;
 			this.vScrollBar.LargeChange = this.artViewer.VScrollLargeChange;
-			this._VScrollBar_Scroll( vScrollBar, null );
+			this.vScrollBar_Scroll( vScrollBar, null );
 		}
 
 		private int scrollAmount;
@@ -276,7 +276,7 @@ namespace Genesis.Drawing
 			this.vScrollBar.LargeChange = this.artViewer.VScrollLargeChange;
 			this.scrollAmount = Utility.Clamp( this.scrollAmount + delta, this.vScrollBar.Minimum, this.vScrollBar.Maximum - (this.vScrollBar.LargeChange - 1) );
 			this.vScrollBar.Value = this.scrollAmount;
-			this._VScrollBar_Scroll( vScrollBar, null );
+			this.vScrollBar_Scroll( vScrollBar, null );
 		}
 
 		private void vScrollBar_ValueChanged( object sender, EventArgs e )
@@ -284,7 +284,7 @@ namespace Genesis.Drawing
 			// Keeps scrollAmount in step with bar drags so the next wheel step continues from
 			// here.
 			this.scrollAmount = this.vScrollBar.Value;
-			this._VScrollBar_Scroll( vScrollBar, null );
+			this.vScrollBar_Scroll( vScrollBar, null );
 		}
 		private void vScrollBar_MouseEnter( object sender, EventArgs e )
 		{
