@@ -68,7 +68,7 @@ namespace Genesis
         private KryptonButton nextPageButton;
         private int page = 0;
         protected internal List<StaticSet> sets;
-        private bool _AlreadySearching;
+        private bool alreadySearching;
         private int index;
         private StaticSet selectedSet;
         private bool updating;
@@ -917,7 +917,7 @@ namespace Genesis
         /// <summary>
         /// One slot per on-screen set panel, indexed by visible position and not by set number.
         /// </summary>
-        private Genesis.Drawing.StaticSetPanel[] cacheBuffer = new Genesis.Drawing.StaticSetPanel[3];
+        private Genesis.Drawing.StaticSetPanel[] cacheBuffer = new Genesis.Drawing.StaticSetPanel[StaticEditor.CacheBufferLength];
 
         public StaticEditor()
         {
@@ -955,7 +955,7 @@ namespace Genesis
         private void Search(Genesis.Ultima.ArtEntry art)
         {
             int oldIndex;
-            int newIndex = -1;
+            int newIndex;
             if (this.artViewer.ArtViewer.SelectedIndex != -1)
                 oldIndex = this.artViewer.ArtViewer.SelectedIndex;
             else
@@ -964,11 +964,11 @@ namespace Genesis
             // The match is found by art ID, not by list position.
             newIndex = Array.FindIndex<Genesis.Ultima.ArtEntry>(this.artViewer.ArtViewer.Items, (entry) => entry.Index == art.Index);
             // If the art is missing while the selection is past the start, the selection is moved
-            // to 0 and the search is repeated once. _AlreadySearching stops a second repeat.
-            if (newIndex == -1 && oldIndex > 0 && !_AlreadySearching)
+            // to 0 and the search is repeated once. alreadySearching stops a second repeat.
+            if (newIndex == -1 && oldIndex > 0 && !alreadySearching)
             {
                 this.artViewer.ArtViewer.SelectedIndex = 0;
-                _AlreadySearching = true;
+                alreadySearching = true;
                 Search(art);
             }
 
@@ -982,8 +982,8 @@ namespace Genesis
             this.artViewer.ScrollBar.Value = (this.artViewer.ArtViewer.SelectedIndex) / this.artViewer.TotalCols;
             // The handler is called directly because setting ScrollBar.Value from code does not
             // raise Scroll.
-            this.artViewer._VScrollBar_Scroll(this.artViewer.ScrollBar, null);
-            this._AlreadySearching = false;
+            this.artViewer.vScrollBar_Scroll(this.artViewer.ScrollBar, null);
+            this.alreadySearching = false;
         }
 
         private void searchTileList_SelectedIndexChanged(object sender, EventArgs e)
@@ -1160,7 +1160,7 @@ namespace Genesis
                         // only the low 8 bits, so they must stay within -128..127.
                         piece.XOffset = (sbyte)(e.X - this.staticViewerControl.Viewer.CellCenter.X);
                         piece.YOffset = (sbyte)(e.Y - this.staticViewerControl.Viewer.CellCenter.Y);
-                        piece.Z = (sbyte)0;
+                        piece.Z = 0;
                         piece.TileID = (ushort)this.artViewer.ArtViewer.SelectedItem.Index;
                         TreeNode pieceNode = new TreeNode(piece.ToString());
                         pieceNode.Tag = piece;
@@ -1323,7 +1323,7 @@ namespace Genesis
                     {
                         // Chance is a fraction and the panel shows a percentage: 0.05 is shown as
                         // 5.
-                        panel.chanceValue.Value = (decimal)(float)(set.Chance * 100f);
+                        panel.chanceValue.Value = (decimal)(set.Chance * 100f);
                         panel.densityValue.Value = (decimal)set.Density;
                         panel.staticGroupBox.Text = set.Name;
                         panel.Header = set.Name;
@@ -1571,8 +1571,7 @@ namespace Genesis
         {
             if (this.cacheBuffer[index] != null)
             {
-                Genesis.Drawing.StaticSetPanel staticSet = this.cacheBuffer[index];
-                return staticSet;
+                return this.cacheBuffer[index];
             }
 
             this.cacheBuffer[index] = new Genesis.Drawing.StaticSetPanel(this);
