@@ -93,8 +93,6 @@ namespace Genesis.Drawing
 		{
 			this.SuspendLayout();
 
-			int height = this.Height;
-
 			if ( !collapsed )
 			{
 				this.collapseButton.Image = Resources.expander_expanded;
@@ -111,7 +109,7 @@ namespace Genesis.Drawing
 			else
 			{
 				// Records the expanded height so that expanding again restores it.
-				fullHeight = height;
+				fullHeight = this.Height;
 				this.collapseButton.Image = Resources.expander_collapse;
 
 				Size size = new Size( this.Width, this.staticControlHeader.PreferredSize.Height );
@@ -127,8 +125,8 @@ namespace Genesis.Drawing
 
 			// CollapseChanged is raised after the new size is applied, and the editor then lays
 			// out its panels again.
-			if ( bg != null )
-				bg( this, e );
+			if ( collapseChanged != null )
+				collapseChanged( this, e );
 
 			editor.BeginUpdatePanels();
 			editor.EndUpdatePanels();
@@ -266,7 +264,7 @@ namespace Genesis.Drawing
 				this.StaticSet.Density = (int) this.densityValue.Value;
 				// The control holds a percentage and the set stores a fraction: 25 in the control
 				// becomes 0.25.
-				this.StaticSet.Chance = (float) ( (float) this.chanceValue.Value / 100.0f );
+				this.StaticSet.Chance = (float) this.chanceValue.Value / 100.0f;
 
 				// The property grid is refreshed only when it is already showing this same set.
 				if ( editor.staticList.SelectedNode != null &&
@@ -357,12 +355,12 @@ namespace Genesis.Drawing
 		{
 			add
 			{
-				// Handlers are kept in bg, which OnCollapseChange invokes.
-				this.bg = ( EventHandler ) Delegate.Combine( this.bg, value );
+				// Handlers are kept in collapseChanged, which OnCollapseChange invokes.
+				this.collapseChanged = ( EventHandler ) Delegate.Combine( this.collapseChanged, value );
 			}
 			remove
 			{
-				this.bg = ( EventHandler ) Delegate.Remove( this.bg, value );
+				this.collapseChanged = ( EventHandler ) Delegate.Remove( this.collapseChanged, value );
 			}
 		}
 		#endregion
@@ -427,9 +425,9 @@ namespace Genesis.Drawing
 
 		#region Events
 
-		#region private EventHandler bg
+		#region private EventHandler collapseChanged
 
-		private EventHandler bg;
+		private EventHandler collapseChanged;
 		#endregion
 
 		#endregion
