@@ -101,10 +101,10 @@ namespace Genesis.Drawing
             private int newIndex;
             private int oldIndex;
 
-            public ArtSelectionEventArgs(ArtType aType, int newId, int oldId)
+            public ArtSelectionEventArgs(ArtType aType, int newIndex, int oldIndex)
             {
-                this.oldIndex = oldId;
-                this.newIndex = newId;
+                this.oldIndex = oldIndex;
+                this.newIndex = newIndex;
                 this.aType = aType;
             }
 
@@ -338,9 +338,9 @@ namespace Genesis.Drawing
 
             // One notch (120) is one step, and wheel-up gives -1 to move back. Deltas below 120
             // give 0. The step is passed as the sender of Scroll.
-            int d = -(e.Delta / 120);
+            int step = -(e.Delta / 120);
             if (focused)    
-                if (this.Scroll != null) this.Scroll(d, e);
+                if (this.Scroll != null) this.Scroll(step, e);
             
             Invalidate();
         }
@@ -358,17 +358,17 @@ namespace Genesis.Drawing
                 Region clip = g.Clip;
                 // Absolute row shown at the top. For example, StartIndex 24 with 8 cols gives row
                 // 3.
-                int totalRowsDrawn = (this.StartIndex / this.cols);
+                int topRow = (this.StartIndex / this.cols);
                 bool hasSelection = false;
                 // The extra row covers a partly visible bottom row. Rows past the cache come back
                 // as the shared blank row.
                 for (int y = 0; y <= this.rows; y++)
                 {
-                    g.DrawImage(this[y + totalRowsDrawn], 0, y * this.displaySize.Height);
+                    g.DrawImage(this[y + topRow], 0, y * this.displaySize.Height);
 
                     // With selectedIndex -1, -1 / cols truncates to 0 and matches row 0, hence the
                     // selectedIndex >= 0 test below.
-                    if (!hasSelection && ((y + totalRowsDrawn) == (this.selectedIndex / this.cols)))
+                    if (!hasSelection && ((y + topRow) == (this.selectedIndex / this.cols)))
                     {
                         hasSelection = true;
                         selectedArtLocation = new Rectangle(((this.selectedIndex % this.cols) * displaySize.Width), y * displaySize.Height, this.displaySize.Width, this.displaySize.Height);
@@ -665,16 +665,16 @@ namespace Genesis.Drawing
                 if (this.Count > 0)
                 {
                     // Linear search by art id; an id not found leaves the selection unchanged.
-                    int x = Array.FindIndex(Items, delegate(ArtEntry entry) { return entry.Index == value; });
-                    if (x != -1)
+                    int index = Array.FindIndex(Items, delegate(ArtEntry entry) { return entry.Index == value; });
+                    if (index != -1)
                     {
                         // The event is raised before the fields change, so handlers still read the
                         // old selection.
                         if (this.ArtIndexSelectedChanged != null)
-                            this.ArtIndexSelectedChanged(this, new ArtSelectionEventArgs(type, x, selectedIndex));
+                            this.ArtIndexSelectedChanged(this, new ArtSelectionEventArgs(type, index, selectedIndex));
 
-                        this.selectedIndex = x;
-                        this.selectedItem = Items[x];
+                        this.selectedIndex = index;
+                        this.selectedItem = Items[index];
                         Invalidate();
                     }
                 }
