@@ -180,9 +180,9 @@ namespace Genesis.Drawing
 			// 22 is half and 44 is the full width of a ground tile, so the art is anchored at its
 			// bottom centre; each z step lifts it 4 pixels.
 			const int inset = 22;
-			const int height = 44;
+			const int tileSize = 44;
 			int x = (rect.Width >> 1) - inset;
-			int y = (z * 4) + rect.Height - (height);
+			int y = (z * 4) + rect.Height - (tileSize);
 
 			Bitmap bmp = new Bitmap(Art.GetStatic(tileID));
 			// Remove colours win over the select colour, and the item hue is used only when none

@@ -134,10 +134,10 @@ namespace Genesis.Drawing
 		{
 			// Each redraw may pick a different land variant, from tileID up to tileID +
 			// randomAmount - 1.
-			int staticID = tileID+Utility.Random(randomAmount);
+			int landID = tileID+Utility.Random(randomAmount);
 			Bitmap bmp=null;
-			if (Art.LandArtExists(staticID))
-				bmp=new Bitmap(Art.GetLand(staticID));
+			if (Art.LandArtExists(landID))
+				bmp=new Bitmap(Art.GetLand(landID));
 			if (bmp!=null)
 			{
 				g.DrawImage(bmp, location.X-22, location.Y-22);
