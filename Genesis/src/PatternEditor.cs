@@ -82,9 +82,9 @@ namespace Genesis
 
 		#region Fields
 
-		private int selectedPattern;
+		private int selectedColor;
 		private TransitionButton[] buttons;
-		private Patterns currentPattern;
+		private Patterns currentSet;
 		private int totalPatterns;
 		/// <summary>
 		/// Every pattern of the set; the list shows those the filter lets through.
@@ -1382,7 +1382,7 @@ namespace Genesis
 
 
 			// Created up front so saving and filtering have a set before any is opened.
-			currentPattern = new Patterns();
+			currentSet = new Patterns();
 		}
 
 		/// <summary>
@@ -1394,36 +1394,35 @@ namespace Genesis
 			{
 				Pattern pat = (Pattern)patternList.Items[e.Index];
 
-				List<string> tmpList = new List<string>();
+				List<string> letters = new List<string>();
 				List<string> data = new List<string>();
 
 				// Letters are renumbered by first appearance, starting with the middle cell (index
 				// 4), so the middle always draws in defaultColors[0]. Example: "BBABBBAAB" gives
 				// B=0 (Green) and A=1 (Gold). A sequence with more than nine distinct letters
 				// would index past defaultColors.
-				tmpList.Add( pat.Sequence[4].ToString() );
+				letters.Add( pat.Sequence[4].ToString() );
 				for ( int i = 0; i < pat.Sequence.Length; i++ )
 				{
 					string letter = Convert.ToString( pat.Sequence[i] );
-					if ( !tmpList.Contains( letter ) )
-						tmpList.Add( letter );
+					if ( !letters.Contains( letter ) )
+						letters.Add( letter );
 
 					//keep track of all letter
 					data.Add( letter );
 				}
 
-				for ( int i = 0; i < tmpList.Count; i++ )
+				for ( int i = 0; i < letters.Count; i++ )
 					for ( int j = 0; j < data.Count; j++ )
 					{
-						if ( tmpList[i].Equals( data[j] ) )
+						if ( letters[i].Equals( data[j] ) )
 							data[j] = i.ToString();
 					}
 
 				e.DrawBackground();
 				// 21 slots cover the longest (5x5) sequence.
 				Color[] colors = new Color[21];
-				int count = 0;
-				for ( int i = 0; i < data.Count; i++, count++ )
+				for ( int i = 0; i < data.Count; i++ )
 					colors[i] = defaultColors[Convert.ToInt32( data[i] )];
 
 				pat.DrawItemList( null, e, 7, colors );
@@ -1451,26 +1450,26 @@ namespace Genesis
 				//populate the sequence
 				patternSequence.Text = select.ToString();
 
-				List<string> tmpList = new List<string>();
+				List<string> letters = new List<string>();
 				List<string> data = new List<string>();
 
 				// Same renumbering as the list drawing, but each letter maps straight to the ARGB
 				// value of its colour so the cells match the list entry.
-				tmpList.Add( select.Sequence[4].ToString() );
+				letters.Add( select.Sequence[4].ToString() );
 				for ( int i = 0; i < select.Sequence.Length; i++ )
 				{
 					string letter = Convert.ToString( select.Sequence[i] );
-					if ( !tmpList.Contains( letter ) )
-						tmpList.Add( letter );
+					if ( !letters.Contains( letter ) )
+						letters.Add( letter );
 
 					//keep track of all letter
 					data.Add( letter );
 				}
 
-				for ( int i = 0; i < tmpList.Count; i++ )
+				for ( int i = 0; i < letters.Count; i++ )
 					for ( int j = 0; j < data.Count; j++ )
 					{
-						if ( tmpList[i].Equals( data[j] ) )
+						if ( letters[i].Equals( data[j] ) )
 							data[j] = defaultColors[i].ToArgb().ToString();
 					}
 
@@ -1510,40 +1509,40 @@ namespace Genesis
 				string text = Pattern.ToString( patternSequence.Text );
 				// -1 is the Blank entry of terrainListA, and 0 to 8 index defaultColors. -2 stops
 				// painting altogether.
-				if ( selectedPattern != -2 )
+				if ( selectedColor != -2 )
 				{
 					TransitionButton btn = (TransitionButton)sender;
 					int id = Convert.ToInt32( btn.Tag );
 
 
-					int val = 12;
+					int outerCount = 12;
 					// Blank on a 5x5 grid: any click drops the 12 outer letters from index 9 and
 					// clears cells 9 to 20, turning the grid back into 3x3. Blank on a 3x3 grid
 					// changes nothing.
-					if ( selectedPattern == -1 && text.Length > 9 )
+					if ( selectedColor == -1 && text.Length > 9 )
 					{
 						for ( int i = 9; i < buttons.Length; i++ )
 						{
 							buttons[i].TileColor = Color.Transparent;
 							buttons[i].Text = "";
 						}
-						patternSequence.Text = Pattern.GetString( text.Remove( 9, val ) );
+						patternSequence.Text = Pattern.GetString( text.Remove( 9, outerCount ) );
 						return;
 					}
 
-					if ( selectedPattern == -1 )
+					if ( selectedColor == -1 )
 						return;
 
 					//replace the color
-					btn.TileColor = ( ( selectedPattern == -1 ) ? Color.Transparent : defaultColors[selectedPattern] );
+					btn.TileColor = ( ( selectedColor == -1 ) ? Color.Transparent : defaultColors[selectedColor] );
 
 					//get the new pattern
-					List<int> pattern = new List<int>();
-					string tmpText = "";
+					List<int> colors = new List<int>();
+					string sequence = "";
 					// The middle cell (index 4) goes into the list first, so it always receives
 					// the first letter wherever the other colours sit.
 					if ( buttons[4] != null )
-						pattern.Add( buttons[4].TileColor.ToArgb() );
+						colors.Add( buttons[4].TileColor.ToArgb() );
 
 					bool append = false;
 					// Painting a cell tagged 9 or more while the grid is still 3x3 grows it to
@@ -1551,7 +1550,7 @@ namespace Genesis
 					// outer cells take the clicked colour.
 					if ( id >= 9 && text.Length == 9 )
 					{
-						for ( int i = 0; i < val; i++ )
+						for ( int i = 0; i < outerCount; i++ )
 							text += "A";
 
 						append = true;
@@ -1561,7 +1560,7 @@ namespace Genesis
 					// and a 5x5 grid yields 21. Each colour is written as its ARGB number, joined
 					// by "|". Each distinct colour is then replaced by a letter from
 					// Patterns.PatternLetters in first-seen order, and the pipes are removed.
-					// Example: with the middle Green and the top cell Gold, Green is pattern[0]
+					// Example: with the middle Green and the top cell Gold, Green is colors[0]
 					// and gets the first letter, Gold the second.
 					for ( int i = 0; i < 21; i++ )
 					{
@@ -1573,23 +1572,23 @@ namespace Genesis
 						if ( buttons[i].TileColor == Color.Transparent )
 							continue;
 
-						if ( !pattern.Contains( buttons[i].TileColor.ToArgb() ) )
-							pattern.Add( buttons[i].TileColor.ToArgb() );
+						if ( !colors.Contains( buttons[i].TileColor.ToArgb() ) )
+							colors.Add( buttons[i].TileColor.ToArgb() );
 
-						tmpText += buttons[i].TileColor.ToArgb().ToString( "D5" );
+						sequence += buttons[i].TileColor.ToArgb().ToString( "D5" );
 						if ( i != buttons.Length - 1 )
-							tmpText += "|";
+							sequence += "|";
 					}
 
-					for ( int i = 0; i < pattern.Count; i++ )
-						tmpText = tmpText.Replace( pattern[i].ToString( "D5" ), Patterns.PatternLetters[i] );
+					for ( int i = 0; i < colors.Count; i++ )
+						sequence = sequence.Replace( colors[i].ToString( "D5" ), Patterns.PatternLetters[i] );
 
-					tmpText = tmpText.Replace( "|", "" );
+					sequence = sequence.Replace( "|", "" );
 
-					for ( int i = 0; i < tmpText.Length; i++ )
-						buttons[i].Text = tmpText[i].ToString();
+					for ( int i = 0; i < sequence.Length; i++ )
+						buttons[i].Text = sequence[i].ToString();
 
-					patternSequence.Text = Pattern.GetString( tmpText );
+					patternSequence.Text = Pattern.GetString( sequence );
 				}
 			}
 		}
@@ -1635,7 +1634,7 @@ namespace Genesis
 		private void OnTerrainSelect( object sender, EventArgs e )
 		{
 			if ( terrainListA.SelectedIndex >= 0 )
-				selectedPattern = (int)terrainListA.SelectedItem;
+				selectedColor = (int)terrainListA.SelectedItem;
 		}
 
 		/// <summary>
@@ -1651,7 +1650,7 @@ namespace Genesis
 			Config.UseDefaultStyle( this );
 
 			// Item -1 is drawn as "Blank" and 0 to 8 index the nine defaultColors. The chosen
-			// value becomes selectedPattern.
+			// value becomes selectedColor.
 			terrainListA.Items.Add( -1 );
 			for ( int i = 0; i < 9; i++ )
 				terrainListA.Items.Add( i );
@@ -1699,7 +1698,7 @@ namespace Genesis
 			staticDirectionList.SelectedIndex = 0;
 
 			// Starts in Blank mode, matching item 0 selected above.
-			selectedPattern = -1;
+			selectedColor = -1;
 
 			//set the index of filterying to none
 			filterBy.SelectedIndex = 0;
@@ -1828,17 +1827,17 @@ namespace Genesis
 			if ( selector.ShowDialog() == DialogResult.OK )
 				if ( selector.SelectedItem != null )
 				{
-					currentPattern = selector.SelectedItem;
-					patternName.Text = currentPattern.Name;
-					dataModeList.SelectedItem = currentPattern.Data.DataMode;
+					currentSet = selector.SelectedItem;
+					patternName.Text = currentSet.Name;
+					dataModeList.SelectedItem = currentSet.Data.DataMode;
 					patternList.BeginUpdate();
 					// Loading replaces the whole list, and BeginUpdate/EndUpdate stop a redraw per
 					// added item.
 					patternList.Items.Clear();
-					foreach ( Pattern pattern in currentPattern.PatternList )
+					foreach ( Pattern pattern in currentSet.PatternList )
 						patternList.Items.Add( pattern );
 					patternList.EndUpdate();
-					this.patterns = new List<Pattern>( currentPattern.PatternList );
+					this.patterns = new List<Pattern>( currentSet.PatternList );
 					Filter();
 				}
 			selector.Dispose();
@@ -1849,17 +1848,17 @@ namespace Genesis
 		/// </summary>
 		private void savePattern_Click( object sender, EventArgs e )
 		{
-			if ( currentPattern == null )
-				currentPattern = new Patterns();
+			if ( currentSet == null )
+				currentSet = new Patterns();
 
-			currentPattern.DataMode = (DataModeType)dataModeList.SelectedItem;
-			currentPattern.Name = patternName.Text;
+			currentSet.DataMode = (DataModeType)dataModeList.SelectedItem;
+			currentSet.Name = patternName.Text;
 			// Takes every pattern of the set, those a filter hides included.
-			currentPattern.PatternList = this.patterns.ToArray();
+			currentSet.PatternList = this.patterns.ToArray();
 
-			currentPattern.Save( Manager.G2DB );
+			currentSet.Save( Manager.G2DB );
 
-			MessageBox.Show( currentPattern.Name + " was saved!", "Saved!!!", MessageBoxButtons.OK,
+			MessageBox.Show( currentSet.Name + " was saved!", "Saved!!!", MessageBoxButtons.OK,
 				MessageBoxIcon.Information );
 		}
 
@@ -1879,7 +1878,7 @@ namespace Genesis
 		/// </summary>
 		private void filterBy_SelectedIndexChanged( object sender, EventArgs e )
 		{
-			if ( currentPattern == null )
+			if ( currentSet == null )
 				return;
 
 			Filter();
@@ -1999,12 +1998,12 @@ namespace Genesis
 					if ( staticDirectionList.SelectedItem == null && mapDirectionList.SelectedItem == null )
 						goto case 0;
 
-					TileDirection dir1 = (TileDirection)mapDirectionList.SelectedItem;
-					TileDirection dir2 = (TileDirection)staticDirectionList.SelectedItem;
+					TileDirection mapDir = (TileDirection)mapDirectionList.SelectedItem;
+					TileDirection staticDir = (TileDirection)staticDirectionList.SelectedItem;
 
 					List<Pattern> items =
 						this.patterns
-							.Where( pattern => pattern.StaticTileDirection == dir2 && pattern.MapTileDirection == dir1 )
+							.Where( pattern => pattern.StaticTileDirection == staticDir && pattern.MapTileDirection == mapDir )
 							.ToList();
 					items.Sort();
 
@@ -2022,12 +2021,12 @@ namespace Genesis
 					if ( staticDirectionList.SelectedItem == null && mapDirectionList.SelectedItem == null )
 						goto case 0;
 
-					TileDirection dir1 = (TileDirection)mapDirectionList.SelectedItem;
-					TileDirection dir2 = (TileDirection)staticDirectionList.SelectedItem;
+					TileDirection mapDir = (TileDirection)mapDirectionList.SelectedItem;
+					TileDirection staticDir = (TileDirection)staticDirectionList.SelectedItem;
 
 					List<Pattern> items =
 						this.patterns
-							.Where( pattern => pattern.StaticTileDirection == dir2 || pattern.MapTileDirection == dir1 )
+							.Where( pattern => pattern.StaticTileDirection == staticDir || pattern.MapTileDirection == mapDir )
 							.ToList();
 
 					items.Sort();
