@@ -1395,7 +1395,7 @@ namespace Genesis
 				Pattern pat = (Pattern)patternList.Items[e.Index];
 
 				List<string> letters = new List<string>();
-				List<string> data = new List<string>();
+				List<string> cells = new List<string>();
 
 				// Letters are renumbered by first appearance, starting with the middle cell (index
 				// 4), so the middle always draws in defaultColors[0]. Example: "BBABBBAAB" gives
@@ -1409,21 +1409,21 @@ namespace Genesis
 						letters.Add( letter );
 
 					//keep track of all letter
-					data.Add( letter );
+					cells.Add( letter );
 				}
 
 				for ( int i = 0; i < letters.Count; i++ )
-					for ( int j = 0; j < data.Count; j++ )
+					for ( int j = 0; j < cells.Count; j++ )
 					{
-						if ( letters[i].Equals( data[j] ) )
-							data[j] = i.ToString();
+						if ( letters[i].Equals( cells[j] ) )
+							cells[j] = i.ToString();
 					}
 
 				e.DrawBackground();
 				// 21 slots cover the longest (5x5) sequence.
 				Color[] colors = new Color[21];
-				for ( int i = 0; i < data.Count; i++ )
-					colors[i] = defaultColors[Convert.ToInt32( data[i] )];
+				for ( int i = 0; i < cells.Count; i++ )
+					colors[i] = defaultColors[Convert.ToInt32( cells[i] )];
 
 				pat.DrawItemList( null, e, 7, colors );
 
@@ -1451,7 +1451,7 @@ namespace Genesis
 				patternSequence.Text = select.ToString();
 
 				List<string> letters = new List<string>();
-				List<string> data = new List<string>();
+				List<string> cells = new List<string>();
 
 				// Same renumbering as the list drawing, but each letter maps straight to the ARGB
 				// value of its colour so the cells match the list entry.
@@ -1463,20 +1463,20 @@ namespace Genesis
 						letters.Add( letter );
 
 					//keep track of all letter
-					data.Add( letter );
+					cells.Add( letter );
 				}
 
 				for ( int i = 0; i < letters.Count; i++ )
-					for ( int j = 0; j < data.Count; j++ )
+					for ( int j = 0; j < cells.Count; j++ )
 					{
-						if ( letters[i].Equals( data[j] ) )
-							data[j] = defaultColors[i].ToArgb().ToString();
+						if ( letters[i].Equals( cells[j] ) )
+							cells[j] = defaultColors[i].ToArgb().ToString();
 					}
 
 				int count = 0;
-				for ( int i = 0; i < data.Count; i++, count++ )
+				for ( int i = 0; i < cells.Count; i++, count++ )
 				{
-					buttons[i].TileColor = Color.FromArgb( Convert.ToInt32( data[i] ) );
+					buttons[i].TileColor = Color.FromArgb( Convert.ToInt32( cells[i] ) );
 					buttons[i].Text = select.Sequence[i].ToString();
 				}
 
@@ -1722,7 +1722,7 @@ namespace Genesis
 				Pattern p = (Pattern)patternList.SelectedItem;
 
 				TileDirection mapDirection = p.MapTileDirection;
-				TileDirection staticDirection = ( (Pattern)patternList.SelectedItem ).StaticTileDirection;
+				TileDirection staticDirection = p.StaticTileDirection;
 
 				// Keys are shown as two hex digits, e.g. key 10 reads "0x0A".
 				results += "(M) Direction ID: 0x" + mapDirection.Key.ToString( "X2" ) + "\n";
