@@ -29,13 +29,11 @@ namespace Genesis
         {
             InitializeComponent();
             this.type = RGBType.Terrain;
-            return;
         }
 
         private void ColorSelect_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.Clear(selectedColor);
-            return;
         }
 
         private void ColorList_DrawItem(object sender, DrawItemEventArgs e)
@@ -45,7 +43,6 @@ namespace Genesis
                 IColor item = (IColor)colorListBox.Items[e.Index];
                 item.DrawGraphicList(e);
             }
-            return;
         }
 
         private void LoadTerrains_Click(object sender, EventArgs e)
@@ -66,7 +63,6 @@ namespace Genesis
             {
                 this.colorListBox.Items.Add(this.terrains.TerrainList[i]);
             }
-            return;
         }
 
         private void SaveACOs_Click(object sender, EventArgs e)
@@ -80,10 +76,8 @@ namespace Genesis
             // Blocks the UI thread for 1000 ms before Save is enabled again.
             System.Threading.Thread.Sleep(1000);
             save.Enabled = true;
-            return;
         }
 
-        /* Start ColorList Block */
         private void ColorList_SelectedIndexChanged(object sender, EventArgs e)
         {
             Int32 i = this.colorListBox.SelectedIndex;
@@ -104,7 +98,7 @@ namespace Genesis
                     this.green.Text = this.selectedColor.G.ToString();
                     this.blue.Text = this.selectedColor.B.ToString();
                     this.color.Text = String.Format("({0},{1},{2})", this.selectedColor.R, this.selectedColor.G, this.selectedColor.B);
-                    entryModeDataList.SelectedItem = (DataModeType)map.DataMode;
+                    entryModeDataList.SelectedItem = map.DataMode;
                     terrainName.Text = map.Name;
                     fileDataBox.Text = String.Format("Total File Data: {0}", map.FileData.Length);
                     tileIDBox.Value = map.TileID;
@@ -119,7 +113,7 @@ namespace Genesis
                 {
                     Altitude altitude = (Altitude)this.colorListBox.SelectedItem;
                     this.selectedColor = altitude.Color.ToColor();
-                    entryModeDataList.SelectedItem = (DataModeType)altitude.DataMode;
+                    entryModeDataList.SelectedItem = altitude.DataMode;
                     this.red.Text = this.selectedColor.R.ToString();
                     this.green.Text = this.selectedColor.G.ToString();
                     this.blue.Text = this.selectedColor.B.ToString();
@@ -136,11 +130,8 @@ namespace Genesis
             }
             selecting = false;
             this.colorSelect.Invalidate();
-            return;
         }
-        /* End ColorList Block */
 
-        /* Start ColorPicker Block */
         private void ColorPicker_Click(object sender, EventArgs e)
         {
             Int32 index = this.colorListBox.SelectedIndex;
@@ -164,7 +155,7 @@ namespace Genesis
                         case RGBType.Terrain:
                             this.terrains.TerrainDic[item.ID] = (TerrainMap)item;
                             this.terrains.TerrainList[item.ID] = (TerrainMap)item;
-                            this.colorListBox.Items.Insert(index, (TerrainMap)item);
+                            this.colorListBox.Items.Insert(index, item);
                             break;
                         case RGBType.Altitude:
                             Altitude altitude = (Altitude)item;
@@ -183,11 +174,8 @@ namespace Genesis
                 this.colorListBox.SelectedIndex = index;
                 this.colorSelect.Invalidate();
             }
-            return;
         }
-        /* End ColorPicker Block */
 
-        /* Start Altitudes Block */
         private void LoadAltitudes_Click(object sender, EventArgs e)
         {
             type = RGBType.Altitude;
@@ -205,15 +193,11 @@ namespace Genesis
             {
                 this.colorListBox.Items.Add(this.altitudes.AltitudeList[i]);
             }
-            return;
         }
-        /* End Altitudes Block */
 
-        /* Start Terrain Panel Block */
         private void terrainName_TextChanged(object sender, EventArgs e)
         {
             UpdateTerrain();
-            return;
         }
 
         private void UpdateTerrain()
@@ -242,16 +226,14 @@ namespace Genesis
                 this.colorListBox.Items.Insert(index, terrain);
                 this.colorListBox.SelectedIndex = index;
             }
-            return;
         }
 
         private void tileIDBox_ValueChanged(object sender, EventArgs e)
         {
             UpdateTerrain();
-            return;
         }
 
-        private void OnFileTile(object sender, EventArgs e)
+        private void findTileButton_Click(object sender, EventArgs e)
         {
             ArtViewerDialog dialog = new ArtViewerDialog();
             dialog.SelectedArtID = (Int32)this.tileIDBox.Value;
@@ -262,9 +244,7 @@ namespace Genesis
                 this.tileIDBox.Value = dialog.SelectedArtID;
             }
             dialog.Dispose();
-            return;
         }
-        /* Stop Terrain Panel Block */
  
         private void TAEditor_Load(object sender, EventArgs e)
         {
@@ -278,7 +258,6 @@ namespace Genesis
             entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
             dataModeList.SelectedItem = DataModeType.Parent;
             entryModeDataList.SelectedItem = DataModeType.Parent;
-            return;
         }
 
         private void browseBase_Click(object sender, EventArgs e)
@@ -296,7 +275,6 @@ namespace Genesis
                 this.colorListBox.Items.Insert(index, terrain);
                 this.colorListBox.SelectedIndex = index;
             }
-            return;
         }
 
         private void rndAmount_ValueChanged(object sender, EventArgs e)
@@ -331,7 +309,6 @@ namespace Genesis
                 components.Dispose();
             }
             base.Dispose(disposing);
-            return;
         }
 
         private void InitializeComponent()
@@ -743,7 +720,7 @@ namespace Genesis
             this.findTileButton.Values.ImageStates.ImageCheckedPressed = null;
             this.findTileButton.Values.ImageStates.ImageCheckedTracking = null;
             this.findTileButton.Values.Text = "...";
-            this.findTileButton.Click += new System.EventHandler(this.OnFileTile);
+            this.findTileButton.Click += new System.EventHandler(this.findTileButton_Click);
             // 
             // button1
             // 
