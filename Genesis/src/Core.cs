@@ -151,7 +151,7 @@ namespace Genesis
 
 			// The options form and registered options must exist before splash plug-ins get
 			// OnOptionsRegister.
-			Central.OptionsForm = new Options() as IOptionForm;
+			Central.OptionsForm = new Options();
 
 			RegisterOptions();
 
@@ -276,22 +276,22 @@ namespace Genesis
             GenesisServiceClient client = new GenesisServiceClient();
             try
             {
-                ServiceResponse x = client.Request(new CurrentVersionRequest());
+                ServiceResponse response = client.Request(new CurrentVersionRequest());
 
-                if (x is ErrorResponse)
+                if (response is ErrorResponse)
                 {
-                    MessageBox.Show(x.Message, String.Format("{0}: Error Response", x.Status), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(response.Message, String.Format("{0}: Error Response", response.Status), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // Close is called on each path that leaves the try normally; after an
                     // exception the channel may be faulted, so Abort is used instead of Close.
                     client.Close();
                     return false;
                 }
 
-                if (x is CurrentVersionResponse)
+                if (response is CurrentVersionResponse)
                 {
                     client.Close();
 
-                    CurrentVersionResponse ver = (CurrentVersionResponse)x;
+                    CurrentVersionResponse ver = (CurrentVersionResponse)response;
 
                     Version v = new Version(ver.Major, ver.Minor, ver.Build, ver.Revision);
 
@@ -526,7 +526,7 @@ namespace Genesis
 
             // Compilers are loaded after PATH is updated and before hues and art, which later
             // splash steps may rely on.
-            Manager.LoadCompilers(splash as ISplash);
+            Manager.LoadCompilers(splash);
 
 
 
@@ -542,7 +542,7 @@ namespace Genesis
             // Plug-in load hooks run last, once hues and the art cache are ready.
             for (int i = 0; i < Central.SplashList.Count; i++)
             {
-                Central.SplashList[i].OnLoad(splash as ISplash);
+                Central.SplashList[i].OnLoad(splash);
             }
         }
 
@@ -663,9 +663,9 @@ namespace Genesis
                     data.ToSql(m.Guid, sw, 0);
                 }
 
-                foreach (TransitionData data2 in m.StaticTiles)
+                foreach (TransitionData data in m.StaticTiles)
                 {
-                    data2.ToSql(m.Guid, sw, 1);
+                    data.ToSql(m.Guid, sw, 1);
                 }
                 
             }
