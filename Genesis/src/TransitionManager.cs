@@ -136,21 +136,21 @@ namespace Genesis
                 patternGuid = terrainData.Pattern;
                 themeGuid = terrainData.Theme;
 
-                var sb =
+                var baseEntry =
                     Manager.G2DB.Find("Terrains", "Transitions")[terrainData.Base.ToGuid()];
                 // Setting this raises baseFile_TextChanged, which re-enables the other browse
                 // buttons.
-                baseFile.Text = sb.Name;
-                var sa = Manager.G2DB.Find("Terrains", "Altitudes")[terrainData.Altitude.ToGuid()];
-                altitudeFile.Text = sa.Name;
-                var si =
+                baseFile.Text = baseEntry.Name;
+                var altitudeEntry = Manager.G2DB.Find("Terrains", "Altitudes")[terrainData.Altitude.ToGuid()];
+                altitudeFile.Text = altitudeEntry.Name;
+                var patternEntry =
                     Manager.G2DB.Find("Terrains", "Patterns")[terrainData.Pattern.ToGuid()];
-                patternFile.Text = si.Name;
+                patternFile.Text = patternEntry.Name;
 
                 transitionTo.Text = terrainData.TransitionTo.ToString();
-                var ss = string.IsNullOrEmpty(terrainData.Theme) ? null :
+                var themeEntry = string.IsNullOrEmpty(terrainData.Theme) ? null :
                     Manager.G2DB.Find("Statics", "Themes")[terrainData.Theme.ToGuid()];
-                staticFile.Text = ss == null ? "" : ss.Name;
+                staticFile.Text = themeEntry == null ? "" : themeEntry.Name;
             }
             else
             {
@@ -221,13 +221,13 @@ namespace Genesis
 
         private void saveButton_Click(object sender, EventArgs e)
         {
-            var transitionMaps = new List<TerrainFileData>();
+            var fileData = new List<TerrainFileData>();
             for (var i = 0; i < baseTranstions.Items.Count; i++)
             {
-                transitionMaps.Add((TerrainFileData) baseTranstions.Items[i]);
+                fileData.Add((TerrainFileData) baseTranstions.Items[i]);
             }
             // The list order becomes the array order, and an empty list stores an empty array.
-            currentTerrain.FileData = transitionMaps.ToArray();
+            currentTerrain.FileData = fileData.ToArray();
             MessageBox.Show("File Data applied to Terrain "+currentTerrain.Name);
         }
 
