@@ -95,25 +95,25 @@ namespace Genesis
         private void Search(ArtEntry art)
         {
             Int32 startIndex;
-            Int32 I = -1;
+            Int32 found = -1;
             if (artViewer.ArtViewer.SelectedIndex == -1)
                 startIndex = 0;
             else
                 startIndex = artViewer.ArtViewer.SelectedIndex;
 
             // FindIndex scans all of Items from position 0 and matches on art ID, not on position.
-            I = Array.FindIndex<ArtEntry>(artViewer.ArtViewer.Items, delegate(ArtEntry entry) { return entry.Index == art.Index; });
+            found = Array.FindIndex<ArtEntry>(artViewer.ArtViewer.Items, delegate(ArtEntry entry) { return entry.Index == art.Index; });
 
             // Do a wrap around since an exact match was not found
-            if (I == -1 & startIndex > 0 && !_AlreadySearching)
+            if (found == -1 & startIndex > 0 && !_AlreadySearching)
             {
                 artViewer.ArtViewer.SelectedIndex = 0;
                 _AlreadySearching = true;
                 Search(art);
             }
 
-            if (I != -1)
-                artViewer.ArtViewer.SelectedArtIndex = artViewer.ArtViewer.Items[I].Index;
+            if (found != -1)
+                artViewer.ArtViewer.SelectedArtIndex = artViewer.ArtViewer.Items[found].Index;
 
             // Scrolls to the row holding the selection: position 25 with 8 columns gives row 3.
             // The scroll handler is called directly because setting Value alone does not raise
@@ -322,7 +322,7 @@ namespace Genesis
         private void registryList_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Taken before the list is cleared and restored below only if that index still exists.
-            Int32 tsi = transitionList.SelectedIndex;
+            Int32 selectedIndex = transitionList.SelectedIndex;
 
             if (registryList.SelectedIndex >= 0)
             {
@@ -440,8 +440,8 @@ namespace Genesis
                 }
                 transitionList.EndUpdate();
 
-                if (tsi >= 0 && tsi < transitionList.Items.Count)
-                    transitionList.SelectedIndex = tsi;
+                if (selectedIndex >= 0 && selectedIndex < transitionList.Items.Count)
+                    transitionList.SelectedIndex = selectedIndex;
             }
         }
 
@@ -627,7 +627,7 @@ namespace Genesis
             {
                 RegisterEntry re = (RegisterEntry)registryList.SelectedItem;
                 Transition t = (Transition)transitionList.SelectedItem;
-                Int32 tsi = transitionList.SelectedIndex;
+                Int32 selectedIndex = transitionList.SelectedIndex;
                 Dictionary<Int32, Transition> titems = new Dictionary<int, Transition>();
 
                 // Peek the Normal Transition ID
@@ -653,12 +653,12 @@ namespace Genesis
 
                         for (int m = 0; m < mapList.Items.Count; m++)
                         {
-                            Int32 oid = (Int32)mapList.Items[m];
+                            Int32 tileID = (Int32)mapList.Items[m];
 
                             TransitionData data = new TransitionData();
                             // The cast to UInt16 keeps only the low 16 bits, so an ID of 65536
                             // would be stored as 0.
-                            data.Cell = new MapDataCell((UInt16)oid);
+                            data.Cell = new MapDataCell((UInt16)tileID);
                             data.Direction = transition.Pattern.MapTileDirection;
                             map.Add(data);
                         }
@@ -672,10 +672,10 @@ namespace Genesis
 
                         for (int s = 0; s < staticList.Items.Count; s++)
                         {
-                            Int32 oid = (Int32)staticList.Items[s];
+                            Int32 tileID = (Int32)staticList.Items[s];
 
                             TransitionData data = new TransitionData();
-                            data.Cell = new MapDataCell((UInt16)oid);
+                            data.Cell = new MapDataCell((UInt16)tileID);
                             data.Direction = transition.Pattern.StaticTileDirection;
                             statics.Add(data);
                         }
@@ -692,7 +692,7 @@ namespace Genesis
 
                 // The items were already changed in place; removing and reinserting each at its
                 // own index makes the owner-drawn list repaint them. Removing the selected item
-                // drops the selection, which is why tsi is set again afterwards.
+                // drops the selection, which is why selectedIndex is set again afterwards.
                 foreach (KeyValuePair<Int32, Transition> entry in titems)
                 {
                     transitionList.Items.RemoveAt(entry.Key);
@@ -700,7 +700,7 @@ namespace Genesis
                 }
 
                 transitionList.EndUpdate();
-                transitionList.SelectedIndex = tsi;
+                transitionList.SelectedIndex = selectedIndex;
             }
         }
 
