@@ -529,8 +529,7 @@ namespace Genesis
 
         private void openButton_Click(object sender, EventArgs e)
         {
-            SelectFile<AltitudeTable> load;
-            load = new SelectFile<AltitudeTable>();
+            SelectFile<AltitudeTable> load = new SelectFile<AltitudeTable>();
             if (load.ShowDialog() == DialogResult.OK)
             {
                 table = load.SelectedItem;
@@ -605,14 +604,14 @@ namespace Genesis
 
         private void removeButton_Click(object sender, EventArgs e)
         {
-            int num = altitudeList.SelectedIndex;
-            if (num >= 0)
+            int index = altitudeList.SelectedIndex;
+            if (index >= 0)
             {
-                altitudeList.Items.RemoveAt(num);
+                altitudeList.Items.RemoveAt(index);
                 // Removing by index only works because list and altitudeList always hold the same
                 // entries in the same order. Every change sorts list and then rebuilds the list
                 // box from it.
-                list.RemoveAt(num);
+                list.RemoveAt(index);
             }
         }
 
@@ -633,14 +632,14 @@ namespace Genesis
 
             dataModeList.DataSource = Utility.GetEnumList<DataModeType>();
             entryModeDataList.DataSource = Utility.GetEnumList<DataModeType>();
-            dataModeList.SelectedItem = (DataModeType)0;
-            entryModeDataList.SelectedItem = (DataModeType)0;
+            dataModeList.SelectedItem = DataModeType.Parent;
+            entryModeDataList.SelectedItem = DataModeType.Parent;
         }
 
         private void UpdateList()
         {
-            int num = altitudeList.SelectedIndex;
-            if (num >= 0 && d1Alt.SelectedIndex >= 0 && altType.SelectedIndex >= 0)
+            int index = altitudeList.SelectedIndex;
+            if (index >= 0 && d1Alt.SelectedIndex >= 0 && altType.SelectedIndex >= 0)
             {
                 AltitudeMap a = (AltitudeMap)altitudeList.SelectedItem;
                 a.Z = (sbyte)z1Alt.Value;
@@ -652,7 +651,7 @@ namespace Genesis
                 {
                     // With Random unchecked, MaxZ is stored as 256, which is outside the -30..30
                     // range of either up-down.
-                    a.MaxZ = (short)256;
+                    a.MaxZ = 256;
                 }
 
                 a.DataMode = (DataModeType)entryModeDataList.SelectedItem;
@@ -660,8 +659,8 @@ namespace Genesis
                 a.Type = (AltitudeType)altType.SelectedItem;
                 // Puts the edited entry back at the selected index before sorting, so list and the
                 // list box stay index-aligned.
-                list.RemoveAt(num);
-                list.Insert(num, a);
+                list.RemoveAt(index);
+                list.Insert(index, a);
                 list.Sort();
                 altitudeList.Items.Clear();
                 for (int i = 0; i < list.Count; i++)
