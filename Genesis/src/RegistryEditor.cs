@@ -521,11 +521,11 @@ namespace Genesis
             {
                 // The key is the first char of the selected letter. The ID comes from the chosen
                 // terrain.
-                TransitionPattern sinc = new TransitionPattern(((string)this.sequenceBox.SelectedItem)[0], ((TerrainMap)this.idBox.SelectedItem).ID);
+                TransitionPattern pattern = new TransitionPattern(((string)this.sequenceBox.SelectedItem)[0], ((TerrainMap)this.idBox.SelectedItem).ID);
                 // A pattern that Contains finds already in the list is not added again.
-                if (!this.sequenceList.Items.Contains(sinc))
+                if (!this.sequenceList.Items.Contains(pattern))
                 {
-                    this.sequenceList.Items.Add(sinc);
+                    this.sequenceList.Items.Add(pattern);
                 }
             }
         }
@@ -535,10 +535,10 @@ namespace Genesis
             int index = this.sequenceList.SelectedIndex;
             if (index >= 0)
             {
-                TransitionPattern sinc = (TransitionPattern)this.sequenceList.SelectedItem;
+                TransitionPattern pattern = (TransitionPattern)this.sequenceList.SelectedItem;
                 // The terrain's dictionary entry is looked up by the pattern's ID.
-                this.idBox.SelectedItem = this.terrains.TerrainDic[sinc.ID];
-                this.sequenceBox.SelectedItem = Convert.ToString(sinc.PatternKey);
+                this.idBox.SelectedItem = this.terrains.TerrainDic[pattern.ID];
+                this.sequenceBox.SelectedItem = Convert.ToString(pattern.PatternKey);
                 this.removeButton.Enabled = true;
             }
         }
