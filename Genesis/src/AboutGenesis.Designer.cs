@@ -285,7 +285,7 @@ namespace Genesis
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "About Genesis 2";
-            this.Load += new System.EventHandler(this.AboutGWP_Load);
+            this.Load += new System.EventHandler(this.AboutGenesis_Load);
             this.tableLayoutPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._Tabs)).EndInit();

@@ -29,7 +29,7 @@ namespace Genesis
                 e.Graphics.DrawString("© 2006-2009 (RenteBex) Elrilix Studios", font, Brushes.White, 1, _GenesisScreen.Bottom - 20);
         }
 
-        private void AboutGWP_Load(object sender, EventArgs e)
+        private void AboutGenesis_Load(object sender, EventArgs e)
         {
             // AvailPhys is divided by 1024.0 to show kilobytes; N0 rounds and adds group
             // separators, so 2147483648 bytes reads as 2,097,152 KB.

@@ -68,7 +68,7 @@ namespace Genesis
             this.profileSelectionList.ScrollAlwaysVisible = true;
             this.profileSelectionList.Size = new System.Drawing.Size(150, 134);
             this.profileSelectionList.TabIndex = 3;
-            this.profileSelectionList.SelectedIndexChanged += new System.EventHandler(x_WorkspaceSelectList_SelectedIndexChanged);
+            this.profileSelectionList.SelectedIndexChanged += new System.EventHandler(profileSelectionList_SelectedIndexChanged);
             // 
             // newWorkspace
             // 

@@ -30,7 +30,7 @@ namespace Genesis
             }
         }
 
-        private void x_WorkspaceSelectList_SelectedIndexChanged(object sender, EventArgs e)
+        private void profileSelectionList_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (profileSelectionList.SelectedIndex >= 0)
             {
