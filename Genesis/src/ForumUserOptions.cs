@@ -43,11 +43,11 @@ namespace Genesis
         {
             uniqueIDBox.Text = null;
 
-           var _client = new GenesisServiceClient();
+           var client = new GenesisServiceClient();
 
            try
            {
-               var response = _client.Request(new UserCheckRequest()
+               var response = client.Request(new UserCheckRequest()
                {
                    Username = usernameBox.Text,
                    Password = passwordBox.Text
@@ -57,7 +57,7 @@ namespace Genesis
                {
                    MessageBox.Show(response.Message, string.Format("{0}: Error Response", response.Status), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                   _client.Close();
+                   client.Close();
                    return;
                }
 
@@ -68,11 +68,11 @@ namespace Genesis
                    MessageBox.Show("Unique ID was successfully updated.");
                }
 
-               _client.Close();
+               client.Close();
            }
            catch (Exception ex)
            {
-               _client.Abort();
+               client.Abort();
                uniqueIDBox.Text = Manager.Settings.Options["ForumUniqueID"].Value;
                MessageBox.Show(ex.Message, "Update ID", MessageBoxButtons.OK, MessageBoxIcon.Error);
            }

@@ -320,8 +320,8 @@ namespace Genesis
         {
             SettingBase tcp = Core.Settings.Options["TCP"];
             // If nothing is selected, the thread count defaults to all processors.
-            int num = tcpList.SelectedItem == null ? Environment.ProcessorCount : (int)tcpList.SelectedItem;
-            tcp.SetValue<int>(num);
+            int count = tcpList.SelectedItem == null ? Environment.ProcessorCount : (int)tcpList.SelectedItem;
+            tcp.SetValue<int>(count);
             
             // Index -1 means no choice, so the saved compiler stays as it was. The "B" format adds
             // braces, which the Guid constructor accepts on load.

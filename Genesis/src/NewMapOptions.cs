@@ -223,8 +223,8 @@ namespace Genesis
                 ComboBox cBox = (ComboBox)sender;
                 // The cast holds because LoadOptions only ever adds TerrainMap objects to these
                 // boxes.
-                TerrainMap guiObj = (TerrainMap)cBox.Items[e.Index];
-                guiObj.DrawGraphicList(e);
+                TerrainMap terrain = (TerrainMap)cBox.Items[e.Index];
+                terrain.DrawGraphicList(e);
             }
 
         }
