@@ -195,7 +195,6 @@ namespace Genesis
 			if (i >= 0)
 			{
 				MapInfo m = (MapInfo)mapList.SelectedItem;
-				string path = Manager.GetDirectoryPath(ManagerGroup.Bitmaps, Core.Settings.CurrentWorkspace.Project);
 				List<MapInfo> maps = GetMaps();
 				// Removing a map from the workspace keeps it in the known-map file, so it is
 				// offered in the drop-down again the next time the dialog loads.
@@ -216,7 +215,6 @@ namespace Genesis
 			mapList.Items.Clear();
 			for (int i = 0; i < Core.Settings.CurrentWorkspace.Maps.Count; i++)
 				mapList.Items.Add(Core.Settings.CurrentWorkspace.Maps[i]);
-			string path = Manager.GetDirectoryPath(ManagerGroup.Bitmaps, Core.Settings.CurrentWorkspace.Project);
 			List<MapInfo> maps = GetMaps();
 			// Only maps not already in the workspace go into the drop-down.
 			foreach (MapInfo map in maps)

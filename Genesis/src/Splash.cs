@@ -164,8 +164,7 @@ namespace Genesis {
             }
         }
         private void FadeTimer_Tick(object sender, EventArgs e) {
-            double opac = this.Opacity - 0.01;
-            this.Fade(opac);
+            this.Fade(this.Opacity - 0.01);
         }
         private void Splash_Paint(object sender, PaintEventArgs e) {
             StringFormat format = new StringFormat(StringFormat.GenericDefault);
