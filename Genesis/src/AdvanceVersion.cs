@@ -16,7 +16,7 @@ namespace Genesis
         /// Letter revisions index this array, so a revision must stay in the range 0 to 25 when
         /// letters are in use.
         /// </summary>
-        private static string[] m_UpdateVersion = new string[] { "a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o", "p", "q", "r", "s", "t", "u", "v", "w", "x", "y", "z" };
+        private static string[] m_RevisionLetters = new string[] { "a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o", "p", "q", "r", "s", "t", "u", "v", "w", "x", "y", "z" };
         private int m_VersionStage;
         private Version m_Version;
         private RevisionType m_Revision;
@@ -173,7 +173,7 @@ namespace Genesis
             Genesis.Data.Properties.Resources.NINE
         };
         /// <summary>
-        /// Letter images are indexed the same way as m_UpdateVersion, 0 for "a".
+        /// Letter images are indexed the same way as m_RevisionLetters, 0 for "a".
         /// </summary>
         private static Bitmap[] AlphabeticImages = new Bitmap[26]
         {
@@ -251,7 +251,7 @@ namespace Genesis
                 if (UseAlphabeticRevision)
                 {
                     if (m_Revision == RevisionType.Auto)
-                        return m_Version.Revision % m_UpdateVersion.Length;
+                        return m_Version.Revision % m_RevisionLetters.Length;
                     else
                         return (int)m_Revision - 1;
                 }
@@ -307,7 +307,7 @@ namespace Genesis
             {
                 string version;
                 if (UseAlphabeticRevision)
-                    version = string.Format("{0}.{1}.{2}{3}", Major, Minor, Build, m_UpdateVersion[Revision]);
+                    version = string.Format("{0}.{1}.{2}{3}", Major, Minor, Build, m_RevisionLetters[Revision]);
                 else
                     version = string.Format("{0}.{1}.{2}.{3}", Major, Minor, Build, Revision);
                 return version;
@@ -322,7 +322,7 @@ namespace Genesis
             get
             {
                 if (UseAlphabeticRevision)
-                    return m_UpdateVersion[Revision];
+                    return m_RevisionLetters[Revision];
                 else
                     return "";
             }
@@ -337,7 +337,7 @@ namespace Genesis
             {
                 string version;
                 if (UseAlphabeticRevision)
-                    version = string.Format("{4} {0}.{1}.{2}{3}", Major, Minor, Build, m_UpdateVersion[Revision], VersionStage);
+                    version = string.Format("{4} {0}.{1}.{2}{3}", Major, Minor, Build, m_RevisionLetters[Revision], VersionStage);
                 else
                     version = string.Format("{4} {0}.{1}.{2}.{3}", Major, Minor, Build, Revision, VersionStage);
                 return version;
@@ -485,9 +485,9 @@ namespace Genesis
             // Only the final character is taken as the revision. If it is a digit, the version is
             // parsed as it is.
             string revision = version.Substring(version.Length - 1);
-            for (int i = 0; i < m_UpdateVersion.Length; i++)
+            for (int i = 0; i < m_RevisionLetters.Length; i++)
             {
-                if (revision.Equals(m_UpdateVersion[i]))
+                if (revision.Equals(m_RevisionLetters[i]))
                 {
                     revision = i.ToString();
                     break;
@@ -511,7 +511,7 @@ namespace Genesis
         private List<VersionImages> BuildVersion(VersionFormat format)
         {
             List<VersionImages> ret = new List<VersionImages>();
-            int b = 0;
+            int length = 0;
             
             switch (format)
             {
@@ -540,8 +540,8 @@ namespace Genesis
                     }
                     break;
                 case VersionFormat.MajorRevision:
-                    b = ("" + Major).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Major).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Major)[i])]));
 
                     if (UseAlphabeticRevision)
@@ -555,8 +555,8 @@ namespace Genesis
                     }
                     break;
                 case VersionFormat.MajorMinorRevision:
-                    b = ("" + Major).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Major).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Major)[i])]));
 
                     ret.Add(new VersionImages(PeriodImage, true));
@@ -575,56 +575,56 @@ namespace Genesis
                     }
                     break;
                 case VersionFormat.MajorMinor:
-                    b = ("" + Major).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Major).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Major)[i])]));
 
                     ret.Add(new VersionImages(PeriodImage, true));
 
-                    b = ("" + Minor).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Minor).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Minor)[i])]));
                     break;
                 case VersionFormat.MajorMinorBuild:
-                    b = ("" + Major).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Major).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Major)[i])]));
 
                     ret.Add(new VersionImages(PeriodImage, true));
 
-                    b = ("" + Minor).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Minor).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Minor)[i])]));
 
                     ret.Add(new VersionImages(PeriodImage, true));
 
 
-                    b = ("" + Build).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Build).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Build)[i])]));
                     break;
                 case VersionFormat.Major:
-                    b = ("" + Major).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Major).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Major)[i])]));
                     break;
                 case VersionFormat.Minor:
-                    b = ("" + Minor).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Minor).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Minor)[i])]));
                     break;
                 case VersionFormat.Build:
-                    b = ("" + Build).Length;
-                    for (int i = 0; i < b; i++)
+                    length = ("" + Build).Length;
+                    for (int i = 0; i < length; i++)
                         ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Build)[i])]));
                     break;
                 case VersionFormat.Revision:
                     // The length is taken before the branch but is only used by the numeric path.
-                    b = ("" + Revision).Length;
+                    length = ("" + Revision).Length;
                     if (UseAlphabeticRevision)
                         ret.Add(new VersionImages(AlphabeticImages[Revision], false, true));
                     else
-                        for (int i = 0; i < b; i++)
+                        for (int i = 0; i < length; i++)
                             ret.Add(new VersionImages(NumericImages[Convert.ToInt32("" + ("" + Revision)[i])]));
                     break;
             }
