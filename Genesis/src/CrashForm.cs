@@ -16,7 +16,7 @@ namespace Genesis
         private System.ComponentModel.IContainer components;
         private KryptonLabel label1;
         private KryptonLabel label2;
-        private KryptonTextBox userName;
+        private KryptonTextBox projectName;
         private KryptonRichTextBox extraInfo;
         private KryptonButton sendNow;
         private KryptonButton dontSend;
@@ -44,7 +44,7 @@ namespace Genesis
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CrashForm));
             this.label1 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.label2 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.userName = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+            this.projectName = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
             this.extraInfo = new ComponentFactory.Krypton.Toolkit.KryptonRichTextBox();
             this.sendNow = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.dontSend = new ComponentFactory.Krypton.Toolkit.KryptonButton();
@@ -78,15 +78,15 @@ namespace Genesis
             this.label2.Values.Image = null;
             this.label2.Values.Text = "What we're you doing before the crash occured?";
             // 
-            // userName
+            // projectName
             // 
-            this.userName.InputControlStyle = ComponentFactory.Krypton.Toolkit.InputControlStyle.Standalone;
-            this.userName.Location = new System.Drawing.Point(53, 6);
-            this.userName.Name = "userName";
-            this.userName.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
-            this.userName.ReadOnly = true;
-            this.userName.Size = new System.Drawing.Size(313, 20);
-            this.userName.TabIndex = 2;
+            this.projectName.InputControlStyle = ComponentFactory.Krypton.Toolkit.InputControlStyle.Standalone;
+            this.projectName.Location = new System.Drawing.Point(53, 6);
+            this.projectName.Name = "projectName";
+            this.projectName.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            this.projectName.ReadOnly = true;
+            this.projectName.Size = new System.Drawing.Size(313, 20);
+            this.projectName.TabIndex = 2;
             // 
             // extraInfo
             // 
@@ -152,7 +152,7 @@ namespace Genesis
             this.Controls.Add(this.dontSend);
             this.Controls.Add(this.sendNow);
             this.Controls.Add(this.extraInfo);
-            this.Controls.Add(this.userName);
+            this.Controls.Add(this.projectName);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -206,11 +206,11 @@ namespace Genesis
             if (body == "" || body == null)
                 body = "No response...";
 
-            // The Project line comes from userName, which Load fills with the current workspace's
-            // project.
+            // The Project line comes from projectName, which Load fills with the current
+            // workspace's project.
             email.Body = String.Format("Automated Genesis Crash Report. See attachment for details.<br /><br />" +
                                        "Project: {0}<br /><br /><b>What we're you doing before the crash occured?</b><br />{1}",
-                                       this.userName.Text, body);
+                                       this.projectName.Text, body);
 
             // The crash log at filePath is attached as a file.
             email.Attachments.Add(new System.Net.Mail.Attachment(filePath));
@@ -238,8 +238,8 @@ namespace Genesis
 
             Config.UseDefaultStyle(this);
 
-            // userName is read-only, so this project name reaches the e-mail unchanged.
-            this.userName.Text = Core.Settings.CurrentWorkspace.Project;
+            // projectName is read-only, so this project name reaches the e-mail unchanged.
+            this.projectName.Text = Core.Settings.CurrentWorkspace.Project;
             this.kryptonPalette1.Import(Genesis.Properties.Resources.genesis2default);
         }
 
