@@ -19,13 +19,13 @@ namespace Genesis
         // Creates (adds) and sets our font... 
         public AdvanceFont(float size, FontStyle style)
         {
-            byte[] FontData = Resources.BAUHS93;
+            byte[] data = Resources.BAUHS93;
 
             // The collection reads the font from this memory for as long as it is used, so the
             // array stays pinned until Dispose.
-            this.fontData = GCHandle.Alloc(FontData, GCHandleType.Pinned);
+            this.fontData = GCHandle.Alloc(data, GCHandleType.Pinned);
             _PFC.AddMemoryFont(
-              this.fontData.AddrOfPinnedObject(), FontData.Length
+              this.fontData.AddrOfPinnedObject(), data.Length
             );
 
             // Uses the first family the resource yields; indexing throws if it yields none.
