@@ -451,16 +451,16 @@ namespace Genesis
             bw.Write((byte)0x00);
             bw.Write((byte)0x01);
 
-            byte[] counta = new byte[2];
+            byte[] countBytes = new byte[2];
 
             // The count is split by hand into high byte then low byte because BinaryWriter writes
             // little-endian; 300 entries give 0x01, 0x2C.
-            counta[0] = (byte)(count >> 8);
-            counta[1] = (byte)(count);
+            countBytes[0] = (byte)(count >> 8);
+            countBytes[1] = (byte)(count);
 
             int j = 0;
 
-            bw.Write(counta, 0, 2);
+            bw.Write(countBytes, 0, 2);
 
             for (j = 0; j < count; j++)
             {
@@ -477,7 +477,7 @@ namespace Genesis
             bw.Write((byte)0x00);
             bw.Write((byte)0x02);
 
-            bw.Write(counta, 0, 2);
+            bw.Write(countBytes, 0, 2);
 
             int i = 0;
 
