@@ -43,7 +43,7 @@ namespace Genesis
             // its bound.
             _GenesisScreen.BackgroundImage = AboutBG[Utility.Random(AboutBG.Length)];
 
-            Stream stream = LoadFromStream(Resources.LICENSE);
+            Stream stream = OpenStream(Resources.LICENSE);
 
             if (stream != null)
             {
@@ -51,7 +51,7 @@ namespace Genesis
                 stream.Close();
             }
 
-            stream = LoadFromStream(Resources.CREDITS);
+            stream = OpenStream(Resources.CREDITS);
 
             if (stream != null)
             {
@@ -59,7 +59,7 @@ namespace Genesis
                 stream.Close();
             }
 
-            stream = LoadFromStream(Resources.CHANGELOG);
+            stream = OpenStream(Resources.CHANGELOG);
 
             if (stream != null)
             {
@@ -68,7 +68,7 @@ namespace Genesis
             }
         }
 
-        private Stream LoadFromStream(byte[] buffer)
+        private Stream OpenStream(byte[] buffer)
         {
             // MemoryStream over the whole buffer; a null buffer throws and is caught, so a missing
             // resource yields null and its tab stays empty instead of failing the load.
