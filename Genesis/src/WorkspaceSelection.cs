@@ -98,11 +98,11 @@ namespace Genesis
                 return;
             }
 
-            DialogResult dialog = MessageBox.Show("You are about to remove this profile, removing this will remove all maps and information regards to this Workspace.  " +
+            DialogResult answer = MessageBox.Show("You are about to remove this profile, removing this will remove all maps and information regards to this Workspace.  " +
                 "It will \"NOT\" remove the map Bitmaps and MUL data. If you wish to readd these maps to a new profile, you must do this in the Map Management."
                 , "Removing Workspace Notification", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 
-            if (dialog == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
             {
                 // Remove from the settings before RemoveAt, because RemoveAt changes the selection
                 // and SelectedWorkspace would then point at another item or null.
