@@ -350,21 +350,21 @@ namespace Genesis
         private BitmapFile[] bmps;
         private BmpImporter imp;
         private MapInfo map;
-        private Workspace profile;
+        private Workspace workspace;
         internal ThreadProgressBar overall;
         internal int overallValue = 0;
         private ThreadProgressBar bar;
-        private Dictionary<String, Object> stepObject;
+        private Dictionary<String, Object> data;
 
         public Dictionary<String, Object> Data
         {
             get
             {
-                return stepObject;
+                return data;
             }
             set
             {
-                stepObject = value;
+                data = value;
             }
         }
 
@@ -372,7 +372,7 @@ namespace Genesis
         {
             get
             {
-                return profile;
+                return workspace;
             }
         }
 
@@ -400,15 +400,15 @@ namespace Genesis
             }
         }
 
-        public BmpImporterEventArgs( BmpImport bi, BitmapFile[] bmps, BmpImporter imp, MapInfo map, ThreadProgressBar bar, Workspace profile ) : base()
+        public BmpImporterEventArgs( BmpImport bi, BitmapFile[] bmps, BmpImporter imp, MapInfo map, ThreadProgressBar bar, Workspace workspace ) : base()
         {
-            this.stepObject = new Dictionary<String, Object>();
+            this.data = new Dictionary<String, Object>();
             this.map = map;
             this.bi = bi;
             this.bmps = bmps;
             this.imp = imp;
             this.bar = bar;
-            this.profile = profile;
+            this.workspace = workspace;
         }
 
         public void ReportCompleted()
@@ -467,7 +467,7 @@ namespace Genesis
     {
         private ILogger logger;
         private Dictionary<Int32, BmpImport> importers;
-        private event BmpImporterEventHandler _Events;
+        private event BmpImporterEventHandler importSteps;
         private Int32 width;
         private Int32 height;
         private Int32 length;
@@ -495,9 +495,9 @@ namespace Genesis
         public event BmpImporterEventHandler ImportStep
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { _Events += value; }
+            add { importSteps += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { _Events -= value; }
+            remove { importSteps -= value; }
         }
 
         /// <summary>
@@ -546,27 +546,27 @@ namespace Genesis
                 }
             }
 
-            String defimporter = Path.Combine(path, "Default.xml.template");
+            String templatePath = Path.Combine(path, "Default.xml.template");
 
-            if (!File.Exists(defimporter))
+            if (!File.Exists(templatePath))
             {
                 BmpImport defaultImporter = new BmpImport();
                 defaultImporter.ID = 0;
                 defaultImporter.Name = "Default Template";
                 BmpTemplate(defaultImporter);
-                Manager.XmlSerialize(defimporter, defaultImporter);
+                Manager.XmlSerialize(templatePath, defaultImporter);
             }
         }
 
         /// <summary>
-        /// Subscribes the three steps in the order they must run. Import clears _Events afterwards
+        /// Subscribes the three steps in the order they must run. Import clears importSteps afterwards
         /// so that repeated imports do not stack duplicate handlers.
         /// </summary>
         private void Initialize()
         {
-            _Events += new BmpImporterEventHandler(LoadImages);
-            _Events += new BmpImporterEventHandler(ConvertImage);
-            _Events += new BmpImporterEventHandler(MakeG2Map);
+            importSteps += new BmpImporterEventHandler(LoadImages);
+            importSteps += new BmpImporterEventHandler(ConvertImage);
+            importSteps += new BmpImporterEventHandler(MakeG2Map);
         }
 
         /// <summary>
@@ -585,15 +585,15 @@ namespace Genesis
             bmp.Palette = Central.GetTerrainPalette();
             Rectangle rect = new Rectangle(0, 0, this.width, this.height);
             BitmapData data = bmp.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
-            Byte def = Manager.Settings.Options["DefDungeonTerrain"].ToByte();
-            Byte def2 = Manager.Settings.Options["DefTerrain"].ToByte();
+            Byte defaultDungeonTerrain = Manager.Settings.Options["DefDungeonTerrain"].ToByte();
+            Byte defaultTerrain = Manager.Settings.Options["DefTerrain"].ToByte();
             this.Logger.Write("Making Terrain Image...");
             Byte[] ids = (Byte[])(e.Data["TerrainIDs"]);
 
             // Rows are Stride bytes apart in the bitmap but width bytes apart in the array. For
             // example, width 10 with Stride 12 puts pixel (3,2) at dst[27] and ids[23].
             Byte* dst = (Byte*)data.Scan0;
-            Int32 width = data.Stride;
+            Int32 stride = data.Stride;
             Int32 i, j, k;
 
             for (i = 0; i < this.width; i++)
@@ -604,7 +604,7 @@ namespace Genesis
                 for (j = 0; j < this.height; j++)
                 {
                     k = i + (j * this.width);
-                    dst[i + (j * width)] = ids[k];
+                    dst[i + (j * stride)] = ids[k];
                 }
             }
 
@@ -622,12 +622,12 @@ namespace Genesis
             bmp2.Palette = Central.GetAltitudePalette();
             rect = new Rectangle(0, 0, this.width, this.height);
             data = bmp2.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
-            Byte def3 = Manager.AltitudeTable[Manager.Settings.Options["SeaLevel"].ToSByte()].ID;
+            Byte seaLevelAltitude = Manager.AltitudeTable[Manager.Settings.Options["SeaLevel"].ToSByte()].ID;
             this.Logger.Write("Making Altitude Image...");
             Byte[] ids2 = (Byte[])(e.Data["AltitudeIDs"]);
 
             Byte* dst2 = (Byte*)data.Scan0;
-            Int32 width2 = data.Stride;
+            Int32 stride2 = data.Stride;
             Int32 i2, j2, k2;
 
             for (i2 = 0; i2 < this.width; i2++)
@@ -638,7 +638,7 @@ namespace Genesis
                 for (j2 = 0; j2 < this.height; j2++)
                 {
                     k2 = i2 + (j2 * this.width);
-                    dst2[i2 + (j2 * width2)] = ids2[k2];
+                    dst2[i2 + (j2 * stride2)] = ids2[k2];
                 }
             }
 
@@ -669,9 +669,9 @@ namespace Genesis
         {
             Byte[] terr = new Byte[this.width * this.height];
             Byte[] alt = new Byte[this.width * this.height];
-            Int32 number = e.Importer.ExpectedFiles.Count;
+            Int32 fileCount = e.Importer.ExpectedFiles.Count;
 
-            if (number > 2)
+            if (fileCount > 2)
             {
                 throw new NotSupportedException("Genesis 2 does not support more than two types right now.  There are only Terrain & Altitude Types.");
             }
@@ -681,7 +681,7 @@ namespace Genesis
 
                 this.Logger.WriteLine("Converting Images...");
 
-                for (Int32 i = 0; i < number; i++)
+                for (Int32 i = 0; i < fileCount; i++)
                 {
                     BmpFile file = e.Importer.ExpectedFiles[i];
                     Int32 bbp = (Int32)(e.Data[String.Format("BBP[{0}]", file.Type)]);
@@ -706,7 +706,7 @@ namespace Genesis
                                 // matching.
                                 Color c1 = tpalette.Entries[tpixels[index]];
 
-                                if (number == 1)
+                                if (fileCount == 1)
                                 {
                                     // Each pixel does a linear scan of the entries, so the cost
                                     // grows as pixels times entries. The first match wins when a
@@ -779,7 +779,7 @@ namespace Genesis
                                 Byte blue = tpixels[offset];
                                 Color c1 = Color.FromArgb(a, red, green, blue);
 
-                                if (number == 1)
+                                if (fileCount == 1)
                                 {
                                     ColorEntry terrain_entry = e.Importer.Entries.Where(entry => entry.Red == c1.R && entry.Green == c1.G && entry.Blue == c1.B && entry.TargetType == 0).FirstOrDefault();
                                     ColorEntry alt_entry = e.Importer.Entries.Where(entry => entry.Red == c1.R && entry.Green == c1.G && entry.Blue == c1.B && entry.TargetType == 1).FirstOrDefault();
@@ -824,10 +824,10 @@ namespace Genesis
         }
 
         /// <summary>
-        /// Returns bytes per pixel, despite the name. Formats the converter cannot read throw, and
-        /// unlisted formats fall back to 1.
+        /// Returns bytes per pixel. Formats the converter cannot read throw, and unlisted formats
+        /// fall back to 1.
         /// </summary>
-        private Int32 GetPixelFormatBitSize(PixelFormat f)
+        private Int32 GetBytesPerPixel(PixelFormat f)
         {
             switch (f)
             {
@@ -882,14 +882,14 @@ namespace Genesis
             {
                 e.ReportProgress(i, e.Images.Length);
                 e.IncrementOverallProgress();
-                BitmapFile tempbmp = e.Images[i];
-                Bitmap bmp = tempbmp.Bitmap;
+                BitmapFile image = e.Images[i];
+                Bitmap bmp = image.Bitmap;
                 // Images are matched to ExpectedFiles by position, so files must be given in
                 // template order.
                 BmpFile expected = e.Importer.ExpectedFiles[i];
                 this.width = bmp.Width;
                 this.height = bmp.Height;
-                Int32 bbp = GetPixelFormatBitSize(bmp.PixelFormat);
+                Int32 bbp = GetBytesPerPixel(bmp.PixelFormat);
 
                 e.Data[String.Format("PixelFormat[{0}]", expected.Type)] = bmp.PixelFormat;
                 e.Data[String.Format("BBP[{0}]", expected.Type)] = bbp;
@@ -898,7 +898,7 @@ namespace Genesis
 
                 e.Data[String.Format("FullLength[{0}]", expected.Type)] = full;
                 Rectangle rect = new Rectangle(0, 0, this.width, this.height);
-                this.Logger.WriteLine(" - Loading {0}", tempbmp.Name);
+                this.Logger.WriteLine(" - Loading {0}", image.Name);
                 Stopwatch stop = Stopwatch.StartNew();
                 BitmapData data = bmp.LockBits(rect, ImageLockMode.ReadOnly, bmp.PixelFormat);
                 Byte[] bytes = new Byte[full];
@@ -992,9 +992,9 @@ namespace Genesis
                 e.overall = overall;
                 this.Initialize();
 
-                if (this._Events != null)
+                if (this.importSteps != null)
                 {
-                    Delegate[] events = this._Events.GetInvocationList();
+                    Delegate[] events = this.importSteps.GetInvocationList();
                     // Uses the invocation list captured here, so handlers added during the steps
                     // do not run in this import.
                     this.length = events.Length;
@@ -1016,7 +1016,7 @@ namespace Genesis
                     }
                 }
 
-                this._Events = null;
+                this.importSteps = null;
                 overall.ReportCompleted();
                 progress.ReportCompleted();
                 return ImportErrorState.OK;
