@@ -44,8 +44,7 @@ namespace Genesis
 
             if (Directory.Exists(directory))
             {
-                string globalFile = "global.cfg";
-                globalFile = Path.Combine(directory, globalFile);
+                string globalFile = Path.Combine(directory, "global.cfg");
 
                 if (File.Exists(globalFile))
                 {
@@ -107,8 +106,7 @@ namespace Genesis
                 Directory.CreateDirectory(directory);
             }
 
-            string file = "global.cfg";
-            file = Path.Combine(directory, file);
+            string file = Path.Combine(directory, "global.cfg");
 
             if (File.Exists(file))
             {
@@ -157,8 +155,7 @@ namespace Genesis
                 Directory.CreateDirectory(directory);
             }
 
-            string file = "global.cfg";
-            file = Path.Combine(directory, file);
+            string file = Path.Combine(directory, "global.cfg");
 
             if (File.Exists(file))
             {
