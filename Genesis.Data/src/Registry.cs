@@ -222,8 +222,7 @@ namespace Genesis
                 return;
 
             tPatterns.Clear();
-            string s = this.seq;
-            foreach (string sp in s.Split(new char[] { ',' }))
+            foreach (string sp in this.seq.Split(new char[] { ',' }))
             {
                 string[] cpair = sp.Split(new char[] { '=' });
                 tPatterns.Add(new TransitionPattern(cpair[0][0], Convert.ToByte(cpair[1])));
