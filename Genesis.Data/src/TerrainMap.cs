@@ -268,10 +268,10 @@ namespace Genesis
 
             Int32 n = 0;
 
-            Terrain t = new Terrain(this.id, this.name, this.color);
+            Terrain terrain = new Terrain(this.id, this.name, this.color);
             List<RegisterEntry> entries = Registry.GetEntriesByTerrain(TerrainMap.reg, this.id);
             Int32 count = entries.Count;
-            List<Transition> T = new List<Transition>();
+            List<Transition> transitions = new List<Transition>();
 
             for (Int32 i = 0; i < entries.Count; i++)
             {
@@ -280,8 +280,8 @@ namespace Genesis
                 progress.ReportProgress(n, count);
                 n++;
 
-                RegisterEntry e = entries[i];
-                if (e.DataMode == DataModeType.Ignore)
+                RegisterEntry entry = entries[i];
+                if (entry.DataMode == DataModeType.Ignore)
                 {
                     continue;
                 }
@@ -289,13 +289,13 @@ namespace Genesis
                 // With one pattern the target is that pattern's ID, otherwise the second pattern's
                 // ID; an empty pattern list throws here.
                 Byte to = 0xFF;
-                if (e.TransitionPatterns.Count <= 1)
+                if (entry.TransitionPatterns.Count <= 1)
                 {
-                    to = e.TransitionPatterns[0].ID;
+                    to = entry.TransitionPatterns[0].ID;
                 }
                 else
                 {
-                    to = e.TransitionPatterns[1].ID;
+                    to = entry.TransitionPatterns[1].ID;
                 }
 
                 // Entries whose target has no usable file data (missing or Ignore) are skipped
@@ -306,34 +306,34 @@ namespace Genesis
                     continue;
                 }
 
-                TransitionMap m = tfd.LoadTransition();
-                Patterns p = tfd.LoadPattern();
+                TransitionMap map = tfd.LoadTransition();
+                Patterns patterns = tfd.LoadPattern();
                 AltitudeTable alt = tfd.LoadAltitude();
 
-                List<Byte> patterns = new List<Byte>();
-                for (Int32 k = 0; k < e.TransitionPatterns.Count; k++)
+                List<Byte> terrainIds = new List<Byte>();
+                for (Int32 k = 0; k < entry.TransitionPatterns.Count; k++)
                 {
-                    patterns.Add(e.TransitionPatterns[k].ID);
+                    terrainIds.Add(entry.TransitionPatterns[k].ID);
                 }
 
-                if (p.PatternList.Length > 0)
+                if (patterns.PatternList.Length > 0)
                 {
-                    for (Int32 j = 0; j < p.PatternList.Length; j++)
+                    for (Int32 j = 0; j < patterns.PatternList.Length; j++)
                     {
-                        if (p.PatternList[j].DataMode == DataModeType.Ignore)
+                        if (patterns.PatternList[j].DataMode == DataModeType.Ignore)
                         {
                             continue;
                         }
 
-                        Transition trn = new Transition(t, p.PatternList[j]);
+                        Transition trn = new Transition(terrain, patterns.PatternList[j]);
                         trn.TransitionTo = to;
 
-                        trn.Hash = trn.Pattern.ConvertToHash(patterns.ToArray());
+                        trn.Hash = trn.Pattern.ConvertToHash(terrainIds.ToArray());
 
                         List<TransitionData> mapTiles = new List<TransitionData>();
-                        for (Int32 k = 0; k < m.MapTiles.Length; k++)
+                        for (Int32 k = 0; k < map.MapTiles.Length; k++)
                         {
-                            TransitionData mapData = m.MapTiles[k];
+                            TransitionData mapData = map.MapTiles[k];
                             // Only tiles whose direction matches the pattern's map direction are
                             // kept, each taking Z and MaxZ from the matching Map-type altitude.
                             if (mapData.Direction == trn.Pattern.MapTileDirection && trn.TransitionTo == to)
@@ -356,9 +356,9 @@ namespace Genesis
                         trn.MapTiles = mapTiles.ToArray();
 
                         List<TransitionData> staticTiles = new List<TransitionData>();
-                        for (Int32 k = 0; k < m.StaticTiles.Length; k++)
+                        for (Int32 k = 0; k < map.StaticTiles.Length; k++)
                         {
-                            TransitionData staticData = m.StaticTiles[k];
+                            TransitionData staticData = map.StaticTiles[k];
                             if (staticData.Direction == trn.Pattern.StaticTileDirection && trn.TransitionTo == to)
                             {
                                 AltitudeMap am = alt.AltitudeList.Where(a => staticData.Direction == (TileDirection)a.D && a.Type == AltitudeType.Static).FirstOrDefault();
@@ -378,16 +378,16 @@ namespace Genesis
                         trn.StaticTiles = staticTiles.ToArray();
                         trn.Theme = tfd.LoadTheme();
 
-                        T.Add(trn);
+                        transitions.Add(trn);
                     }
                 }
 
                 // Reassigned on every entry with the growing list, so the terrain holds all
                 // transitions collected so far.
-                t.Transitions = T.ToArray();
+                terrain.Transitions = transitions.ToArray();
             }
 
-            return t;
+            return terrain;
         }
 
         public TerrainFileData FindFileData(Byte to)
