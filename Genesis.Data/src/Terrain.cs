@@ -57,8 +57,7 @@ namespace Genesis
         {
             get
             {
-				Byte[] a = new Byte[1] { this.id };
-                return HashKey.SetHash(a);
+                return HashKey.SetHash(new Byte[1] { this.id });
             }
         }
 
@@ -105,13 +104,13 @@ namespace Genesis
         public void Write(BinaryWriter writer)
         {
             // Always writes 0 as the marker, so the reader takes the full-record branch.
-            writer.Write((Int32)0);
+            writer.Write(0);
             writer.Write(this.id);
             writer.Write(this.name);
 
             this.color.Write(writer);
 
-            writer.Write((Int32)this.transitions.Length);
+            writer.Write(this.transitions.Length);
             for (Int32 i = 0; i < this.transitions.Length; i++)
             {
                 this.transitions[i].Write(writer);
