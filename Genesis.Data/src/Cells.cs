@@ -25,10 +25,7 @@ namespace Genesis
 	public struct StaticCell
 	{
 		#region Structure
-		/// <summary>
-		/// Raw tile id, exposed as TileID.
-		/// </summary>
-		private InteropUInt16 color;
+		private InteropUInt16 tileID;
 		private Byte xOffset;
 		private Byte yOffset;
 		private SByte altitude;
@@ -44,7 +41,7 @@ namespace Genesis
 		
 		#region Properties
 		[XmlAttribute]
-		public InteropUInt16 TileID { get { return color; } }
+		public InteropUInt16 TileID { get { return tileID; } }
 		[XmlAttribute]
 		public Byte XOffset { get { return xOffset; } }
 		[XmlAttribute]
@@ -69,17 +66,17 @@ namespace Genesis
 		/// <summary>
 		/// The hue is set to zero, because a struct constructor must assign every field.
 		/// </summary>
-		public StaticCell(InteropUInt16 color, Byte x, Byte y, SByte z)
+		public StaticCell(InteropUInt16 tileID, Byte x, Byte y, SByte z)
 		{
 			this.hue = 0;
-            this.color = color;
+            this.tileID = tileID;
 			this.xOffset = x;
 			this.yOffset = y;
 			this.altitude = z;
 		}
-		public StaticCell(InteropUInt16 color, Byte x, Byte y, SByte z, InteropUInt16 hue)
+		public StaticCell(InteropUInt16 tileID, Byte x, Byte y, SByte z, InteropUInt16 hue)
 		{
-            this.color = color;
+            this.tileID = tileID;
 			this.xOffset = x;
 			this.yOffset = y;
 			this.altitude = z;
@@ -91,11 +88,11 @@ namespace Genesis
         /// </summary>
         public StaticCell(BinaryReader reader)
         {
-            color = (InteropUInt16)reader.ReadUInt16();
-            xOffset = (Byte)reader.ReadByte();
-            yOffset = (Byte)reader.ReadByte();
-            altitude = (SByte)reader.ReadSByte();
-            hue = (InteropUInt16)reader.ReadUInt16();
+            tileID = reader.ReadUInt16();
+            xOffset = reader.ReadByte();
+            yOffset = reader.ReadByte();
+            altitude = reader.ReadSByte();
+            hue = reader.ReadUInt16();
         }
 		#endregion
 		
@@ -153,7 +150,7 @@ namespace Genesis
         /// </summary>
         public void Write(BinaryWriter writer)
         {
-            writer.Write(color);
+            writer.Write(tileID);
             writer.Write(xOffset);
             writer.Write(yOffset);
             writer.Write(altitude);
