@@ -307,10 +307,8 @@ namespace Genesis
         /// <returns>map name and dimensions</returns>
         public override string ToString()
         {
-            string value = "";
             // Example: "Malas (320x256) [2560x2048]", blocks first and then tiles.
-            value += String.Format("{0} ({1}x{2}) [{3}x{4}]", mapName, size.Width / 8, size.Height / 8, size.Width, size.Height);
-            return value;
+            return String.Format("{0} ({1}x{2}) [{3}x{4}]", mapName, size.Width / 8, size.Height / 8, size.Width, size.Height);
         }
 
         /// <summary>
@@ -437,9 +435,9 @@ namespace Genesis
             return x + amount;
         }
 
-        public int GetOffsetTop(int x)
+        public int GetOffsetTop(int y)
         {
-            return GetOffsetTop(x, 1);
+            return GetOffsetTop(y, 1);
         }
 
         public int GetOffsetTop(int y, int amount)
