@@ -17,7 +17,7 @@ namespace Genesis
 
         private SByte z;
 
-        private Int16 z2;
+        private Int16 maxZ;
 
         private DataModeType dMode;
 
@@ -60,11 +60,11 @@ namespace Genesis
         {
             get
             {
-                return this.z2;
+                return this.maxZ;
             }
             set
             {
-                this.z2 = value;
+                this.maxZ = value;
                 if (this.dMode == DataModeType.Inherit)
                 {
                     this.dMode = DataModeType.Override;
@@ -95,7 +95,7 @@ namespace Genesis
             get
             {
                 // 256 lies outside the sbyte range of Z, so it serves as the "no range" value.
-                return (this.z2 != 256);
+                return (this.maxZ != 256);
             }
         }
 
@@ -119,7 +119,7 @@ namespace Genesis
         public AltitudeMap()
         {
             this.z = 0;
-            this.z2 = 256;
+            this.maxZ = 256;
         }
 
         /// <summary>
@@ -130,14 +130,14 @@ namespace Genesis
         {
             this.direction = td;
             this.z = 0;
-            this.z2 = 256;
+            this.maxZ = 256;
             this.dMode = DataModeType.Parent;
         }
 
         public override String ToString()
         {
             // Shows "5z" for a fixed height or "5 to 20z" for a range.
-            return String.Format("{0}{3}, [{1}] ({2})", this.z, this.direction, this.type, this.IsRandom ? " to " + this.z2 + "z" : "z" );
+            return String.Format("{0}{3}, [{1}] ({2})", this.z, this.direction, this.type, this.IsRandom ? " to " + this.maxZ + "z" : "z" );
         }
 
         public override Boolean Equals(Object obj)
@@ -164,7 +164,7 @@ namespace Genesis
 				return false;
 			}
 
-			if (m.z2 != this.z2)
+			if (m.maxZ != this.maxZ)
 			{
 				return false;
 			}
@@ -193,7 +193,7 @@ namespace Genesis
 				return false;
 			}
 
-			if (other.z2 != this.z2)
+			if (other.maxZ != this.maxZ)
 			{
 				return false;
 			}
@@ -211,7 +211,7 @@ namespace Genesis
         /// </summary>
         public override Int32 GetHashCode()
         {
-            return (Byte)this.type ^ (Byte)this.direction ^ (Byte)z ^ (Byte)z2;
+            return (Byte)this.type ^ (Byte)this.direction ^ (Byte)z ^ (Byte)maxZ;
         }
 
         public Int32 CompareTo(Object obj)
@@ -230,8 +230,8 @@ namespace Genesis
             // The four fields are packed into one little-endian Int32 with MaxZ in the highest
             // byte, so MaxZ orders first and direction last. Z has its sign bit flipped so that
             // negative heights order below positive ones.
-            Byte[] me = new Byte[4] { (Byte)this.direction, (Byte)this.type, (Byte)(this.z ^ 0x80), (Byte)this.z2 };
-            Byte[] them = new Byte[4] { (Byte)am.direction, (Byte)am.type, (Byte)(am.z ^ 0x80), (Byte)am.z2 };
+            Byte[] me = new Byte[4] { (Byte)this.direction, (Byte)this.type, (Byte)(this.z ^ 0x80), (Byte)this.maxZ };
+            Byte[] them = new Byte[4] { (Byte)am.direction, (Byte)am.type, (Byte)(am.z ^ 0x80), (Byte)am.maxZ };
 
             Int32 itme = BitConverter.ToInt32(me, 0);
             Int32 ithem = BitConverter.ToInt32(them, 0);
@@ -241,8 +241,8 @@ namespace Genesis
 
         public Int32 CompareTo(AltitudeMap am)
         {
-            Byte[] me = new Byte[4] { (Byte)this.direction, (Byte)this.type, (Byte)(this.z ^ 0x80), (Byte)this.z2 };
-            Byte[] them = new Byte[4] { (Byte)am.direction, (Byte)am.type, (Byte)(am.z ^ 0x80), (Byte)am.z2 };
+            Byte[] me = new Byte[4] { (Byte)this.direction, (Byte)this.type, (Byte)(this.z ^ 0x80), (Byte)this.maxZ };
+            Byte[] them = new Byte[4] { (Byte)am.direction, (Byte)am.type, (Byte)(am.z ^ 0x80), (Byte)am.maxZ };
 
             Int32 itme = BitConverter.ToInt32(me, 0);
             Int32 ithem = BitConverter.ToInt32(them, 0);
@@ -280,7 +280,7 @@ namespace Genesis
             writer.Write("'{0}', ", guid == null ? null : guid.Replace("'", "''"));
             writer.Write("{0}, ", (Int32)this.type);
             writer.Write("{0}, ", this.z);
-            writer.Write("{0}, ", this.z2);
+            writer.Write("{0}, ", this.maxZ);
             // Direction is written as a quoted hex key, e.g. key 10 gives '0x0A'.
             writer.Write("'0x{0}' );", this.direction.Key.ToString("X2"));
             writer.WriteLine();
@@ -321,7 +321,7 @@ namespace Genesis
                 this.dMode = DataModeType.Inherit;
 
                 this.z = m.z;
-                this.z2 = m.z2;
+                this.maxZ = m.maxZ;
                 this.type = m.type;
                 this.direction = m.direction;
             }
