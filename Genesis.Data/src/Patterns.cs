@@ -58,15 +58,15 @@ namespace Genesis
             {
                 // Merging happens only when the parent is a Patterns; any other parent leaves this
                 // set unchanged.
-                Patterns patterns = (Patterns)parent;
+                Patterns parentPatterns = (Patterns)parent;
                 List<Pattern> values = new List<Pattern>();
                 // Data.DataMode is this set's own mode; outside Inherit mode the parent is
                 // ignored and the own list is copied unchanged.
                 if (Data.DataMode == DataModeType.Inherit)
                 {
-                    for (int i = 0; i < patterns.patterns.Length; i++)
+                    for (int i = 0; i < parentPatterns.patterns.Length; i++)
                     {
-                        Pattern pattern = patterns.patterns[i];
+                        Pattern pattern = parentPatterns.patterns[i];
                         // Parent entries are relabelled Inherit; the instance taken from the
                         // parent's array is changed in place.
                         if (pattern.DataMode == DataModeType.Parent) pattern.DataMode = DataModeType.Inherit;
@@ -122,11 +122,11 @@ namespace Genesis
         #region Services
         internal void Update(int version, Web.Services.PatternResponse response)
         {
-            Web.Services.PatternResponse.Pattern[] patterns = response.Patterns;
-            this.patterns = new Pattern[patterns.Length];
-            for (int i = 0; i < patterns.Length; i++)
+            Web.Services.PatternResponse.Pattern[] responsePatterns = response.Patterns;
+            this.patterns = new Pattern[responsePatterns.Length];
+            for (int i = 0; i < responsePatterns.Length; i++)
             {
-                Web.Services.PatternResponse.Pattern pattern = patterns[i];
+                Web.Services.PatternResponse.Pattern pattern = responsePatterns[i];
                 // D1 and D2 are cast straight to TileDirection; a value outside the enum is kept
                 // as is.
                 this.patterns[i] = new Pattern() { DataMode = DataModeType.Parent, Sequence = pattern.Sequence, 
