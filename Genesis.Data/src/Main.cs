@@ -77,8 +77,8 @@ namespace Genesis
         /// <summary>
         /// Add options control
         /// </summary>
-        /// <param name="c">control to add</param>
-        void AddOptionControl(OptionControl c);
+        /// <param name="control">control to add</param>
+        void AddOptionControl(OptionControl control);
     }
 
     public interface IPlugin

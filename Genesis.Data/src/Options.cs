@@ -40,10 +40,10 @@ namespace Genesis
 
         #region Methods
 
-        public void AddOptionControl(OptionControl c)
+        public void AddOptionControl(OptionControl control)
         {
             this.pagePanel.Controls.Clear();
-            this.pagePanel.Controls.Add(c);
+            this.pagePanel.Controls.Add(control);
         }
 
         /// <summary>
