@@ -73,7 +73,7 @@ namespace Genesis
         }
 
         [XmlAttribute("Direction")]
-        public String D
+        public String DirectionHex
         {
             get
             {

@@ -60,14 +60,14 @@ namespace Genesis
         }
 
         [XmlAttribute("MapDirection")]
-        public string D1
+        public string MapDirectionHex
         {
             get { return (string)this.mapDirection; }
             set { this.MapTileDirection = (TileDirection)value; }
         }
 
         [XmlAttribute("StaticDirection")]
-        public string D2
+        public string StaticDirectionHex
         {
             get { return (string)this.staticDirection; }
             set { this.StaticTileDirection = (TileDirection)value; }

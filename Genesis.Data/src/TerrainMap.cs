@@ -338,7 +338,7 @@ namespace Genesis
                             // kept, each taking Z and MaxZ from the matching Map-type altitude.
                             if (mapData.Direction == trn.Pattern.MapTileDirection && trn.TransitionTo == to)
                             {
-                                AltitudeMap am = alt.AltitudeList.Where(a => mapData.Direction == (TileDirection)a.D && a.Type == AltitudeType.Map).FirstOrDefault();
+                                AltitudeMap am = alt.AltitudeList.Where(a => mapData.Direction == (TileDirection)a.DirectionHex && a.Type == AltitudeType.Map).FirstOrDefault();
                                 if (am == null)
                                 {
                                     MessageBox.Show("You have an altitude direction missing for this Map Tile Direction Type: " + mapData.Direction.Name + " for file: " + tfd.Altitude);
@@ -361,7 +361,7 @@ namespace Genesis
                             TransitionData staticData = map.StaticTiles[k];
                             if (staticData.Direction == trn.Pattern.StaticTileDirection && trn.TransitionTo == to)
                             {
-                                AltitudeMap am = alt.AltitudeList.Where(a => staticData.Direction == (TileDirection)a.D && a.Type == AltitudeType.Static).FirstOrDefault();
+                                AltitudeMap am = alt.AltitudeList.Where(a => staticData.Direction == (TileDirection)a.DirectionHex && a.Type == AltitudeType.Static).FirstOrDefault();
                                 if (am == null)
                                 {
                                     MessageBox.Show("You have an altitude direction missing for this Static Tile Direction Type: " + staticData.Direction.Name + " for file: " + tfd.Altitude);
