@@ -37,18 +37,18 @@ namespace Genesis
             // -127 upward, e.g. slot 1 is Z -127 and slot 255 is Z 127.
             this.altitudes = new Altitude[256];
 
-            Int32 i = -127;
-            Int32 l = 1;
+            Int32 z = -127;
+            Int32 firstGrey = 1;
 
-            for (Int32 k = 0; k < l; k++)
+            for (Int32 k = 0; k < firstGrey; k++)
             {
                 this.altitudes[k] = new Altitude((Byte)k, RGB.Set(0, 0, 0), 0);
             }
 
-            for (Int32 j = l; j < 0x100; j++)
+            for (Int32 j = firstGrey; j < 0x100; j++)
             {
-                this.altitudes[j] = new Altitude((Byte)j, RGB.Set((Byte)j, (Byte)j, (Byte)j), (SByte)i);
-                ++i;
+                this.altitudes[j] = new Altitude((Byte)j, RGB.Set((Byte)j, (Byte)j, (Byte)j), (SByte)z);
+                ++z;
             }
         }
         #endregion
