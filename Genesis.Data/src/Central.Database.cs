@@ -1,11 +1,13 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using Genesis.Web.Services;
 
 namespace Genesis
 {
     /// <summary>
-    /// The palettes and importer the program builds from the user's database.
+    /// The palettes and importer the program builds from the user's database, and the check for
+    /// newer core data.
     /// </summary>
     public static partial class Central
     {
@@ -58,6 +60,33 @@ namespace Genesis
             BmpImporter importer = new BmpImporter();
             importer.LoadImporters();
             return importer;
+        }
+
+        /// <summary>
+        /// True when the service holds newer core data than G2CoreDB; false when it cannot be
+        /// asked. The data sets store one below the version they were updated to.
+        /// </summary>
+        public static bool CheckDatabaseVersion()
+        {
+            GenesisServiceClient client = new GenesisServiceClient();
+
+            try
+            {
+                DatabaseVersionResponse versions = client.Request(new DatabaseVersionRequest()) as DatabaseVersionResponse;
+
+                client.Close();
+
+                return versions != null
+                    && (versions.Patterns - 1 > XmlGenesis.Load<Patterns>(Manager.G2CoreDB, Manager.G2CoreDB.DefaultGenericPattern).Version
+                    || versions.AltitudeTables - 1 > XmlGenesis.Load<AltitudeTable>(Manager.G2CoreDB, Manager.G2CoreDB.DefaultAltitude).Version
+                    || versions.AltitudeColors - 1 > XmlGenesis.Load<Altitudes>(Manager.G2CoreDB, "Altitudes").Version);
+            }
+            catch
+            {
+                client.Abort();
+            }
+
+            return false;
         }
 
         #endregion

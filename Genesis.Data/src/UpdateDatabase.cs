@@ -94,38 +94,4 @@ namespace Genesis
 
         #endregion
     }
-
-    public static partial class Central
-    {
-        #region Methods
-
-        /// <summary>
-        /// True when the service holds newer core data than G2CoreDB; false when it cannot be
-        /// asked. The data sets store one below the version they were updated to.
-        /// </summary>
-        public static bool CheckDatabaseVersion()
-        {
-            GenesisServiceClient client = new GenesisServiceClient();
-
-            try
-            {
-                DatabaseVersionResponse versions = client.Request(new DatabaseVersionRequest()) as DatabaseVersionResponse;
-
-                client.Close();
-
-                return versions != null
-                    && (versions.Patterns - 1 > XmlGenesis.Load<Patterns>(Manager.G2CoreDB, Manager.G2CoreDB.DefaultGenericPattern).Version
-                    || versions.AltitudeTables - 1 > XmlGenesis.Load<AltitudeTable>(Manager.G2CoreDB, Manager.G2CoreDB.DefaultAltitude).Version
-                    || versions.AltitudeColors - 1 > XmlGenesis.Load<Altitudes>(Manager.G2CoreDB, "Altitudes").Version);
-            }
-            catch
-            {
-                client.Abort();
-            }
-
-            return false;
-        }
-
-        #endregion
-    }
 }
