@@ -559,8 +559,8 @@ namespace Genesis
         }
 
         /// <summary>
-        /// Subscribes the three steps in the order they must run. Import clears importSteps afterwards
-        /// so that repeated imports do not stack duplicate handlers.
+        /// Subscribes the three steps in the order they must run. Import clears importSteps
+        /// afterwards so that repeated imports do not stack duplicate handlers.
         /// </summary>
         private void Initialize()
         {
