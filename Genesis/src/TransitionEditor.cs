@@ -18,7 +18,7 @@ namespace Genesis
         /// <summary>
         /// Limits Search to a single wrap-around retry.
         /// </summary>
-        Boolean _AlreadySearching = false;
+        Boolean alreadySearching = false;
         /// <summary>
         /// Last hovered or selected position in the viewer's Items, compared in
         /// ArtViewer_MouseDown.
@@ -105,10 +105,10 @@ namespace Genesis
             found = Array.FindIndex<ArtEntry>(artViewer.ArtViewer.Items, delegate(ArtEntry entry) { return entry.Index == art.Index; });
 
             // Do a wrap around since an exact match was not found
-            if (found == -1 & startIndex > 0 && !_AlreadySearching)
+            if (found == -1 & startIndex > 0 && !alreadySearching)
             {
                 artViewer.ArtViewer.SelectedIndex = 0;
-                _AlreadySearching = true;
+                alreadySearching = true;
                 Search(art);
             }
 
@@ -122,7 +122,7 @@ namespace Genesis
             artViewer.vScrollBar_Scroll(artViewer.ScrollBar, null);
             // Cleared after every call, the nested one included, so the next search may wrap
             // again.
-            _AlreadySearching = false;
+            alreadySearching = false;
         }
 
         private void ArtViewer_ArtLeave(object sender, ArtViewer.HoverArtEventArgs e)
