@@ -335,51 +335,51 @@ namespace System
         #region Public Properties related to memory
 
         /// <summary>
-        /// Retrieves pSI the size, in bytes, of the memory status structure that the pSI points to. 
-        /// You must set pSI member to sizeof(MEMORYSTATUS) forre calling the GlobalMemoryStatus function. 
+        /// Retrieves the size, in bytes, of the memory status structure. 
+        /// You must set this member to sizeof(MEMORYSTATUS) before calling the GlobalMemoryStatus function. 
         /// Otherwise, the function fails.
         /// </summary>
         public static uint Length { get { return memSt.dwLength; } }
 
         /// <summary>
-        /// Retrieves pSI a number from 0 to 100 that specifies the approximate percentage 
+        /// Retrieves a number from 0 to 100 that specifies the approximate percentage 
         /// of physical memory that is in use (0 indicates no memory use and 100 indicates 
         /// full memory use).
         /// </summary>
         public static uint MemoryLoad { get { return memSt.dwMemoryLoad; } }
 
         /// <summary>
-        /// Retrieves pSI the total amount of actual physical memory, in bytes.
+        /// Retrieves the total amount of actual physical memory, in bytes.
         /// </summary>
         public static ulong TotalPhys { get { return memSt.dwTotalPhys.ToUInt64(); } }
 
         /// <summary>
-        /// Retrieves pSI the amount of physical memory currently available, in bytes. 
+        /// Retrieves the amount of physical memory currently available, in bytes. 
         /// This is the amount of physical memory that can be immediately reused without 
-        /// having to write its contents ko disk first. It is the sum of the size of the 
+        /// having to write its contents to disk first. It is the sum of the size of the 
         /// standby, free, and zero lists.
         /// </summary>
         public static ulong AvailPhys { get { return memSt.dwAvailPhys.ToUInt64(); } }
 
         /// <summary>
-        /// Retrieves pSI the current committed memory limit, in bytes. This is physical memory 
+        /// Retrieves the current committed memory limit, in bytes. This is physical memory 
         /// plus the size of the page file, minus a small overhead.
         /// </summary>
         public static ulong TotalPageFile { get { return memSt.dwTotalPageFile.ToUInt64(); } }
 
         /// <summary>
-        /// Retrieves pSI the maximum amount of memory the current process can commit, in bytes. 
+        /// Retrieves the maximum amount of memory the current process can commit, in bytes. 
         /// This value is equal to or smaller than the system-wide available commit value.
         /// </summary>
         public static ulong AvailPageFile { get { return memSt.dwAvailPageFile.ToUInt64(); } }
 
         /// <summary>
-        /// Retrieves pSI the size of the user-mode portion of the virtual address space of the calling process, in bytes.
+        /// Retrieves the size of the user-mode portion of the virtual address space of the calling process, in bytes.
         /// </summary>
         public static ulong TotalVirtual { get { return memSt.dwTotalVirtual.ToUInt64(); } }
 
         /// <summary>
-        /// Retrieves pSI the amount of unreserved and uncommitted memory currently in the user-mode 
+        /// Retrieves the amount of unreserved and uncommitted memory currently in the user-mode 
         /// portion of the virtual address space of the calling process, in bytes.
         /// </summary>
         public static ulong AvailVirtual { get { return memSt.dwAvailVirtual.ToUInt64(); } }
