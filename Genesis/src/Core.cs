@@ -50,15 +50,15 @@ namespace Genesis
         public static MapInfo[] Maps { get { return maps; } }
         #endregion
 
-        #region DefaultMaps
+        #region AllMaps
         public static List<MapInfo> AllMaps { get { return Manager.AllMaps; } }
         #endregion
 
-        #region EHues
+        #region Hues
         public static Hues Hues { get { return hues; } }
         #endregion
 
-        #region MClosing
+        #region Closing
         public static bool Closing
 		{
 			get { return m_Closing; }
