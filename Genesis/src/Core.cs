@@ -344,7 +344,7 @@ namespace Genesis
 
                 // The .act table is indexed by ID, not by list position, so empty terrains still
                 // set their slot and IDs must stay below 256.
-                terColors[(int)map.ID] = map.Color;
+                terColors[map.ID] = map.Color;
             }
             #endregion
 
@@ -357,7 +357,7 @@ namespace Genesis
 
             foreach (Altitude al in a.AltitudeList)
             {
-                altColors[(int)al.ID] = al.Color;
+                altColors[al.ID] = al.Color;
                
 
                 // Black entries at Z 0 are skipped and do not advance count, so the step lists
@@ -372,24 +372,24 @@ namespace Genesis
 
                 }
 
-                altList1.Add(RGBText.Set(al.Color.ToColor(), "Altitude", (short)al.Z));
+                altList1.Add(RGBText.Set(al.Color.ToColor(), "Altitude", al.Z));
                 
 
                 if (count == cA2)
                 {
-                    altList2.Add(RGBText.Set(al.Color.ToColor(), "Altitude", (short)al.Z));
+                    altList2.Add(RGBText.Set(al.Color.ToColor(), "Altitude", al.Z));
                     cA2 += 2;
                 }
 
                 if (count == cA5)
                 {
-                    altList5.Add(RGBText.Set(al.Color.ToColor(), "Altitude", (short)al.Z));
+                    altList5.Add(RGBText.Set(al.Color.ToColor(), "Altitude", al.Z));
                     cA5 += 5;
                 }
 
                 if (count == cA10)
                 {
-                    altList10.Add(RGBText.Set(al.Color.ToColor(), "Altitude", (short)al.Z));
+                    altList10.Add(RGBText.Set(al.Color.ToColor(), "Altitude", al.Z));
                     cA10 += 10;
                 }
 
@@ -599,7 +599,7 @@ namespace Genesis
                 map.ToSql(sw);
                 foreach (TerrainFileData file in map.FileData)
                 {
-                    file.ToSql((int)map.ID, sw);
+                    file.ToSql(map.ID, sw);
                 }
                 
                 

@@ -1488,11 +1488,11 @@ namespace Genesis
 					buttons[i].Text = "";
 				}
 				//update the map and static lists
-				mapDirectionList.SelectedIndex = (int)(byte)select.MapTileDirection;
+				mapDirectionList.SelectedIndex = (byte)select.MapTileDirection;
 				// Both lists are set by casting the direction to byte. This lands on the right
 				// entry only if that value equals the item's position in the order Load added
 				// TileDirections.Values.
-				staticDirectionList.SelectedIndex = (int)(byte)select.StaticTileDirection;
+				staticDirectionList.SelectedIndex = (byte)select.StaticTileDirection;
 
 				//update the stats information
 				patternStatistics.Text = GetStatitics();

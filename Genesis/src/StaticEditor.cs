@@ -1324,7 +1324,7 @@ namespace Genesis
                         // Chance is a fraction and the panel shows a percentage: 0.05 is shown as
                         // 5.
                         panel.chanceValue.Value = (decimal)(set.Chance * 100f);
-                        panel.densityValue.Value = (decimal)set.Density;
+                        panel.densityValue.Value = set.Density;
                         panel.staticGroupBox.Text = set.Name;
                         panel.Header = set.Name;
                     }
